@@ -1,0 +1,9 @@
+using System.Net.Http;
+
+namespace Szamlazo
+{
+  public static class Globals
+  {
+    public static bool ForceRestart;
+  }
+}
