@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Szamlazo.Localization;
 using System.IO;
 using System.Security.Cryptography;
 

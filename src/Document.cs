@@ -1,11 +1,7 @@
 using AutoUpdaterDotNET;
-using DB;
+using static Szamlazo.DB;
 using QRCoder;
-using Szamlazo.MNBWebService;
-using Szamlazo.NAV.NAVOnlineSzamla;
-using Szamlazo.NAV.NAVOnlineSzamla.invoiceData;
 using Szamlazo.StockControls;
-using Szamlazo.Szamlazz.Agent;
 using System;
 using System.Collections.Generic;
 using System.Data;

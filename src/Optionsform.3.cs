@@ -1,4 +1,4 @@
-using DB;
+using static Szamlazo.DB;
 using QRCoder;
 using Szamlazo.DBEngine;
 using System;

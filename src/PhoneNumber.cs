@@ -1,4 +1,3 @@
-using Szamlazo.Localization;
 
 namespace Szamlazo
 {

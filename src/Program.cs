@@ -1,7 +1,4 @@
 using AutoUpdaterDotNET;
-using ExcelLibrary.BinaryDrawingFormat;
-using ExcelLibrary.BinaryFileFormat;
-using ExcelLibrary.CompoundDocumentFormat;
 using ExcelLibrary.SpreadSheet;
 using Ionic.Zip;
 using MySql.Data.MySqlClient;

@@ -3,12 +3,9 @@ using System.Data;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using Szamlazo.Database;
 using Szamlazo.PrintEngine;
 using Szamlazo.PrintEngine.Documents;
-using Szamlazo.Package;
-using Szamlazo.Settings;
-using Szamlazo.Units;
+using static Szamlazo.Settings;
 using Newtonsoft.Json.Linq;
 
 namespace Szamlazo

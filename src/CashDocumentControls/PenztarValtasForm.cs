@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Szamlazo.DB;
+using static Szamlazo.DB;
 
 namespace Szamlazo.CashDocumentControls
 {

@@ -7,7 +7,6 @@ using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.Advanced;
 using System.Windows.Forms.PropertyGridInternal;
-using ExcelLibrary.BinaryFileFormat;
 using ExcelLibrary.SpreadSheet;
 using OfficeOpenXml;
 using OfficeOpenXml.Table;

@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using MySql.Data.MySqlClient;
-using Szamlazo.Entity;
 using System.Windows.Forms;
-using Szamlazo.Localisation;
-using Szamlazo.Controls;
-using Szamlazo.Database;
 
 namespace Szamlazo.DBEngine
 {

@@ -4,8 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Szamlazo.DB;
-using Szamlazo.Parsers.JSON;
+using static Szamlazo.DB;
 using Szamlazo.SharedControls;
 
 namespace Szamlazo.DataForms {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Windows.Forms;
-using Szamlazo.DataGridViewControls;
 using Szamlazo.Properties;
 using MySql.Data.MySqlClient;
 using Szamlazo.ControlExtensions;

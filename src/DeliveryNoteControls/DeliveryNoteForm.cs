@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Szamlazo.SharedControls;
 using System.Data;
 using System.Drawing;
-using Szamlazo.SQL;
 using System.Data.SqlClient;
 using Szamlazo.InvoiceControls;
 

@@ -10,7 +10,6 @@ using QRCoder;
 using Ionic.Zip;
 using Szamlazo;
 using Szamlazo.Properties;
-using Szamlazo.Pages;
 using System.Net.Http;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -10,7 +10,6 @@ using QRCoder;
 
 using Ionic;
 using System.Runtime.Remoting.Contexts;
-using Szamlazo.InvoiceClasses;
 
 namespace Szamlazo.InvoiceControls { 
     /// <summary>

@@ -7,7 +7,6 @@ using System.Net.Mail;
 using System.Diagnostics;
 using Szamlazo;
 using Szamlazo.SharedControls;
-using Szamlazo.DBAccess;
 using System.Reflection;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;

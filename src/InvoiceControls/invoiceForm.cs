@@ -1,4 +1,3 @@
-using Szamlazo.ItemControls;
 using Szamlazo.SharedControls;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using System.Net.Http.Headers;
 
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using Szamlazo.Nav;
 using Szamlazo.SharedControls;
 
 #endregion

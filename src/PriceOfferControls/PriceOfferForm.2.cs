@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Szamlazo.InvoiceControls;
-using Szamlazo.SettingsControls;
 using Szamlazo.SharedControls;
-using DB;
-using Szamlazo.OrderControls;
+using static Szamlazo.DB;
 
 namespace Szamlazo.PriceOfferControls
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Szamlazo.Figures;
 using Szamlazo.InvoiceControls;
 using Szamlazo.Properties;
 using Szamlazo.SharedControls;

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using Szamlazo.InvoiceControls;
-using Szamlazo.ReportControls;
 using Szamlazo.SharedControls;
 
 namespace Szamlazo.PriceOfferControls

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 
 using Szamlazo.Properties;
-using Szamlazo.Settings;
+using static Szamlazo.Settings;
 
 namespace Szamlazo.PrintEngine {
     /// <summary>

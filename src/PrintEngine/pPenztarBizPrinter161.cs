@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 
-using Szamlazo.Settings;
+using static Szamlazo.Settings;
 
 namespace Szamlazo.PrintEngine {
     /// <summary>

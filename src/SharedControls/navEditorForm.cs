@@ -9,7 +9,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Szamlazo.ControlExtensions;
-using Szamlazo.DB;
+using static Szamlazo.DB;
 using Szamlazo.Properties;
 
 namespace Szamlazo.SharedControls

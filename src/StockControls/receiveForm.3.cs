@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Szamlazo.PrintEngine;
-using Szamlazo.DB;
+using static Szamlazo.DB;
 using Szamlazo.Properties;
 using Ionic.Zip;
 using System.Data;

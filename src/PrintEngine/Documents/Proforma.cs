@@ -9,7 +9,6 @@ using System.Linq;
 using Newtonsoft;
 using Szamlazo.Properties;
 using static Szamlazo.Settings;
-using Szamlazo.Helpers;
 
 namespace Szamlazo.PrintEngine.Documents
 {

@@ -5,9 +5,8 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Collections;
 
-using Szamlazo.API_Sync;
 using Szamlazo.PrintEngine;
-using Szamlazo.Settings;
+using static Szamlazo.Settings;
 
 namespace Szamlazo.PrintEngine.Documents
 {
