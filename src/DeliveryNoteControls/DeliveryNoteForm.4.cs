@@ -591,14 +591,5 @@ namespace Szamlazo.DeliveryNoteControls
         }
 
         #endregion
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

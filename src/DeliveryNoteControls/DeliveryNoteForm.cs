@@ -33,7 +33,6 @@ namespace Szamlazo.DeliveryNoteControls
 
         private List<Tax> taxes;
 
-        private System.ComponentModel.IContainer components;
         private TableLayoutPanel HeaderLP;
         private Panel panel2;
         private Label formTitle;

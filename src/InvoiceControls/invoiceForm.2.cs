@@ -685,32 +685,5 @@ namespace Szamlazo.InvoiceControls
 
             return product;
         }
-        /// <summary>
-        /// Sorts grid rows by the string value of their first cell, ascending or descending. A null
-        /// value in that cell throws.
-        /// </summary>
-        public class itemsRowComparer : System.Collections.IComparer
-        {
-            int modifier = 1;
-
-            public itemsRowComparer(System.Windows.Forms.SortOrder order)
-            {
-                if (order == System.Windows.Forms.SortOrder.Descending)
-                {
-                    modifier = -1;
-                }
-            }
-            public int Compare(Object x, Object y)
-            {
-                DataGridViewRow DataGridViewRow1 = (DataGridViewRow)x;
-                DataGridViewRow DataGridViewRow2 = (DataGridViewRow)y;
-                int CompareResult;
-                CompareResult = System.String.Compare(
-                    DataGridViewRow1.Cells[0].Value.ToString(),
-                    DataGridViewRow2.Cells[0].Value.ToString());
-
-                return modifier * CompareResult;
-            }
-        }
     }
 }

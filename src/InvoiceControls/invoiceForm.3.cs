@@ -9,44 +9,6 @@ namespace Szamlazo.InvoiceControls
 {
     public partial class invoiceForm : ExtendedForm
     {
-        public DataSet itemsDataSet;
-        public DataSet currenciesDataSet;
-
-        private AddItemForm addForm;
-        private bool isForeign;
-        private bool locked;
-        private bool sortItems;
-        private double partnerDiscount;
-        private List<Tax> taxes;
-
-        private ComboBox payMethodBox;
-        private ComboBox currencyBox;
-
-        private TextBox totalPriceBox;
-        private TextBox taxBox;
-        private TextBox priceBox;
-        private ExtendedGridView itemsView;
-        private DataGridViewTextBoxColumn pid;
-        private DataGridViewTextBoxColumn entryid;
-        private DataGridViewTextBoxColumn code;
-        private DataGridViewTextBoxColumn name;
-        private DataGridViewTextBoxColumn engname;
-        private DataGridViewTextBoxColumn importnum;
-        private DataGridViewTextBoxColumn group;
-        private NumericColumn quantity;
-        private DataGridViewComboBoxColumn unit;
-        private DataGridViewTextBoxColumn factorynum;
-        private NumericColumn price;
-        private NumericColumn taxprice;
-        private NumericColumn discount;
-        private DataGridViewTextBoxColumn value;
-        private DataGridViewComboBoxColumn taxpercentage;
-        private DataGridViewCheckBoxColumn product_eloleg_tipus;
-        private DataGridViewCheckBoxColumn product_kozv_szolg;
-        private DataGridViewTextBoxColumn taxvalue;
-        private DataGridViewTextBoxColumn subtotal;
-        private bool stockTransfer;
-
         /// <summary>
         /// Opens the item dialog for the row with this entryid and writes the result back to both
         /// the data row and the selected grid row. The pid argument is never read; the row is found

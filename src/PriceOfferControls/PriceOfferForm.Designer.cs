@@ -5,11 +5,6 @@ using System.Windows.Forms;
 
 namespace Szamlazo.PriceOfferControls{
 	partial class PriceOfferForm{
-		private ToolTip errorToolTip;
-		private ToolTip infoToolTip;
-        private Button clearPartnerBtn;
-        private Button savePartnerBtn;
-        private Button noPayMethodBtn;
 
         #region component_designer
 
