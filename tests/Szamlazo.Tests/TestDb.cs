@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using MySql.Data.MySqlClient;
+using Szamlazo;
+using Szamlazo.DBEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Szamlazo.Tests
+{
+    /// <summary>
+    /// A fresh database for a test: db/schema.sql loaded under the name szamlazodb_test, brought to
+    /// the current version by the program's own MySQLEngine.upgradeDB steps, set as DB.Interface
+    /// with the global settings loaded, as Loader does. The account comes from
+    /// SZAMLAZO_TEST_DB_USER / SZAMLAZO_TEST_DB_PASSWORD (.ci/run creates it).
+    /// </summary>
+    public static class TestDb
+    {
+        public const string Name = "szamlazodb_test";
+        public static string Host = "127.0.0.1";
+        public static int Port = 3306;
+        public static string User = Environment.GetEnvironmentVariable("SZAMLAZO_TEST_DB_USER") ?? "szamlazo_test";
+        public static string Password = Environment.GetEnvironmentVariable("SZAMLAZO_TEST_DB_PASSWORD") ?? "szamlazo_test";
+
+        public static string RepoRoot
+        {
+            get
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (dir != null && !File.Exists(Path.Combine(dir, "Szamlazo.csproj"))) dir = Path.GetDirectoryName(dir);
+                return dir;
+            }
+        }
+
+        /// <summary>Loads the schema into an emptied szamlazodb_test, without upgrading it.</summary>
+        public static void LoadSchema()
+        {
+            string sql = File.ReadAllText(Path.Combine(RepoRoot, "db", "schema.sql")).Replace("szamlazodb", Name);
+            using (var connection = new MySqlConnection(string.Format("Server={0};Port={1};Uid={2};Pwd={3};SslMode=None;CharSet=utf8;AllowUserVariables=true", Host, Port, User, Password)))
+            {
+                connection.Open();
+                new MySqlCommand("DROP DATABASE IF EXISTS " + Name, connection).ExecuteNonQuery();
+                new MySqlScript(connection, sql).Execute();
+            }
+        }
+
+        /// <summary>A fresh database at the current version, set as DB.Interface, settings loaded.</summary>
+        public static MySQLEngine Fresh()
+        {
+            LoadSchema();
+            var engine = new MySQLEngine(Host, Port, User, Password, Name);
+            DB.Interface = engine;
+            int from = Convert.ToInt32(engine.getDBVersion().Substring(2));
+            for (int i = from + 1; i <= 23; i++)
+                Assert.True(engine.upgradeDB(i), "upgradeDB(" + i + ")");
+            Assert.True(engine.loadGlobalSettings());
+            return engine;
+        }
+    }
+}
