@@ -17,7 +17,7 @@ namespace Szamlazo.Tests
     /// </summary>
     public static class TestDb
     {
-        public const string Name = "szamlazodb_test";
+        public static string Name = Environment.GetEnvironmentVariable("SZAMLAZO_TEST_DB_NAME") ?? "szamlazodb_test";
         public static string Host = "127.0.0.1";
         public static int Port = 3306;
         public static string User = Environment.GetEnvironmentVariable("SZAMLAZO_TEST_DB_USER") ?? "szamlazo_test";
