@@ -901,7 +901,7 @@ namespace Szamlazo.StockControls
             this.addressBox.Name = "addressBox";
             this.addressBox.Size = new System.Drawing.Size(423, 20);
             this.addressBox.TabIndex = 2;
-            this.addressBox.TextChanged += new System.EventHandler(this.address_TextChanged);
+            this.addressBox.TextChanged += new System.EventHandler(this.addressBox_TextChanged);
             this.addressBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.addressBox_KeyDown);
             // 
             // label2
