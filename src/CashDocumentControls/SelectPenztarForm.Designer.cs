@@ -33,9 +33,9 @@ namespace Szamlazo.CashDocumentControls
             this.formTitle = new System.Windows.Forms.Label();
             this.formLogo = new System.Windows.Forms.PictureBox();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.exitBtn = new Szamlazo.CashDocumentControls.SmallControlButton();
-            this.selectBtn = new Szamlazo.CashDocumentControls.SmallControlButton();
-            this.cashregGroupBox = new Szamlazo.CashDocumentControls.CustomGroupBox();
+            this.exitBtn = new Szamlazo.SmallControlButton();
+            this.selectBtn = new Szamlazo.SmallControlButton();
+            this.cashregGroupBox = new Szamlazo.CustomGroupBox();
             this.penztarRefreshButton = new System.Windows.Forms.Button();
             this.cashregLabel = new System.Windows.Forms.Label();
             this.penztarComboBox = new System.Windows.Forms.ComboBox();

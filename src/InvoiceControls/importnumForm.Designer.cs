@@ -33,10 +33,10 @@ namespace Szamlazo.InvoiceControls
             this.formTitleLbl = new System.Windows.Forms.Label();
             this.formLogo = new System.Windows.Forms.PictureBox();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.closeBtn = new Szamlazo.InvoiceControls.SmallControlButton();
-            this.addBtn = new Szamlazo.InvoiceControls.SmallControlButton();
+            this.closeBtn = new Szamlazo.SmallControlButton();
+            this.addBtn = new Szamlazo.SmallControlButton();
             this.label22 = new System.Windows.Forms.Label();
-            this.customGroupBox1 = new Szamlazo.InvoiceControls.CustomGroupBox();
+            this.customGroupBox1 = new Szamlazo.CustomGroupBox();
             this.label5 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();

@@ -540,10 +540,10 @@ namespace Szamlazo.PriceOfferControls
             this.formTitle = new System.Windows.Forms.Label();
             this.formLogo = new System.Windows.Forms.PictureBox();
             this.footerPanel = new System.Windows.Forms.Panel();
-            this.clearFilterBtn = new Szamlazo.PriceOfferControls.SmallControlButton();
-            this.closeBtn = new Szamlazo.PriceOfferControls.SmallControlButton();
-            this.filterBtn = new Szamlazo.PriceOfferControls.SmallControlButton();
-            this.customGroupBox4 = new Szamlazo.PriceOfferControls.CustomGroupBox();
+            this.clearFilterBtn = new Szamlazo.SmallControlButton();
+            this.closeBtn = new Szamlazo.SmallControlButton();
+            this.filterBtn = new Szamlazo.SmallControlButton();
+            this.customGroupBox4 = new Szamlazo.CustomGroupBox();
             this.lockedCheckBox = new System.Windows.Forms.CheckBox();
             this.statusSearchBox = new System.Windows.Forms.ComboBox();
             this.statusCheckBox = new System.Windows.Forms.CheckBox();
@@ -555,7 +555,7 @@ namespace Szamlazo.PriceOfferControls
             this.currencyBox = new System.Windows.Forms.ComboBox();
             this.printedCheckBox = new System.Windows.Forms.CheckBox();
             this.offernumCheckBox = new System.Windows.Forms.CheckBox();
-            this.customGroupBox3 = new Szamlazo.PriceOfferControls.CustomGroupBox();
+            this.customGroupBox3 = new Szamlazo.CustomGroupBox();
             this.priceCheckBox = new System.Windows.Forms.CheckBox();
             this.fromPriceBox = new System.Windows.Forms.NumericUpDown();
             this.label2 = new System.Windows.Forms.Label();
@@ -566,7 +566,7 @@ namespace Szamlazo.PriceOfferControls
             this.label4 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.totalpriceCheckBox = new System.Windows.Forms.CheckBox();
-            this.customGroupBox2 = new Szamlazo.PriceOfferControls.CustomGroupBox();
+            this.customGroupBox2 = new Szamlazo.CustomGroupBox();
             this.offerDateCheckBox = new System.Windows.Forms.CheckBox();
             this.fromOfferDatePicker = new System.Windows.Forms.DateTimePicker();
             this.label7 = new System.Windows.Forms.Label();
@@ -577,7 +577,7 @@ namespace Szamlazo.PriceOfferControls
             this.label14 = new System.Windows.Forms.Label();
             this.untilDeadlineDatePicker = new System.Windows.Forms.DateTimePicker();
             this.untilOfferDatePicker = new System.Windows.Forms.DateTimePicker();
-            this.customGroupBox1 = new Szamlazo.PriceOfferControls.CustomGroupBox();
+            this.customGroupBox1 = new Szamlazo.CustomGroupBox();
             this.eutaxnumSearchBox = new System.Windows.Forms.TextBox();
             this.eutaxnumCheckBox = new System.Windows.Forms.CheckBox();
             this.bankCheckBox = new System.Windows.Forms.CheckBox();

@@ -290,9 +290,9 @@ namespace Szamlazo.StockControls
             this.purchasePriceBox = new System.Windows.Forms.TextBox();
             this.footerPanel = new System.Windows.Forms.Panel();
             this.panel5 = new System.Windows.Forms.Panel();
-            this.newFacNumBtn = new Szamlazo.StockControls.SmallControlButton();
-            this.okBtn = new Szamlazo.StockControls.SmallControlButton();
-            this.closeBtn = new Szamlazo.StockControls.SmallControlButton();
+            this.newFacNumBtn = new Szamlazo.SmallControlButton();
+            this.okBtn = new Szamlazo.SmallControlButton();
+            this.closeBtn = new Szamlazo.SmallControlButton();
             this.headerPanel = new System.Windows.Forms.Panel();
             this.formTitle = new System.Windows.Forms.Label();
             this.formLogo = new System.Windows.Forms.PictureBox();
