@@ -13,6 +13,14 @@ namespace Szamlazo
     internal static class Document
     {
         /// <summary>
+        /// Values of a document's currencyType column; FORGALMI is 0, not the foreign-currency 1.
+        /// </summary>
+        public enum currencyType
+        {
+            FORGALMI = 0
+        }
+
+        /// <summary>
         /// Totals the lines of a document and writes the three sums into the boxes with two
         /// decimals and group separators. The boxes are left untouched when the totals cannot be
         /// computed, so callers must check the return value rather than rely on the text.
