@@ -1,0 +1,264 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using MySql.Data.MySqlClient;
+
+namespace Szamlazo.DBEngine
+{
+    partial class MySQLEngine : DBInterface
+    {
+        /// <summary>
+        /// Host of the remote database service that the remote database code (dbtype 2) points
+        /// to; the code carries only the user id, password and port.
+        /// </summary>
+        public static string RemoteDBHost = "127.0.0.1";
+
+        // Built-in account of the simple MySQL setup (dbtype 1 without the advanced options);
+        // db/schema.sql creates it with rights on the szamlazodb database.
+        const string builtinUser = "szamlazo";
+        const string builtinPassword = "szamlazo";
+        const string builtinDatabase = "szamlazodb";
+
+        MySqlCommand lastIDCommand;
+
+        MySqlDataAdapter usersAdapter, partnersAdapter, productsAdapter, taxAdapter, unitAdapter, currencyAdapter, navdataAdapter;
+        MySqlDataAdapter productsPerTaxAdapter, productsPerUnitAdapter;
+        MySqlDataAdapter invoicesAdapter, invoiceAdapter, itemsAdapter;
+        MySqlDataAdapter receiveDocsAdapter, receiveDocAdapter, receiveItemsAdapter;
+        MySqlDataAdapter offersAdapter, offerAdapter, offerItemsAdapter;
+        MySqlDataAdapter deliveryNotesAdapter, deliveryNoteAdapter, deliveryItemsAdapter;
+        MySqlDataAdapter proformasAdapter, proformaAdapter, proformaItemsAdapter;
+        MySqlDataAdapter factoryNumAdapter;
+        MySqlDataAdapter penztarakAdapter, penztariBizonylatokEvesAdapter, penztariBizonylatokAdapter, penztariBizonylatAdapter;
+        MySqlDataAdapter penztariBizonylatTetelekAdapter, penztariBizonylatTetelSzovegekAdapter, penztarZarasokAdapter;
+        MySqlDataAdapter phoneItemsForPartnerAdapter, phoneItemsForPhoneAdapter;
+
+        // Columns of each database table, read at the first save into it (see buildCommand).
+        Dictionary<string, HashSet<string>> tableColumns = new Dictionary<string, HashSet<string>>();
+
+        public MySQLEngine(string host, int port, string user, string password, string database)
+        {
+            init(host, port, user, password, database);
+        }
+
+        public MySQLEngine(string host, int port)
+        {
+            init(host, port, builtinUser, builtinPassword, builtinDatabase);
+        }
+
+        public MySQLEngine(string rdbCode)
+        {
+            int userid;
+            string password;
+            int port;
+            Serial.validateRDBCode(rdbCode, out userid, out password, out port);
+            init(RemoteDBHost, port, "c1_" + userid, password, "c1_szamlazodb_" + userid);
+        }
+
+        void init(string host, int port, string user, string password, string database)
+        {
+            MySqlConnectionStringBuilder csb = new MySqlConnectionStringBuilder();
+            csb.Server = host;
+            csb.Port = (uint)port;
+            csb.UserID = user;
+            csb.Password = password;
+            csb.Database = database;
+            csb.SslMode = MySqlSslMode.None;
+            csb.CharacterSet = "utf8";
+            csb.AllowUserVariables = true;
+            csb.ConvertZeroDateTime = true;
+            connection = new MySqlConnection(csb.ConnectionString);
+
+            lastIDCommand = new MySqlCommand("SELECT LAST_INSERT_ID()", connection);
+
+            usersAdapter = adapter("users", "SELECT * FROM users");
+            partnersAdapter = adapter("partners", "SELECT * FROM partners");
+            productsAdapter = adapter("products", "SELECT * FROM products");
+            taxAdapter = adapter("taxes", "SELECT * FROM taxes");
+            unitAdapter = adapter("units", "SELECT * FROM units");
+            currencyAdapter = adapter("currencies", "SELECT * FROM currencies");
+            navdataAdapter = adapter("navdata", "SELECT * FROM navdata");
+            // The taxes and units that products use, for the check before one is deleted.
+            productsPerTaxAdapter = adapter("products", "SELECT DISTINCT tax FROM products");
+            productsPerUnitAdapter = adapter("products", "SELECT DISTINCT unit FROM products");
+
+            invoicesAdapter = adapter("invoices", "SELECT * FROM invoices WHERE YEAR(invoicedate) = @year", "@year");
+            invoiceAdapter = adapter("invoices", "SELECT * FROM invoices WHERE id = @id", "@id");
+            itemsAdapter = adapter("items", "SELECT * FROM items WHERE invoiceid = @invoiceid ORDER BY entryid", "@invoiceid");
+
+            receiveDocsAdapter = adapter("receivedocs", "SELECT * FROM receivedocs WHERE YEAR(receivedate) = @year", "@year");
+            receiveDocAdapter = adapter("receivedocs", "SELECT * FROM receivedocs WHERE id = @id", "@id");
+            receiveItemsAdapter = adapter("receiveitems", "SELECT * FROM receiveitems WHERE receivedocid = @receivedocid ORDER BY entryid", "@receivedocid");
+
+            offersAdapter = adapter("priceoffers", "SELECT * FROM priceoffers WHERE YEAR(offerdate) = @year", "@year");
+            offerAdapter = adapter("priceoffers", "SELECT * FROM priceoffers WHERE id = @id", "@id");
+            offerItemsAdapter = adapter("offeritems", "SELECT * FROM offeritems WHERE offerid = @offerid ORDER BY entryid", "@offerid");
+
+            deliveryNotesAdapter = adapter("deliverynotes", "SELECT * FROM deliverynotes WHERE YEAR(deliverydate) = @year", "@year");
+            deliveryNoteAdapter = adapter("deliverynotes", "SELECT * FROM deliverynotes WHERE id = @id", "@id");
+            deliveryItemsAdapter = adapter("deliveryitems", "SELECT * FROM deliveryitems WHERE deliveryid = @deliveryid ORDER BY entryid", "@deliveryid");
+
+            proformasAdapter = adapter("proformas", "SELECT * FROM proformas WHERE YEAR(proformadate) = @year", "@year");
+            proformaAdapter = adapter("proformas", "SELECT * FROM proformas WHERE id = @id", "@id");
+            proformaItemsAdapter = adapter("proformaitems", "SELECT * FROM proformaitems WHERE proformaid = @proformaid ORDER BY entryid", "@proformaid");
+
+            // readFactoryNums writes its own select text before every Fill.
+            factoryNumAdapter = adapter("factorynums", "SELECT * FROM factorynums");
+
+            penztarakAdapter = adapter("penztarak", "SELECT * FROM penztarak");
+            penztariBizonylatokEvesAdapter = adapter("penztari_bizonylatok", "SELECT * FROM penztari_bizonylatok WHERE YEAR(bizonylat_kelte) = @year AND penztarid = @penztarid", "@year", "@penztarid");
+            penztariBizonylatokAdapter = adapter("penztari_bizonylatok", "SELECT * FROM penztari_bizonylatok WHERE DATE(bizonylat_kelte) >= @from_date AND DATE(bizonylat_kelte) <= @to_date AND penztarid = @penztarid", "@from_date", "@to_date", "@penztarid");
+            penztariBizonylatAdapter = adapter("penztari_bizonylatok", "SELECT * FROM penztari_bizonylatok WHERE id = @id", "@id");
+            penztariBizonylatTetelekAdapter = adapter("penztari_bizonylat_tetelek", "SELECT * FROM penztari_bizonylat_tetelek WHERE penztari_bizonylat_id = @penztari_bizonylat_id ORDER BY entryid", "@penztari_bizonylat_id");
+            penztariBizonylatTetelSzovegekAdapter = adapter("penztari_bizonylat_tetel_szovegek", "SELECT * FROM penztari_bizonylat_tetel_szovegek");
+            penztarZarasokAdapter = adapter("penztar_zarasok", "SELECT * FROM penztar_zarasok WHERE penztarid = @penztarid", "@penztarid");
+
+            // Items bound to the partner as a whole have no phone id.
+            phoneItemsForPartnerAdapter = adapter("phone_items", "SELECT * FROM phone_items WHERE partnerid = @partnerid AND phoneid IS NULL", "@partnerid");
+            phoneItemsForPhoneAdapter = adapter("phone_items", "SELECT * FROM phone_items WHERE partnerid = @partnerid AND phoneid = @phoneid", "@partnerid", "@phoneid");
+        }
+
+        /// <summary>
+        /// Makes an adapter over one table whose rows are keyed by the id column. The insert and
+        /// update commands get their text at save time from the columns of the DataTable being
+        /// saved (the forms build their tables in code, Document.Set*DataSetTableAndColumns), so
+        /// they exist beforehand and can carry the transaction the write methods set on them.
+        /// The delete command is "DELETE ... WHERE id = @id", also run directly by the delete
+        /// methods.
+        /// </summary>
+        MySqlDataAdapter adapter(string table, string select, params string[] parameters)
+        {
+            MySqlDataAdapter a = new MySqlDataAdapter(new MySqlCommand(select, connection));
+            foreach (string p in parameters)
+                a.SelectCommand.Parameters.Add(new MySqlParameter(p, null));
+
+            a.InsertCommand = new MySqlCommand("", connection);
+            a.UpdateCommand = new MySqlCommand("", connection);
+            a.DeleteCommand = new MySqlCommand("DELETE FROM `" + table + "` WHERE id = @id", connection);
+            a.DeleteCommand.Parameters.Add(new MySqlParameter("@id", null));
+            a.InsertCommand.UpdatedRowSource = UpdateRowSource.None;
+            a.UpdateCommand.UpdatedRowSource = UpdateRowSource.None;
+            a.DeleteCommand.UpdatedRowSource = UpdateRowSource.None;
+
+            a.RowUpdating += (sender, e) => buildCommand(table, e);
+            return a;
+        }
+
+        /// <summary>
+        /// Writes the command text and values for one row: an insert names the row's non-null
+        /// columns that the table has, an update sets all of them by id, a delete goes by the
+        /// row's original id. Columns the table lacks (totals kept only in memory) are left out.
+        /// </summary>
+        void buildCommand(string table, MySqlRowUpdatingEventArgs e)
+        {
+            if (e.Command == null || e.Row == null)
+                return;
+
+            HashSet<string> columns;
+            if (!tableColumns.TryGetValue(table, out columns))
+            {
+                columns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                using (MySqlCommand show = new MySqlCommand("SHOW COLUMNS FROM `" + table + "`", connection, e.Command.Transaction))
+                using (MySqlDataReader reader = show.ExecuteReader())
+                {
+                    while (reader.Read())
+                        columns.Add(reader.GetString(0));
+                }
+                tableColumns[table] = columns;
+            }
+
+            MySqlCommand cmd = e.Command;
+            cmd.Parameters.Clear();
+            List<string> names = new List<string>();
+            List<string> values = new List<string>();
+
+            switch (e.StatementType)
+            {
+                case StatementType.Insert:
+                    foreach (DataColumn c in e.Row.Table.Columns)
+                    {
+                        if (!columns.Contains(c.ColumnName) || e.Row[c] == DBNull.Value)
+                            continue;
+                        names.Add("`" + c.ColumnName + "`");
+                        values.Add("@p" + values.Count);
+                        cmd.Parameters.AddWithValue("@p" + (values.Count - 1), e.Row[c]);
+                    }
+                    cmd.CommandText = "INSERT INTO `" + table + "` (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", values) + ")";
+                    break;
+                case StatementType.Update:
+                    foreach (DataColumn c in e.Row.Table.Columns)
+                    {
+                        if (!columns.Contains(c.ColumnName) || c.ColumnName.Equals("id", StringComparison.OrdinalIgnoreCase))
+                            continue;
+                        names.Add("`" + c.ColumnName + "` = @p" + names.Count);
+                        cmd.Parameters.AddWithValue("@p" + (names.Count - 1), e.Row[c]);
+                    }
+                    cmd.CommandText = "UPDATE `" + table + "` SET " + string.Join(", ", names) + " WHERE id = @id";
+                    cmd.Parameters.AddWithValue("@id", e.Row["id"]);
+                    break;
+                case StatementType.Delete:
+                    cmd.CommandText = "DELETE FROM `" + table + "` WHERE id = @id";
+                    cmd.Parameters.AddWithValue("@id", e.Row["id", DataRowVersion.Original]);
+                    break;
+            }
+        }
+
+        // NAV adatszolgáltatás: a számla és a tételek NAV adatai, alapértelmezett NAV értékek
+        private bool upgrade11()
+        {
+            try
+            {
+                connection.Open();
+                using (MySqlCommand cmd = new MySqlCommand())
+                {
+                    cmd.Connection = connection;
+                    if (!columnExists("invoices", "nav_json"))
+                    {
+                        cmd.CommandText = "ALTER TABLE `invoices` ADD COLUMN `nav_json` TEXT NULL DEFAULT NULL;";
+                        cmd.ExecuteNonQuery();
+                    }
+                    if (!columnExists("invoices", "nav_print"))
+                    {
+                        cmd.CommandText = "ALTER TABLE `invoices` ADD COLUMN `nav_print` TEXT NULL DEFAULT NULL AFTER `nav_json`;";
+                        cmd.ExecuteNonQuery();
+                    }
+                    // Products and the line tables of every document that lists products.
+                    foreach (string table in new string[] { "products", "items", "offeritems", "deliveryitems", "proformaitems" })
+                    {
+                        if (!columnExists(table, "product_kozv_szolg"))
+                        {
+                            cmd.CommandText = "ALTER TABLE `" + table + "` ADD COLUMN `product_kozv_szolg` TINYINT(4) NOT NULL DEFAULT '0';";
+                            cmd.ExecuteNonQuery();
+                        }
+                        if (!columnExists(table, "product_nav_json"))
+                        {
+                            cmd.CommandText = "ALTER TABLE `" + table + "` ADD COLUMN `product_nav_json` TEXT NULL DEFAULT NULL AFTER `product_kozv_szolg`;";
+                            cmd.ExecuteNonQuery();
+                        }
+                    }
+                    if (!columnExists("items", "nav_print"))
+                    {
+                        cmd.CommandText = "ALTER TABLE `items` ADD COLUMN `nav_print` TEXT NULL DEFAULT NULL;";
+                        cmd.ExecuteNonQuery();
+                    }
+                    // An empty JSON list, so reading the defaults (upgrade23, the NAV editor) finds a list.
+                    if (!columnExists("settings", "default_nav_json"))
+                    {
+                        cmd.CommandText = "ALTER TABLE `settings` ADD COLUMN `default_nav_json` TEXT NOT NULL DEFAULT '[]';";
+                        cmd.ExecuteNonQuery();
+                    }
+                }
+                using (MySqlCommand cmd = new MySqlCommand("UPDATE settings SET version = '1.11';", connection))
+                    cmd.ExecuteNonQuery();
+                connection.Close();
+            }
+            catch (Exception ex)
+            {
+                connection.Close();
+                errorBox(ex);
+                return false;
+            }
+            return true;
+        }
+    }
+}
