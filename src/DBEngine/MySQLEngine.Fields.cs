@@ -68,6 +68,14 @@ namespace Szamlazo.DBEngine
             csb.AllowUserVariables = true;
             csb.ConvertZeroDateTime = true;
             connection = new MySqlConnection(csb.ConnectionString);
+            // The statements are written for the non-strict mode (a row written without a NOT NULL
+            // column gets its implicit default, see upgrade2 and the nosza_* columns of upgrade14);
+            // newer servers start sessions in strict mode.
+            connection.StateChange += (sender, e) =>
+            {
+                if (e.CurrentState == ConnectionState.Open)
+                    new MySqlCommand("SET SESSION sql_mode = 'NO_ENGINE_SUBSTITUTION'", connection).ExecuteNonQuery();
+            };
 
             lastIDCommand = new MySqlCommand("SELECT LAST_INSERT_ID()", connection);
 
