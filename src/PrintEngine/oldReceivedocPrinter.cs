@@ -1041,10 +1041,10 @@ namespace Szamlazo.PrintEngine {
                         pStrip totalValue = new pStrip(0);
                         summaryFooter.pElements.Add(totalValue);
                         {
-                            pCell totvalueCell1 = new pCell(firstCell, 50);
+                            totvalueCell1 = new pCell(firstCell, 50);
                             totalValue.addCell(totvalueCell1);
                             totvalueCell1.pElements.Add(new pText("VÉGÖSSZEG" + (bilanguage ? " / TOTAL VALUE" : ""), summaryBold, StringAlignment.Near));
-                            pCell totvalueCell2 = new pCell(firstCell, 50);
+                            totvalueCell2 = new pCell(firstCell, 50);
                             totalValue.addCell(totvalueCell2);
                             Double totalValue2 = Double.Parse(receivedocDR["totalprice"].ToString());
                             // For HUF, the fractional part of the total is cut off, not rounded.

@@ -2090,7 +2090,7 @@ namespace Szamlazo.PrintEngine.Documents
                     {
                         PdfSharp.Drawing.XRect reqSize = new PdfSharp.Drawing.XRect(0, 0, bounds.Width, curheight);
                         PdfSharp.Drawing.Layout.XTextFormatter tormat = new PdfSharp.Drawing.Layout.XTextFormatter((PdfSharp.Drawing.XGraphics)gfx);
-                        PdfSharp.Drawing.XFont fgot = new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyle.Regular, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
+                        PdfSharp.Drawing.XFont fgot = new PdfSharp.Drawing.XFont("Arial", 8, PdfSharp.Drawing.XFontStyleEx.Regular, new PdfSharp.Drawing.XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default));
                         tormat.MeasureString(footinfoText, fgot, reqSize, PdfSharp.Drawing.Layout.XParagraphAlignment.Left, ref charactersFitted, ref linesFilled);
                     }
                     // Only the fitted prefix goes on this page. If no characters fit, an empty

@@ -1592,7 +1592,7 @@ namespace Szamlazo.PrintEngine.Documents
             float[] border2 = { 2, 0, 0, 0 };
             softwareFooter.padding = border2;
             softwareFooter.pElements.Add(new pHorizRule(0.25f, 2));
-            softwareFooter.pElements.Add(new pText(Szamlazo.Helpers.Constants.documentSoftwareFooter, new Font("Arial", 6, FontStyle.Regular), StringAlignment.Near));
+            softwareFooter.pElements.Add(new pText(Constants.documentSoftwareFooter, new Font("Arial", 6, FontStyle.Regular), StringAlignment.Near));
         }
 
         /// <summary>
@@ -2072,7 +2072,7 @@ namespace Szamlazo.PrintEngine.Documents
                         PdfSharp.Drawing.XGraphics gfx2 = (PdfSharp.Drawing.XGraphics)gfx;
                         XRect fRect = new XRect(0, 0, (double)previewbounds.Width, (double)height);
                         XTextFormatter formatter5 = new XTextFormatter(gfx2);
-                        formatter5.MeasureString(footinfoText, new XFont("Arial", 8, XFontStyle.Regular, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default)), fRect, XParagraphAlignment.Left, ref chars2print, ref lines2print);
+                        formatter5.MeasureString(footinfoText, new XFont("Arial", 8, XFontStyleEx.Regular, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Default)), fRect, XParagraphAlignment.Left, ref chars2print, ref lines2print);
 
                     }
                     // The footer text is split across pages. Only the characters that the
