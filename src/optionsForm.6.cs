@@ -123,7 +123,7 @@ namespace Szamlazo
             }
             // The header data set and the item data set are passed separately. Every item carries
             // id 0, the same value written to offerid above.
-            Document priceoffer = new Szamlazo.PrintEngine.oldOfferPrinter(dataSet, itemsData, businessSettings, printerSettings, priceOfferSettings);
+            System.Drawing.Printing.PrintDocument priceoffer = new Szamlazo.PrintEngine.oldOfferPrinter(dataSet, itemsData, businessSettings, printerSettings, priceOfferSettings);
             CustomPrintPreview printPreview = new CustomPrintPreview(priceoffer, false);
             printPreview.ShowDialog(this);
             Cursor.Current = Cursors.Default;
@@ -215,7 +215,7 @@ namespace Szamlazo
                 row["productfactorynum"] = "[]";
                 itemsData.Tables["proformaitems"].Rows.Add(row);
             }
-            Document proforma = new Szamlazo.PrintEngine.oldProformaPrinter(dataSet, itemsData, businessSettings, printerSettings, proformaSettings);
+            System.Drawing.Printing.PrintDocument proforma = new Szamlazo.PrintEngine.oldProformaPrinter(dataSet, itemsData, businessSettings, printerSettings, proformaSettings);
             CustomPrintPreview printPreview = new CustomPrintPreview(proforma, false);
             printPreview.ShowDialog(this);
             Cursor.Current = Cursors.Default;
@@ -299,7 +299,7 @@ namespace Szamlazo
                 row["productfactorynum"] = "[]";
                 itemsData.Tables["proformaitems"].Rows.Add(row);
             }
-            Document proforma = new Szamlazo.PrintEngine.oldProformaPrinter(dataSet, itemsData, businessSettings, printerSettings, proformaSettings);
+            System.Drawing.Printing.PrintDocument proforma = new Szamlazo.PrintEngine.oldProformaPrinter(dataSet, itemsData, businessSettings, printerSettings, proformaSettings);
             CustomPrintPreview printPreview = new CustomPrintPreview(proforma, false);
             printPreview.ShowDialog(this);
             Cursor.Current = Cursors.Default;
@@ -409,7 +409,7 @@ namespace Szamlazo
                 itemsData.Tables["deliveryitems"].Rows.Add(row);
             }
             // The preview shows whichever stock variant was chosen above.
-            Document deliverynote = new Szamlazo.PrintEngine.oldDeliverynotePrinter(dataSet, itemsData, businessSettings, printerSettings, deliveryNoteSettings);
+            System.Drawing.Printing.PrintDocument deliverynote = new Szamlazo.PrintEngine.oldDeliverynotePrinter(dataSet, itemsData, businessSettings, printerSettings, deliveryNoteSettings);
             CustomPrintPreview printPreview = new CustomPrintPreview(deliverynote, false);
             printPreview.ShowDialog(this);
             Cursor.Current = Cursors.Default;
@@ -517,7 +517,7 @@ namespace Szamlazo
                 }
                 itemsData.Tables["deliveryitems"].Rows.Add(row);
             }
-            Document deliverynote = new Szamlazo.PrintEngine.oldDeliverynotePrinter(dataSet, itemsData, businessSettings, printerSettings, deliveryNoteSettings);
+            System.Drawing.Printing.PrintDocument deliverynote = new Szamlazo.PrintEngine.oldDeliverynotePrinter(dataSet, itemsData, businessSettings, printerSettings, deliveryNoteSettings);
             CustomPrintPreview printPreview = new CustomPrintPreview(deliverynote, false);
             printPreview.ShowDialog(this);
             Cursor.Current = Cursors.Default;

@@ -125,7 +125,7 @@ namespace Szamlazo.PrintEngine
                                 // The invoice number becomes the file name with '/' replaced by
                                 // '-' because '/' cannot appear in a Windows file name; an
                                 // existing file with the same name is overwritten by the save.
-                                maker.savePDF(path + "\\" + d.Tables["invoices"].Rows[0]["invoicenum"].ToString().Replace('/','-') + ".pdf");
+                                maker.savePDF(System.IO.Path.Combine(path, d.Tables["invoices"].Rows[0]["invoicenum"].ToString().Replace('/','-') + ".pdf"));
                             }
                             catch (Exception)
                             {
@@ -322,7 +322,7 @@ namespace Szamlazo.PrintEngine
                             pDocumentPDFMaker maker = new pDocumentPDFMaker(new PrintEngine.Documents.proforma(proforma, proformaitems, Szamlazo.Settings.Business, Szamlazo.Settings.Proforma));
                             try
                             {
-                                maker.savePDF(path + "\\" + proforma.Tables["proformas"].Rows[0]["proformanum"].ToString().Replace('/', '-') + ".pdf");
+                                maker.savePDF(System.IO.Path.Combine(path, proforma.Tables["proformas"].Rows[0]["proformanum"].ToString().Replace('/', '-') + ".pdf"));
                             }
                             catch (Exception)
                             {

@@ -22,6 +22,8 @@ namespace Szamlazo.PrintEngine
 
           
             this.pDoc = pDoc;
+            // Linuxon a PdfSharp csak beállított betűkészlet-feloldóval talál betűt (Arial).
+            pFontResolver.Register();
            
         }
   
@@ -35,7 +37,7 @@ namespace Szamlazo.PrintEngine
                 page.Size = PdfSharp.PageSize.A4;
                 // This first page only provides a graphics context for composing and measuring; it
                 // is removed before saving.
-                PdfSharp.Drawing.XGraphics graphics = PdfSharp.Drawing.XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Replace, XGraphicsUnit.Presentation, XPageDirection.Downwards);
+                PdfSharp.Drawing.XGraphics graphics = PdfSharp.Drawing.XGraphics.FromPdfPage(page, XGraphicsPdfPageOptions.Replace, XGraphicsUnit.Point, XPageDirection.Downwards);
                 XTextFormatter tf = new XTextFormatter(graphics);
                 // 28.4 converts centimetres to points (72 per inch / 2.54 ≈ 28.35), rounded up; a
                 // 1.5 cm margin becomes ceil(42.6) = 43 points.
@@ -44,15 +46,17 @@ namespace Szamlazo.PrintEngine
                        marginBottom = (int)Math.Ceiling(pDoc.MarginBottom * 28.4),
                        marginLeft = (int)Math.Ceiling(pDoc.MarginLeft * 28.4);
 
-                // 595 by 842 points is the A4 page size in the Presentation unit used above.
-                RectangleF bounds = new RectangleF(marginTop, marginLeft, 595f - marginLeft - marginRight, 842f - marginTop - marginBottom);
+                // 595 by 842 points is the A4 page size in the Point unit used above.
+                RectangleF bounds = new RectangleF(marginLeft, marginTop, 595f - marginLeft - marginRight, 842f - marginTop - marginBottom);
                 pDoc.compose(graphics, bounds);
                 foreach (ArrayList list in pDoc.pages)
                 {
                     RectangleF tbounds = bounds;
                     // Each composed page gets its own new PDF page and graphics, added after the
                     // measuring page.
-                    XGraphics g = PdfSharp.Drawing.XGraphics.FromPdfPage(d.Pages.Add(), XGraphicsPdfPageOptions.Replace, XGraphicsUnit.Presentation, XPageDirection.Downwards);
+                    PdfSharp.Pdf.PdfPage newPage = d.Pages.Add();
+                    newPage.Size = PdfSharp.PageSize.A4;
+                    XGraphics g = PdfSharp.Drawing.XGraphics.FromPdfPage(newPage, XGraphicsPdfPageOptions.Replace, XGraphicsUnit.Point, XPageDirection.Downwards);
                     if (pDoc.watermark != null)
                     {
                         RectangleF wbounds = bounds;
@@ -83,9 +87,9 @@ namespace Szamlazo.PrintEngine
             }
             catch (Exception e)
             {
-                // Errors are shown here and not rethrown, so the caller's catch for savePDF is not
-                // reached by failures inside this method.
+                // Errors are shown here and rethrown, so the caller's catch for savePDF runs too.
                 MessageBox.Show(e.Message + "\n\nSource:\n" + e.Source + "\n\nStack Trace:\n" + e.StackTrace);
+                throw;
             }
         }
 

@@ -33,6 +33,9 @@ namespace Szamlazo.PrintEngine
         protected override void OnBeginPrint(PrintEventArgs e)
         {
             base.OnBeginPrint(e);
+            // Every print job (a preview, then printing) composes again, as the pages of the
+            // previous job were removed while printing.
+            composited = false;
         }
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
