@@ -75,8 +75,60 @@ namespace Szamlazo.PrintEngine
                 // A magasság a kimért magasság, de legalább a kapott hely, hogy a LineLimit
                 // kerekítés miatt ne maradjon le az utolsó sor.
                 float h = Math.Max(getHeight(gfx, bounds), bounds.Height) + 1f;
-                gfx.DrawString(text, font, Brushes.Black, new RectangleF(bounds.X, bounds.Y, bounds.Width, h), strf);
+                RectangleF rect = new RectangleF(bounds.X, bounds.Y, bounds.Width, h);
+                if (isMonoPrinterGraphics(gfx) && gfx.PageUnit == GraphicsUnit.Display)
+                    drawLinesMonoPrinter(gfx, bounds, strf);
+                else
+                    gfx.DrawString(text, font, Brushes.Black, rect, strf);
             }
+        }
+
+        /// <summary>
+        /// Mono nyomtatáskor (PostScript felület) a szöveget - helyét és betűméretét is - pontban
+        /// rajzolja a Display (1/100 hüvelyk) egység helyett, a vonalakat nem, és a téglalapos
+        /// DrawString vágása, igazítása is elcsúszik. Ezért itt a tördelést a MeasureString adja
+        /// soronként, és minden sor pontból, 0,72-es nagyítással kerül a kimért helyére.
+        /// </summary>
+        private void drawLinesMonoPrinter(Graphics gfx, RectangleF bounds, StringFormat strf)
+        {
+            float lineHeight = gfx.MeasureString("Ág", font).Height;
+            string rest = text;
+            float y = bounds.Y;
+            System.Drawing.Drawing2D.GraphicsState state = gfx.Save();
+            while (rest.Length > 0)
+            {
+                int chars, lines;
+                gfx.MeasureString(rest, font, new SizeF(bounds.Width, lineHeight * 1.5f), strf, out chars, out lines);
+                if (chars <= 0) chars = rest.Length;
+                string line = rest.Substring(0, chars).TrimEnd(' ', '\r', '\n');
+                rest = rest.Substring(chars);
+                if (line.Length > 0)
+                {
+                    float w = gfx.MeasureString(line, font).Width;
+                    float x = bounds.X;
+                    if (align == StringAlignment.Far) x = bounds.Right - w;
+                    else if (align == StringAlignment.Center) x = bounds.X + (bounds.Width - w) / 2f;
+                    gfx.ScaleTransform(0.72f, 0.72f);
+                    gfx.DrawString(line, font, Brushes.Black, x, y);
+                    gfx.Restore(state);
+                    state = gfx.Save();
+                }
+                y += lineHeight;
+            }
+            gfx.Restore(state);
+        }
+
+        static readonly bool onMono = Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>
+        /// Mono nyomtatói grafikája (PostScript felület) nem ismeri a látható területét: üres
+        /// VisibleClipBounds-ot ad, a képernyő, a kép és a nyomtatási kép nem.
+        /// </summary>
+        private static bool isMonoPrinterGraphics(Graphics gfx)
+        {
+            if (!onMono) return false;
+            RectangleF clip = gfx.VisibleClipBounds;
+            return clip.Width == 0 && clip.Height == 0;
         }
 
         public void draw(XGraphics gfx, RectangleF bounds)
