@@ -84,6 +84,6 @@ namespace Szamlazo
         /// <summary>
         /// Numbers are explicit so they stay stable if members are reordered.
         /// </summary>
-        Registered = 0, ExpireSoon = 1, Expired = 2
+        Valid = 0, ExpireSoon = 1, Expired = 2
     }
 }

@@ -145,7 +145,7 @@ namespace Szamlazo
                     }
                     else
                     {
-                        return SerialStatus.Registered;
+                        return SerialStatus.Valid;
                     }
                 }
                 else

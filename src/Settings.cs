@@ -26,6 +26,13 @@ namespace Szamlazo
         public static DateTime lastmod;
         public static bool AutoCashreg;
         public static int dbtype;
+        // dbtype: 1 = saját MySQL szerver, 2 = távoli adatbázis (kóddal)
+        public const int DBT_MYSQL = 1;
+        public const int DBT_REMOTEDB = 2;
+        public static class DatabaseType
+        {
+            public const int LocalFirebird = 0;
+        }
         public static string sqlcPath;
         public static string mysqlHost;
         public static int mysqlPort;
