@@ -293,12 +293,12 @@ namespace Szamlazo.Import
 					newRow["tax"] = taxDataSet.Tables["taxes"].Rows[0]["id"];
 				}
 				if (productpriceBox.SelectedIndex > 0) {
-					newRow["price"] = dgvs[sheetIndex].Rows[i].Cells[productpriceIndex].Value;
+					newRow["price"] = temp;
 				}
 				else {
 					// This must run after tax is assigned, because the divisor reads
 					// newRow["tax"].
-					newRow["price"] = Convert.ToDouble(dgvs[sheetIndex].Rows[i].Cells[productpriceIndex].Value) / ((100d + Convert.ToDouble(newRow["tax"])) / 100d);
+					newRow["price"] = temp / ((100d + Convert.ToDouble(taxDataSet.Tables["taxes"].Select("id=" + newRow["tax"])[0]["percentage"])) / 100d);
 				}
 				if (Settings.Module.StockControl) {
 					if (productstocktypeIndex > -1) {
@@ -373,7 +373,7 @@ namespace Szamlazo.Import
 						if (double.TryParse(Convert.ToString(dgvs[sheetIndex].Rows[i].Cells[productpurchasepriceIndex].Value), out temp3)) {
 							// As with the sales price, the divisor is read from the tax already
 							// set on this row.
-							newRow["purchaseprice"] = temp3 / ((100d + Convert.ToDouble(newRow["tax"])) / 100d);
+							newRow["purchaseprice"] = temp3 / ((100d + Convert.ToDouble(taxDataSet.Tables["taxes"].Select("id=" + newRow["tax"])[0]["percentage"])) / 100d);
 						}
 						else {
 							newRow["purchaseprice"] = 0;

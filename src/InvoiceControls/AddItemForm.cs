@@ -338,7 +338,7 @@ namespace Szamlazo.InvoiceControls
             if (productForm == null) productForm = new productsForm(true, type, false);
             if (productForm.ShowDialog(this) == DialogResult.OK)
             {
-                if (productForm.SelectedProduct.factorynumArray.Length == 0) return;
+                if (productForm.SelectedProduct.factorynums != 0 && productForm.SelectedProduct.quantity == 0) return;
                 productnameBox.Text = productForm.SelectedProduct.name;
                 productengnameBox.Text = productForm.SelectedProduct.engname;
                 productcodeBox.Text = productForm.SelectedProduct.code;
@@ -357,8 +357,8 @@ namespace Szamlazo.InvoiceControls
                 producttaxBox.Text = productForm.SelectedProduct.taxname;
                 factorynumsBox.Items.Clear();
                 factorynumsBox.Items.AddRange(productForm.SelectedProduct.factorynumArray);
-                // The early return above guarantees at least one entry here.
-                factorynumsBox.SelectedIndex = 0;
+                // A product without factory numbers leaves the list empty.
+                if (factorynumsBox.Items.Count > 0) factorynumsBox.SelectedIndex = 0;
                 productgroupBox.Text = productForm.SelectedProduct.group;
 
 
