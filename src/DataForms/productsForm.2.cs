@@ -372,7 +372,7 @@ namespace Szamlazo.DataForms {
         #region Lista
 
         private void productsView_SelectionChanged(object sender, EventArgs e) {
-            if (productsView.SelectedRows.Count > 0 && productsView.SelectedRows[0].Index != current) {
+            if (productsView.SelectedRows.Count > 0) {
                 select(productsView.SelectedRows[0].Index);
             }
         }
