@@ -16,6 +16,7 @@ namespace Szamlazo.PrintEngine
     {
         pDocument pDoc;
         Boolean composited;
+        ArrayList composedPages;
         public pDocumentPrinter(pDocument pDoc, Szamlazo.Settings.printerSettings printer)
         {
             this.pDoc = pDoc;
@@ -33,9 +34,10 @@ namespace Szamlazo.PrintEngine
         protected override void OnBeginPrint(PrintEventArgs e)
         {
             base.OnBeginPrint(e);
-            // Every print job (a preview, then printing) composes again, as the pages of the
-            // previous job were removed while printing.
-            composited = false;
+            // A later print job (a preview, then printing) gets the composed pages back, as the
+            // previous job removed them while printing; composing again would not start afresh.
+            if (composited)
+                pDoc.pages = new ArrayList(composedPages);
         }
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
@@ -47,6 +49,7 @@ namespace Szamlazo.PrintEngine
                 // Composing needs the printer's Graphics and margin bounds, which exist only
                 // inside the print event, so it happens here once.
                 pDoc.compose(g, e.MarginBounds);
+                composedPages = new ArrayList(pDoc.pages);
                 composited = true;
             }
             ArrayList pPage = ((ArrayList)pDoc.pages[0]);
