@@ -462,6 +462,7 @@ namespace Szamlazo {
 
         private void printerBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            setPrinter((Printer)printerBox.SelectedItem);
         }
 
         private void invoiceFootinfoBtn_Click(object sender, EventArgs e)

@@ -318,6 +318,7 @@ namespace Szamlazo
             printerBox.Name = "printerBox";
             printerBox.Size = new Size(215, 21);
             printerBox.TabIndex = 15;
+            printerBox.SelectedIndexChanged += printerBox_SelectedIndexChanged;
             customGroupBox9.Caption = "Logó";
             customGroupBox9.CaptionFont = new Font("Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 238);
             customGroupBox9.Controls.Add((Control) proformaLogoToAllBtn);

@@ -188,9 +188,9 @@ namespace Szamlazo
             else
             {
                 invoiceUseLocalBox.Checked = Settings.Invoice.UseLocal;
-                deliveryUseLocalBox.Checked = Settings.Invoice.UseLocal;
+                deliveryUseLocalBox.Checked = Settings.DeliveryNote.UseLocal;
                 receivedocUseLocalBox.Checked = Settings.ReceiveDoc.UseLocal;
-                priceofferUseLocalBox.Checked = Settings.Invoice.UseLocal;
+                priceofferUseLocalBox.Checked = Settings.PriceOffer.UseLocal;
                 proformaUseLocalBox.Checked = Settings.Proforma.UseLocal;
             }
 
@@ -370,7 +370,7 @@ namespace Szamlazo
 
             // The tax-authority credentials are stored as a single JSON string in the business
             // settings and are spread across five boxes here.
-            NavTechUser user = JsonConvert.DeserializeObject<NavTechUser>(Settings.Business.NavTechUser);
+            NavTechUser user = JsonConvert.DeserializeObject<NavTechUser>(Settings.Business.NavTechUser) ?? new NavTechUser();
             userLoginBox.Text = user.userLogin;
             userPasswordHashBox.Text = user.userPasswordHash;
             userTaxNumberBox.Text = user.userTaxNumber;
@@ -387,6 +387,14 @@ namespace Szamlazo
             // Validation runs once after loading, so invalid stored values are marked as soon as
             // the form opens.
             validate(this, new EventArgs());
+        }
+
+        /// <summary>
+        /// Ha a konstruktor bezárta (és így eldobta) az ablakot, nincs mit megjeleníteni.
+        /// </summary>
+        public new DialogResult ShowDialog(IWin32Window owner)
+        {
+            return IsDisposed ? DialogResult.Cancel : base.ShowDialog(owner);
         }
 
         private void setPrinter(string name)
@@ -449,6 +457,10 @@ namespace Szamlazo
 
         private void updateModules()
         {
+            // A licencben engedélyezett modulok pipát kapnak (a modulok sorrendje a termékkulcsé).
+            module1StateImg.Visible = Settings.Module.StockControl;
+            module2StateImg.Visible = Settings.Module.CashDocument;
+            module3StateImg.Visible = Settings.Module.OffersAndProforma;
         }
 
         #region Input validáció
