@@ -20,6 +20,7 @@ namespace Szamlazo.Tests
         /// <summary>Local settings (none yet: defaults, a MySQL connection), then a fresh database, as the loader goes.</summary>
         static void Start()
         {
+            File.Delete(Path.Combine(Application.StartupPath, "config.dat"));
             Settings.loadLocalSettings(Application.StartupPath);
             Settings.dbtype = Settings.DBT_MYSQL;
             TestDb.Fresh();
@@ -32,7 +33,7 @@ namespace Szamlazo.Tests
             object user = Settings.User;
             typeof(Settings.userData).GetField("admin", Private).SetValue(user, true);
             Settings.User = (Settings.userData)user;
-            Settings.DemoMode = true;
+            Settings.DemoMode = true; // no serial: demo mode, as the loader sets it
             var form = new optionsForm(2);
             form.Show();
             Find<TextBox>(form, "nameBox").Text = "Beállító Kft.";
@@ -130,7 +131,23 @@ namespace Szamlazo.Tests
             Assert.True(DB.Interface.loadGlobalSettings());
             Assert.Equal("A", Settings.Invoice.Prefix);
             Assert.Equal("SZ", Settings.DeliveryNote.Prefix);
-            File.Delete(Path.Combine(Application.StartupPath, "config.dat"));
+        }
+
+        [Fact]
+        public void UnlicensedModulesLoseTheirPages()
+        {
+            Start();
+            Settings.Module = new Settings.Modules { StockControl = true };
+            var form = Open();
+            var tree = Find<TreeView>(form, "optionsTree");
+            Assert.NotNull(tree.Nodes["print"].Nodes["stock"]);
+            Assert.Null(tree.Nodes["print"].Nodes["offer"]);
+            Assert.Null(tree.Nodes["documentsender"]);
+            tree.SelectedNode = tree.Nodes["license"];
+            Assert.True(Find<PictureBox>(form, "module1StateImg").Visible);
+            Assert.False(Find<PictureBox>(form, "module3StateImg").Visible);
+            form.Close();
+            Settings.Module = new Settings.Modules();
         }
 
         [Fact]
