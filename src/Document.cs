@@ -1232,7 +1232,7 @@ namespace Szamlazo
         {
             DataSet penztarBizonylatDataSet = new DataSet();
 
-            if (!Interface.readPenztarBizonylatokByYear(penztarBizonylatDataSet, thisYear, Settings.SelectedPenztar.ID))
+            if (!Interface.readPenztarBizonylatokByYear(penztarBizonylatDataSet, thisYear, penztarid))
             {
                 return "";
             }

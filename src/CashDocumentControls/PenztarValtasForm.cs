@@ -72,7 +72,7 @@ namespace Szamlazo.CashDocumentControls
             if (dw["utolso_zaras"] == DBNull.Value)
             {
                 // A register with no recorded closing gets a fixed early date instead of null.
-                Settings.SelectedPenztar.Utolso_zaras = DateTime.Parse("1753.01.01.");
+                Settings.SelectedPenztar.Utolso_zaras = new DateTime(1753, 1, 1);
             }
             else
             {

@@ -34,7 +34,7 @@ namespace Szamlazo.DBEngine
                 try
                 {
                     // Torlesi kommunikacio osszeallitasa
-                    MySqlCommand deleteCommand = new MySqlCommand("DELETE FROM penztar_zarasok WHERE id=@id", connection);
+                    MySqlCommand deleteCommand = new MySqlCommand("DELETE FROM penztar_zarasok WHERE id=@id", connection, t);
                     deleteCommand.Parameters.AddWithValue("@id", penztarZarasId);
                     deleteCommand.ExecuteNonQuery();
                     // Update kommunikacio osszeallitasa
