@@ -57,21 +57,21 @@ namespace Szamlazo
             if (!Settings.User.LoggedIn)
             {//rendszer zárolása
                 mainStatusLabel.Text = "Kijelentkezve";
-                WebWindow.Document.InvokeScript("lock");
+                WebWindow.Document?.InvokeScript("lock");
                 if (Settings.Module.CashDocument)
                 {
                     cashregStatusLabel.Visible = false;
-                    WebWindow.Document.InvokeScript("setCashreg", new object[] { "[nincs bejelentkezve]" });
+                    WebWindow.Document?.InvokeScript("setCashreg", new object[] { "[nincs bejelentkezve]" });
                 }
             }
             else
             {//rendszer felzárolása
                 mainStatusLabel.Text = "Bejelentkezve: "+Settings.User.Name+(Settings.User.Admin == true ? " (Adminisztrátor)" : "");
-                WebWindow.Document.InvokeScript("unlock");
+                WebWindow.Document?.InvokeScript("unlock");
                 if (Settings.Module.CashDocument)
                 {
                     cashregStatusLabel.Text = "Pénztár: " + Settings.SelectedPenztar.Nev;
-                    WebWindow.Document.InvokeScript("setCashreg", new object[] { Settings.SelectedPenztar.Nev });
+                    WebWindow.Document?.InvokeScript("setCashreg", new object[] { Settings.SelectedPenztar.Nev });
                     cashregStatusLabel.Visible = true;
                 }
             }

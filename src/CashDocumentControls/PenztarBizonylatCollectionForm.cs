@@ -209,6 +209,7 @@ namespace Szamlazo.CashDocumentControls {
                 tetel["osszeg"] = -Convert.ToDouble(tetel["osszeg"]);
                 tetel["szovegid"] = idSzoveg;
                 tetel["szoveg"] = szovegSzoveg;
+                if (tetelek.Tables["penztari_bizonylat_tetelek"].Columns.Contains("id")) tetel["id"] = DBNull.Value;
             }
 
             if (DB.Interface.writePenztarBizonylat(sztorno, tetelek, eredeti) <= 0) {

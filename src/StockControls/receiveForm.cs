@@ -289,7 +289,7 @@ namespace Szamlazo.StockControls {
                 row["productimportnum"] = productRow["importnum"];
                 row["productstocktype"] = productRow["stocktype"];
                 row["productfactorynums"] = productRow["factorynums"];
-                row["productfactorynum"] = factoryNums[i];
+                row["productfactorynum"] = factoryNums[i] == "" ? "[]" : Newtonsoft.Json.JsonConvert.SerializeObject(new[] { factoryNums[i] });
 
                 itemsDataSet.Tables["receiveitems"].Rows.Add(row);
                 addNewItem(row);
