@@ -192,6 +192,9 @@ namespace Szamlazo.CashDocumentControls {
         private bool save() {
             if (saved) return false;
             DataTable tetelek = tetelekDataSet.Tables["penztari_bizonylat_tetelek"];
+            // A rács üres új sora nem tétel.
+            foreach (DataRow row in tetelek.Select("szovegid IS NULL AND osszeg IS NULL AND (jogcim IS NULL OR jogcim = '') AND (bizonylatszam IS NULL OR bizonylatszam = '')"))
+                row.Delete();
             int db = 0;
             foreach (DataRow row in tetelek.Rows) {
                 if (row.RowState == DataRowState.Deleted) continue;
