@@ -23,6 +23,7 @@ namespace Szamlazo.Tests
         /// <summary>A fresh database with one product (with or without serial numbers); returns its row.</summary>
         static DataRow Product(int factorynums)
         {
+            Settings.loadLocalSettings(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "szamlazo-stock-none"));
             TestDb.Fresh();
             Settings.DemoMode = false;
             Settings.Business.Name = "Saját Kft."; Settings.Business.Country = "Magyarország"; Settings.Business.Areacode = "1011";
