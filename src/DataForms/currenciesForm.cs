@@ -124,6 +124,9 @@ namespace Szamlazo.DataForms
             if (row == null) return;
             if (MessageBox.Show("Biztosan törli a kiválasztott pénznemet?\n" + row["name"], "Törlés", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
+            // A kijelölést a törlés előtt kell levenni, különben a lista a már nem létező
+            // sorra hivatkozik (Mono).
+            currenciesView.CurrentCell = null;
             row.Delete();
         }
 

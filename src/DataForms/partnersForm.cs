@@ -275,8 +275,12 @@ namespace Szamlazo.DataForms
             if (editedRow == null) return;
             if (MessageBox.Show("Biztosan törli a kiválasztott ügyfelet?\n" + editedRow["name"], "Törlés", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
-            int id = Convert.ToInt32(editedRow["id"]);
-            editedRow.Delete();
+            DataRow row = editedRow;
+            int id = Convert.ToInt32(row["id"]);
+            // A kijelölést a törlés előtt kell levenni, különben a lista a már nem létező
+            // sorra hivatkozik (Mono).
+            partnersView.CurrentCell = null;
+            row.Delete();
             if (DB.Interface.writePartners(partnersDataSet) >= 0)
                 DB.Interface.deletePhonesByPartner(id);
             loadPartners();

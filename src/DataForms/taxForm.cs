@@ -102,6 +102,9 @@ namespace Szamlazo.DataForms
                     return;
                 }
             }
+            // A kijelölést a törlés előtt kell levenni, különben a lista a már nem létező
+            // sorra hivatkozik (Mono).
+            taxView.CurrentCell = null;
             row.Delete();
         }
 

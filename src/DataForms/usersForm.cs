@@ -211,7 +211,11 @@ namespace Szamlazo.DataForms
             if (editedRow == null) return;
             if (MessageBox.Show("Biztosan törli a kiválasztott felhasználót?\n" + editedRow["ident"], "Törlés", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
-            editedRow["deleted"] = 1;
+            DataRow row = editedRow;
+            // A kijelölést a törlés előtt kell levenni, különben a lista a már nem létező
+            // sorra hivatkozik (Mono).
+            usersView.CurrentCell = null;
+            row["deleted"] = 1;
             DB.Interface.writeUsers(usersDataSet);
             loadUsers();
         }

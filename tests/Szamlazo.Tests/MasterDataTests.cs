@@ -46,7 +46,7 @@ namespace Szamlazo.Tests
             foreach (DataGridViewRow row in view.Rows)
                 if (!row.IsNewRow && ((DataRowView)row.DataBoundItem).Row[column].ToString() == value.ToString())
                 { view.CurrentCell = row.Cells[0]; return; }
-            Assert.True(false, "no row with " + column + " = " + value);
+            Assert.Fail("no row with " + column + " = " + value);
         }
 
         [Fact]
@@ -78,6 +78,20 @@ namespace Szamlazo.Tests
             Assert.Equal("5", partner.door);
             Assert.Equal("Fő utca 12 2/5", partner.address);
             Assert.Equal(2.5, partner.discount);
+        }
+
+        [Fact]
+        public void PartnerDeleteRemovesItAfterConfirmation()
+        {
+            TestDb.Fresh();
+            int id = DB.Interface.savePartner(new Partner { name = "Törlendő Bt.", country = "", area = "", city = "", address = "", district = "", location = "", locationType = "", lot = "", building = "", stairway = "", level = "", door = "", taxnum = "", bank = "", ban = "", iban = "", swift = "", eutaxnum = "" });
+            using (var form = new partnersForm(false))
+            {
+                form.Show();
+                SelectRow(Find<DataGridView>(form, "partnersView"), "id", id);
+                Assert.Equal(new[] { "Törlés" }, Answering(DialogResult.Yes, () => Find<Button>(form, "deleteBtn").PerformClick()));
+            }
+            Assert.Empty(Read(DB.Interface.readPartners, "partners").Select("id = " + id));
         }
 
         [Fact]

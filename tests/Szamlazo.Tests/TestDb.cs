@@ -15,7 +15,7 @@ namespace Szamlazo.Tests
     /// with the global settings loaded, as Loader does. The account comes from
     /// SZAMLAZO_TEST_DB_USER / SZAMLAZO_TEST_DB_PASSWORD (.ci/run creates it).
     /// </summary>
-    public static class TestDb
+    internal static class TestDb
     {
         public static string Name = Environment.GetEnvironmentVariable("SZAMLAZO_TEST_DB_NAME") ?? "szamlazodb_test";
         public static string Host = "127.0.0.1";
