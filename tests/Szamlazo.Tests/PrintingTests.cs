@@ -36,7 +36,7 @@ namespace Szamlazo.Tests
             var inv = new DataSet();
             Document.SetInvoiceDataSetTableAndColumns(inv);
             DataRow r = inv.Tables["invoices"].NewRow();
-            foreach (DataColumn c in inv.Tables["invoices"].Columns) r[c] = "";
+            foreach (DataColumn c in inv.Tables["invoices"].Columns) if (c.DataType == typeof(string)) r[c] = "";
             r["bname"] = "Minta Eladó Kft."; r["baddress"] = "Fő utca 1."; r["bcity"] = "Budapest"; r["barea"] = "1011"; r["bcountry"] = "Magyarország";
             r["btaxnum"] = "12345678-2-41"; r["bbank"] = "OTP"; r["bban"] = "11700000-00000000";
             r["bilanguage"] = "0"; r["bkata"] = 0; r["stornoed"] = "0"; r["currency"] = "HUF"; r["currencyType"] = "0"; r["currencyValue"] = 1;
@@ -51,7 +51,7 @@ namespace Szamlazo.Tests
             for (int i = 0; i < 2; i++)
             {
                 DataRow d = it.NewRow();
-                foreach (DataColumn c in it.Columns) d[c] = "";
+                foreach (DataColumn c in it.Columns) if (c.DataType == typeof(string)) d[c] = "";
                 d["entryid"] = i; d["product_eloleg_tipus"] = "0"; d["product_kozv_szolg"] = "0"; d["productfactorynum"] = "[]";
                 d["productname"] = i == 0 ? "Csavarhúzó készlet" : "Kalapács"; d["productcode"] = "CS-" + i; d["productunit"] = "db";
                 d["productprice"] = "5000"; d["productquantity"] = 1; d["productdiscount"] = "0"; d["productsubtotal"] = "5000"; d["producttax"] = "27";
