@@ -339,6 +339,9 @@ namespace Szamlazo
                                                .GetValue("MachineGuid", "");
             }
             catch (Exception ex) { }
+            // Mono's registry has no MachineGuid; on Linux the machine's own ID stands in its place.
+            if (MachineIDSaltRegistry == "" && File.Exists("/etc/machine-id"))
+                MachineIDSaltRegistry = File.ReadAllText("/etc/machine-id").Trim();
 
             return MachineIDSaltRegistry;
         }

@@ -215,7 +215,7 @@ namespace Szamlazo
             string json = JsonConvert.SerializeObject(jObject);
 
             using (var client = new HttpClient()) {
-                var response = client.PostAsync("http://invoicing.example/nosza/api/creative.php", new StringContent(json)).Result;
+                var response = client.PostAsync((Settings.APIBaseURL ?? "http://invoicing.example") + "/nosza/api/creative.php", new StringContent(json)).Result;
 
               if (!response.IsSuccessStatusCode)
               {
@@ -293,7 +293,7 @@ namespace Szamlazo
                         else
                             content.Headers.Add("auth", Constants.APIGeneralCode);
 
-                        HttpResponseMessage response = client.PostAsync("https://invoicing.example/api/index.php?action=" + action, content).Result;
+                        HttpResponseMessage response = client.PostAsync((Settings.APIBaseURL ?? "https://invoicing.example") + "/api/index.php?action=" + action, content).Result;
                         Stream stream = response.Content.ReadAsStreamAsync().Result;
 
                         if (stream == null)
@@ -350,7 +350,7 @@ namespace Szamlazo
                         else
                             content.Headers.Add("auth", Constants.APIGeneralCode);
 
-                        HttpResponseMessage response = client.PostAsync("https://invoicing.example/api/index.php?action=" + action, content).Result;
+                        HttpResponseMessage response = client.PostAsync((Settings.APIBaseURL ?? "https://invoicing.example") + "/api/index.php?action=" + action, content).Result;
                         Stream stream = response.Content.ReadAsStreamAsync().Result;
 
                         if (stream == null)

@@ -84,6 +84,10 @@ namespace Szamlazo
         /// <summary>
         /// Numbers are explicit so they stay stable if members are reordered.
         /// </summary>
-        Registered = 0, ExpireSoon = 1, Expired = 2
+        Registered = 0, ExpireSoon = 1, Expired = 2,
+        /// <summary>
+        /// The name the loader and the main window compare with: a registered, not expiring key.
+        /// </summary>
+        Valid = Registered
     }
 }

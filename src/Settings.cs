@@ -34,6 +34,12 @@ namespace Szamlazo
         public static string mysqlPassword;
         public static string mysqlDatabase;
         public static string RDBConnectionString;
+        /// <summary>
+        /// Base URL of the web API calls (licence, mail) and the NAV relay in HTTP.cs, taken from
+        /// the SZAMLAZO_API_URL environment variable, e.g. http://127.0.0.1:8765. When it is not
+        /// set (null), each call keeps its own fixed host.
+        /// </summary>
+        public static string APIBaseURL = Environment.GetEnvironmentVariable("SZAMLAZO_API_URL");
         public static string DefaultNavJson;
         public static bool DemoMode = false;
         public static Settings.printerSettings Printer;

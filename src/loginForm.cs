@@ -168,10 +168,10 @@ namespace Szamlazo
                 // Single quotes in the ID are doubled so they stay inside the DataTable filter
                 // literal.
                 DataRow[] userRow = users.Tables["users"].Select("ident = '" + identBox.Text.Replace("'", "''") + "'");
-                // The hash is built from the stored name column and the typed password, then
+                // The hash is built from the stored ident column and the typed password, then
                 // compared with the stored password text. An unknown ID gives no rows and ends in
                 // the same error as a wrong password.
-                if (userRow.Length != 0 && Constants.hashPass(userRow[0]["name"].ToString(), passBox.Text) == userRow[0]["password"].ToString())
+                if (userRow.Length != 0 && Constants.hashPass(userRow[0]["ident"].ToString(), passBox.Text) == userRow[0]["password"].ToString())
                 {
                     Settings.User.LoggedIn = true;
                     Settings.User.ID = Int32.Parse(userRow[0]["id"].ToString());
