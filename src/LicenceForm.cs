@@ -26,6 +26,40 @@ namespace Szamlazo
             }
         }
 
+        private void exitBtn_ButtonClick(object sender, System.EventArgs e)
+        {
+            Close();
+        }
+
+        private void loginBtn_ButtonClick(object sender, System.EventArgs e)
+        {
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        /// <summary>
+        /// A megújításra kijelölt gépek kulcsait egyenként kéri a szervertől ("extend"); az első
+        /// sikertelen kérésnél megáll (a hibát az APIRequest jelzi).
+        /// </summary>
+        private void smallControlButton1_ButtonClick(object sender, System.EventArgs e)
+        {
+            serialsGrid.EndEdit();
+            foreach (DataGridViewRow row in serialsGrid.Rows)
+            {
+                if (!System.Convert.ToBoolean(row.Cells["renew"].Value))
+                    continue;
+                Cursor = Cursors.WaitCursor;
+                Dictionary<string, string> extendResult = HTTP.APIRequest("extend", new Dictionary<string, string>() { { "machine", row.Cells["machine"].Value.ToString() } }, true);
+                Cursor = Cursors.Default;
+                if (extendResult == null)
+                    return;
+                Serial newSerial = new Serial(extendResult["serial"]);
+                row.Cells["serial"].Value = newSerial.ToString();
+                row.Cells["valid_until"].Value = newSerial.ExpirationDate.ToShortDateString();
+                row.Cells["renew"].Value = false;
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -151,6 +185,7 @@ namespace Szamlazo
             this.smallControlButton1.Size = new System.Drawing.Size(175, 50);
             this.smallControlButton1.TabIndex = 3;
             this.smallControlButton1.UseHotKey = false;
+            this.smallControlButton1.ButtonClick += new System.EventHandler(this.smallControlButton1_ButtonClick);
             // 
             // exitBtn
             // 
@@ -165,6 +200,7 @@ namespace Szamlazo
             this.exitBtn.Size = new System.Drawing.Size(80, 50);
             this.exitBtn.TabIndex = 2;
             this.exitBtn.UseHotKey = true;
+            this.exitBtn.ButtonClick += new System.EventHandler(this.exitBtn_ButtonClick);
             // 
             // loginBtn
             // 
@@ -179,6 +215,7 @@ namespace Szamlazo
             this.loginBtn.Size = new System.Drawing.Size(64, 50);
             this.loginBtn.TabIndex = 0;
             this.loginBtn.UseHotKey = true;
+            this.loginBtn.ButtonClick += new System.EventHandler(this.loginBtn_ButtonClick);
             // 
             // imageList1
             // 
