@@ -17,6 +17,12 @@ namespace Szamlazo
     {
         public static BackgroundWorker loader;
         public static SplashScreen splashScreen;
+        /// <summary>
+        /// Set by load_process where startup ends. Under Mono, Application.Exit called on the
+        /// worker thread closes the windows but leaves the main thread's message loop running, so
+        /// the exit is made in load_complete, on the thread that started the worker.
+        /// </summary>
+        private static bool exit_requested;
 
 
         /// <summary>
@@ -88,7 +94,7 @@ namespace Szamlazo
                 if (Settings.Machine == "")
                 {
                     MessageBox.Show("Nem sikerült olvasni a számítógép egyedi aznosítóját. Kérjük próbálja meg futtatni a programot adminisztrátorként. Amennyiben a probléma továbbra is fennáll, lépjen kapcsolatba a készítőkkel, a updates.example webcímen található elérhetőségek egyikén.", "Hiba", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    Application.Exit();
+                    exit_requested = true;
                     return;
                 }
 
@@ -108,7 +114,7 @@ namespace Szamlazo
                     firstSteps.ShowDialog();
                     if (firstSteps.DialogResult == DialogResult.Cancel) 
                     {
-                        Application.Exit();
+                        exit_requested = true;
                         return;
                     }
                     Cursor.Current = Cursors.Default;
@@ -125,7 +131,7 @@ namespace Szamlazo
                     dbform.ShowDialog();
                     if (dbform.DialogResult == DialogResult.Abort)
                     {
-                        Application.Exit();
+                        exit_requested = true;
                         return;
                     }
                     Cursor.Current = Cursors.Default;
@@ -162,7 +168,7 @@ namespace Szamlazo
                     dbform.ShowDialog();
                     if (dbform.DialogResult == DialogResult.Abort)
                     {
-                        Application.Exit();
+                        exit_requested = true;
                         return;
                     }
                     Cursor.Current = Cursors.Default;
@@ -186,7 +192,7 @@ namespace Szamlazo
                     }
                     if (DB.Interface.connectionTest() == false)
                     {
-                        Application.Exit();
+                        exit_requested = true;
                         return;
                     }
                 }
@@ -195,7 +201,7 @@ namespace Szamlazo
                 // An empty version string ends startup, because the version number cannot be
                 // parsed from it.
                 if (sqlVersion == "") {
-                    Application.Exit();
+                    exit_requested = true;
                     return;
                 }
                 // The first two characters of the stored version are dropped and the rest is
@@ -209,7 +215,7 @@ namespace Szamlazo
                 if (sqlVersionNumber > thisVersionNumber)
                 {
                     MessageBox.Show("Az adatbázis újabb verziójú, mint a kliens. A program helyes működése nem garantált. Kérem frissítse fel a kliens alkalmazást is.", "Hiba", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    Application.Exit();
+                    exit_requested = true;
                     return;
                 }
                 if (sqlVersionNumber < thisVersionNumber)
@@ -222,7 +228,7 @@ namespace Szamlazo
                     {
                         if (DB.Interface.upgradeDB(i) == false)
                         {
-                            Application.Exit();
+                            exit_requested = true;
                             return;
                         }
                     }
@@ -231,14 +237,14 @@ namespace Szamlazo
                 loader.ReportProgress(50, "Globális beállítások betöltése...");
                 if (DB.Interface.loadGlobalSettings() == false)
                 {
-                    Application.Exit();
+                    exit_requested = true;
                     return;
                 }
                 
                 loader.ReportProgress(60, "Licenc ellenőrzése...");
                 if (DB.Interface.loadLicenses() == false)
                 {
-                    Application.Exit();
+                    exit_requested = true;
                     return;
                 }
 
@@ -261,7 +267,7 @@ namespace Szamlazo
                             licensewarningform.ShowDialog();
                             if (licensewarningform.DialogResult == DialogResult.Abort)
                             {
-                                Application.Exit();
+                                exit_requested = true;
                                 return;
                             }
                             Cursor.Current = Cursors.Default;
@@ -316,7 +322,7 @@ namespace Szamlazo
                     uf.Activate();
                     if (uf.DialogResult == DialogResult.Abort)
                     {
-                        Application.Exit();
+                        exit_requested = true;
                         return;
                     }
                 }
@@ -375,6 +381,8 @@ namespace Szamlazo
             // Runs after every outcome of load_process, including early returns and caught
             // exceptions.
             splashScreen.FadeClose();
+            if (exit_requested)
+                Application.Exit();
         }
     }
 }
