@@ -322,7 +322,7 @@ namespace Szamlazo.InvoiceControls
             partner.discount = 0;
             
 
-            int partnerID = (int)DB.savePartner(partner);
+            int partnerID = DB.Interface.savePartner(partner);
             if (partnerID < 1)
                 return;
 

@@ -750,6 +750,7 @@ namespace Szamlazo.InvoiceControls
             this.addressBox.Size = new System.Drawing.Size(404, 20);
             this.addressBox.TabIndex = 5;
             this.addressBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.addressBox_KeyDown);
+            this.addressBox.TextChanged += new System.EventHandler(this.addressBox_TextChanged);
             // 
             // invoiceDataGroupBox
             // 
