@@ -189,7 +189,6 @@ namespace Szamlazo.InvoiceControls
         }
 
         #region events
-        #region events
         private void currencyBox_SelectionChangeCommitted(object sender, EventArgs e)
         {
             //megnézem mi a jelenlegi pénznem, ahhoz képest kell átszámolni
