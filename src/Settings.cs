@@ -26,6 +26,8 @@ namespace Szamlazo
         public static DateTime lastmod;
         public static bool AutoCashreg;
         public static int dbtype;
+        /// <summary>The dbtype values HTTP.cs names: 1 is MySQL, 2 the remote database (Loader.cs).</summary>
+        public const int DBT_MYSQL = 1, DBT_REMOTEDB = 2;
         public static string sqlcPath;
         public static string mysqlHost;
         public static int mysqlPort;

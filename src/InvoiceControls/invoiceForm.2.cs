@@ -283,7 +283,7 @@ namespace Szamlazo.InvoiceControls
                 return;
             }
 
-            var DB = Szamlazo.DBAccess.DB.Interface;
+            var DB = Szamlazo.DB.Interface;
 
             Partner partner = new Partner();
 
@@ -322,7 +322,7 @@ namespace Szamlazo.InvoiceControls
             partner.discount = 0;
             
 
-            int partnerID = DB.Interface.savePartner(partner);
+            int partnerID = (int)DB.savePartner(partner);
             if (partnerID < 1)
                 return;
 
