@@ -411,7 +411,7 @@ namespace Szamlazo.PriceOfferControls {
                     if (MessageBox.Show("Hiányosak a cégadatok. Kérjük adja meg a hiányzó adatokat a beállítások menüben.", "Hiányzó adatok", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.OK)
                     {
                         Cursor.Current = Cursors.WaitCursor;
-                        Szamlazo.OptionsWindow.optionsForm form9 = new Szamlazo.OptionsWindow.optionsForm(2);
+                        optionsForm form9 = new optionsForm(2);
                         form9.ShowDialog(this);
                         form9.BringToFront();
                         form9.Activate();
@@ -740,7 +740,7 @@ namespace Szamlazo.PriceOfferControls {
                 if (MessageBox.Show("Nincs beállítva megfelelő nyomtató. Kérjük válassza ki a használni kívánt nyomtatót a beállítások menüben.", "Nyomtató hiba", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.OK)
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    Szamlazo.OptionsWindow.optionsForm form9 = new Szamlazo.OptionsWindow.optionsForm(3);
+                    optionsForm form9 = new optionsForm(3);
                     form9.ShowDialog(this);
                     form9.BringToFront();
                     form9.Activate();
@@ -824,7 +824,7 @@ namespace Szamlazo.PriceOfferControls {
                 if (MessageBox.Show("Nincs beállítva megfelelő nyomtató. Kérjük válassza ki a használni kívánt nyomtatót a beállítások menüben.", "Nyomtató hiba", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.OK)
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    Szamlazo.OptionsWindow.optionsForm form9 = new Szamlazo.OptionsWindow.optionsForm(3);
+                    optionsForm form9 = new optionsForm(3);
                     form9.ShowDialog(this);
                     form9.BringToFront();
                     form9.Activate();

@@ -335,7 +335,7 @@ namespace Szamlazo.PriceOfferControls
 			commentBox.Text = "";
 			editMode = false;
 			locked = false;
-			setEditable(enabled: true);
+			setEditable(editable: true);
 			// Must come last, because the control resets above can mark the form dirty.
 			setUnDirty();
 		}
@@ -471,7 +471,7 @@ namespace Szamlazo.PriceOfferControls
 
 		private void editCommentBtn_Click(object sender, EventArgs e)
 		{
-			TextEditorDialog textEditorDialog = new TextEditorDialog("Árajánlat megjegyzések szerkesztése", "Itt adhatja meg az árajánlatra kerülő megjegyzést.", commentBox.Text, multiline: true, 661, 400, "");
+			TextEditorDialog textEditorDialog = new TextEditorDialog("Árajánlat megjegyzések szerkesztése", "Itt adhatja meg az árajánlatra kerülő megjegyzést.", commentBox.Text, templatesEnabled: true, 661, 400, "");
 			if (textEditorDialog.ShowDialog(this) == DialogResult.OK)
 			{
 				commentBox.Text = textEditorDialog.edittext;

@@ -431,7 +431,7 @@ namespace Szamlazo.ProFormaControls
                 if (MessageBox.Show("Hiányosak a cégadatok. Kérjük adja meg a hiányzó adatokat a beállítások menüben.", "Hiányzó adatok", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
                 {
                     System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                    optionsForm f = new optionsForm(Tab.CompanyData);
+                    optionsForm f = new optionsForm(2);
                     f.ShowDialog(this);
                     f.BringToFront();
                     f.Activate();
@@ -797,7 +797,7 @@ namespace Szamlazo.ProFormaControls
                 if (MessageBox.Show("Nincs beállítva megfelelő nyomtató. Kérjük válassza ki a használni kívánt nyomtatót a beállítások menüben.", "Nyomtató hiba", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.OK)
                 {
                     System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                    optionsForm f = new optionsForm(Tab.Printer);
+                    optionsForm f = new optionsForm(3);
                     f.ShowDialog(this);
                     f.BringToFront();
                     f.Activate();
@@ -877,7 +877,7 @@ namespace Szamlazo.ProFormaControls
                 if (MessageBox.Show("Nincs beállítva megfelelő nyomtató. Kérjük válassza ki a használni kívánt nyomtatót a beállítások menüben.", "Nyomtató hiba", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.OK)
                 {
                     System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                    optionsForm f = new optionsForm(Tab.Printer);
+                    optionsForm f = new optionsForm(3);
                     f.ShowDialog(this);
                     f.BringToFront();
                     f.Activate();
