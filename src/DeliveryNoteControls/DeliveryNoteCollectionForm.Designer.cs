@@ -1,0 +1,293 @@
+namespace Szamlazo.DeliveryNoteControls
+{
+    partial class DeliveryNoteCollectionForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.buttonPanel = new System.Windows.Forms.FlowLayoutPanel();
+            this.yearLbl = new System.Windows.Forms.Label();
+            this.yearBox = new System.Windows.Forms.ComboBox();
+            this.newBtn = new System.Windows.Forms.Button();
+            this.openBtn = new System.Windows.Forms.Button();
+            this.deleteBtn = new System.Windows.Forms.Button();
+            this.filterBtn = new System.Windows.Forms.Button();
+            this.clearFilterBtn = new System.Windows.Forms.Button();
+            this.printBtn = new System.Windows.Forms.Button();
+            this.pdfBtn = new System.Windows.Forms.Button();
+            this.invoiceBtn = new System.Windows.Forms.Button();
+            this.closeBtn = new System.Windows.Forms.Button();
+            this.docsView = new System.Windows.Forms.DataGridView();
+            this.deliverynum = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.deliverydate = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.transportdate = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.partnername = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.partnercity = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.ordernum = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.invoicenum = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.totalprice = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.currency = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.locked = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.printcount = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.countLbl = new System.Windows.Forms.Label();
+            this.buttonPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.docsView)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // buttonPanel
+            // 
+            this.buttonPanel.AutoSize = true;
+            this.buttonPanel.Controls.Add(this.yearLbl);
+            this.buttonPanel.Controls.Add(this.yearBox);
+            this.buttonPanel.Controls.Add(this.newBtn);
+            this.buttonPanel.Controls.Add(this.openBtn);
+            this.buttonPanel.Controls.Add(this.deleteBtn);
+            this.buttonPanel.Controls.Add(this.filterBtn);
+            this.buttonPanel.Controls.Add(this.clearFilterBtn);
+            this.buttonPanel.Controls.Add(this.printBtn);
+            this.buttonPanel.Controls.Add(this.pdfBtn);
+            this.buttonPanel.Controls.Add(this.invoiceBtn);
+            this.buttonPanel.Controls.Add(this.closeBtn);
+            this.buttonPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.buttonPanel.Name = "buttonPanel";
+            this.buttonPanel.Padding = new System.Windows.Forms.Padding(4);
+            // 
+            // yearLbl
+            // 
+            this.yearLbl.AutoSize = true;
+            this.yearLbl.Margin = new System.Windows.Forms.Padding(3, 8, 0, 0);
+            this.yearLbl.Name = "yearLbl";
+            this.yearLbl.Text = "Év:";
+            // 
+            // yearBox
+            // 
+            this.yearBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.yearBox.Margin = new System.Windows.Forms.Padding(3, 5, 12, 3);
+            this.yearBox.Name = "yearBox";
+            this.yearBox.Size = new System.Drawing.Size(70, 21);
+            this.yearBox.SelectedIndexChanged += new System.EventHandler(this.yearBox_SelectedIndexChanged);
+            // 
+            // newBtn
+            // 
+            this.newBtn.AutoSize = true;
+            this.newBtn.Name = "newBtn";
+            this.newBtn.Text = "Új szállítólevél";
+            this.newBtn.Click += new System.EventHandler(this.newBtn_Click);
+            // 
+            // openBtn
+            // 
+            this.openBtn.AutoSize = true;
+            this.openBtn.Name = "openBtn";
+            this.openBtn.Text = "Megnyitás";
+            this.openBtn.Click += new System.EventHandler(this.openBtn_Click);
+            // 
+            // deleteBtn
+            // 
+            this.deleteBtn.AutoSize = true;
+            this.deleteBtn.Name = "deleteBtn";
+            this.deleteBtn.Text = "Piszkozat törlése";
+            this.deleteBtn.Click += new System.EventHandler(this.deleteBtn_Click);
+            // 
+            // filterBtn
+            // 
+            this.filterBtn.AutoSize = true;
+            this.filterBtn.Name = "filterBtn";
+            this.filterBtn.Text = "Szűrés";
+            this.filterBtn.Click += new System.EventHandler(this.filterBtn_Click);
+            // 
+            // clearFilterBtn
+            // 
+            this.clearFilterBtn.AutoSize = true;
+            this.clearFilterBtn.Name = "clearFilterBtn";
+            this.clearFilterBtn.Text = "Szűrés törlése";
+            this.clearFilterBtn.Click += new System.EventHandler(this.clearFilterBtn_Click);
+            // 
+            // printBtn
+            // 
+            this.printBtn.AutoSize = true;
+            this.printBtn.Name = "printBtn";
+            this.printBtn.Text = "Nyomtatás";
+            this.printBtn.Click += new System.EventHandler(this.printBtn_Click);
+            // 
+            // pdfBtn
+            // 
+            this.pdfBtn.AutoSize = true;
+            this.pdfBtn.Name = "pdfBtn";
+            this.pdfBtn.Text = "PDF";
+            this.pdfBtn.Click += new System.EventHandler(this.pdfBtn_Click);
+            // 
+            // invoiceBtn
+            // 
+            this.invoiceBtn.AutoSize = true;
+            this.invoiceBtn.Name = "invoiceBtn";
+            this.invoiceBtn.Text = "Számlázás";
+            this.invoiceBtn.Click += new System.EventHandler(this.invoiceBtn_Click);
+            // 
+            // closeBtn
+            // 
+            this.closeBtn.AutoSize = true;
+            this.closeBtn.Name = "closeBtn";
+            this.closeBtn.Text = "Bezárás";
+            this.closeBtn.Click += new System.EventHandler(this.closeBtn_Click);
+            // 
+            // docsView
+            // 
+            this.docsView.AllowUserToAddRows = false;
+            this.docsView.AllowUserToDeleteRows = false;
+            this.docsView.AutoGenerateColumns = false;
+            this.docsView.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.docsView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.deliverynum,
+            this.deliverydate,
+            this.transportdate,
+            this.partnername,
+            this.partnercity,
+            this.ordernum,
+            this.invoicenum,
+            this.totalprice,
+            this.currency,
+            this.locked,
+            this.printcount});
+            this.docsView.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.docsView.MultiSelect = true;
+            this.docsView.Name = "docsView";
+            this.docsView.ReadOnly = true;
+            this.docsView.RowHeadersVisible = false;
+            this.docsView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.docsView.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.docsView_CellDoubleClick);
+            this.docsView.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.docsView_CellFormatting);
+            // 
+            // deliverynum
+            // 
+            this.deliverynum.DataPropertyName = "deliverynum";
+            this.deliverynum.HeaderText = "Sorszám";
+            this.deliverynum.Name = "deliverynum";
+            // 
+            // deliverydate
+            // 
+            this.deliverydate.DataPropertyName = "deliverydate";
+            this.deliverydate.DefaultCellStyle.Format = "yyyy.MM.dd.";
+            this.deliverydate.HeaderText = "Kelt";
+            this.deliverydate.Name = "deliverydate";
+            // 
+            // transportdate
+            // 
+            this.transportdate.DataPropertyName = "transportdate";
+            this.transportdate.DefaultCellStyle.Format = "yyyy.MM.dd.";
+            this.transportdate.HeaderText = "Szállítás dátuma";
+            this.transportdate.Name = "transportdate";
+            // 
+            // partnername
+            // 
+            this.partnername.DataPropertyName = "partnername";
+            this.partnername.FillWeight = 200F;
+            this.partnername.HeaderText = "Partner";
+            this.partnername.Name = "partnername";
+            // 
+            // partnercity
+            // 
+            this.partnercity.DataPropertyName = "partnercity";
+            this.partnercity.HeaderText = "Város";
+            this.partnercity.Name = "partnercity";
+            // 
+            // ordernum
+            // 
+            this.ordernum.DataPropertyName = "ordernum";
+            this.ordernum.HeaderText = "Rendelésszám";
+            this.ordernum.Name = "ordernum";
+            // 
+            // invoicenum
+            // 
+            this.invoicenum.DataPropertyName = "invoicenum";
+            this.invoicenum.HeaderText = "Számla";
+            this.invoicenum.Name = "invoicenum";
+            // 
+            // totalprice
+            // 
+            this.totalprice.DataPropertyName = "totalprice";
+            this.totalprice.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+            this.totalprice.DefaultCellStyle.Format = "N2";
+            this.totalprice.HeaderText = "Bruttó";
+            this.totalprice.Name = "totalprice";
+            // 
+            // currency
+            // 
+            this.currency.DataPropertyName = "currency";
+            this.currency.FillWeight = 50F;
+            this.currency.HeaderText = "Pénznem";
+            this.currency.Name = "currency";
+            // 
+            // locked
+            // 
+            this.locked.DataPropertyName = "locked";
+            this.locked.HeaderText = "Állapot";
+            this.locked.Name = "locked";
+            // 
+            // printcount
+            // 
+            this.printcount.DataPropertyName = "printcount";
+            this.printcount.FillWeight = 50F;
+            this.printcount.HeaderText = "Nyomtatva";
+            this.printcount.Name = "printcount";
+            // 
+            // countLbl
+            // 
+            this.countLbl.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.countLbl.Name = "countLbl";
+            this.countLbl.Size = new System.Drawing.Size(100, 20);
+            this.countLbl.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // DeliveryNoteCollectionForm
+            // 
+            this.ClientSize = new System.Drawing.Size(1100, 600);
+            this.Controls.Add(this.docsView);
+            this.Controls.Add(this.countLbl);
+            this.Controls.Add(this.buttonPanel);
+            this.Name = "DeliveryNoteCollectionForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Szállítólevelek";
+            this.buttonPanel.ResumeLayout(false);
+            this.buttonPanel.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.docsView)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private System.Windows.Forms.FlowLayoutPanel buttonPanel;
+        private System.Windows.Forms.Label yearLbl;
+        private System.Windows.Forms.ComboBox yearBox;
+        private System.Windows.Forms.Button newBtn;
+        private System.Windows.Forms.Button openBtn;
+        private System.Windows.Forms.Button deleteBtn;
+        private System.Windows.Forms.Button filterBtn;
+        private System.Windows.Forms.Button clearFilterBtn;
+        private System.Windows.Forms.Button printBtn;
+        private System.Windows.Forms.Button pdfBtn;
+        private System.Windows.Forms.Button invoiceBtn;
+        private System.Windows.Forms.Button closeBtn;
+        private System.Windows.Forms.DataGridView docsView;
+        private System.Windows.Forms.DataGridViewTextBoxColumn deliverynum;
+        private System.Windows.Forms.DataGridViewTextBoxColumn deliverydate;
+        private System.Windows.Forms.DataGridViewTextBoxColumn transportdate;
+        private System.Windows.Forms.DataGridViewTextBoxColumn partnername;
+        private System.Windows.Forms.DataGridViewTextBoxColumn partnercity;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ordernum;
+        private System.Windows.Forms.DataGridViewTextBoxColumn invoicenum;
+        private System.Windows.Forms.DataGridViewTextBoxColumn totalprice;
+        private System.Windows.Forms.DataGridViewTextBoxColumn currency;
+        private System.Windows.Forms.DataGridViewTextBoxColumn locked;
+        private System.Windows.Forms.DataGridViewTextBoxColumn printcount;
+        private System.Windows.Forms.Label countLbl;
+    }
+}
