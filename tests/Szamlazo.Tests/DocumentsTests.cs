@@ -1,0 +1,263 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Szamlazo.DeliveryNoteControls;
+using Szamlazo.InvoiceControls;
+using Szamlazo.PriceOfferControls;
+using Szamlazo.ProFormaControls;
+using Xunit;
+
+namespace Szamlazo.Tests
+{
+    public class DocumentsTests
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, All).Invoke(o, args);
+        }
+
+        static object Get(object o, string name)
+        {
+            return o.GetType().GetField(name, All).GetValue(o);
+        }
+
+        /// <summary>Runs the action, answering every dialog it opens; returns their captions.</summary>
+        static List<string> Answering(DialogResult answer, Action action)
+        {
+            var seen = new List<string>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal) { seen.Add(f.Text); f.DialogResult = answer; break; }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        /// <summary>A fresh database, no licence key (so the lock paths refuse), stock control on as outside demo mode.</summary>
+        static void Prepare()
+        {
+            Settings.loadLocalSettings(Path.Combine(Path.GetTempPath(), "szamlazo-documents-none"));
+            TestDb.Fresh();
+            Settings.Serial = new Serial("");
+            Settings.DemoMode = false;
+            Settings.Module.StockControl = true;
+        }
+
+        /// <summary>A product with the given stock, stored through the program's product writer.</summary>
+        static int AddProduct(string name, double stock)
+        {
+            var ds = new DataSet();
+            Assert.True(DB.Interface.readProducts(ds));
+            DataRow row = ds.Tables["products"].NewRow();
+            row["code"] = name.Substring(0, 3).ToUpper();
+            row["name"] = name;
+            row["price"] = 100;
+            row["stockType"] = 1;
+            row["stockSize"] = stock;
+            ds.Tables["products"].Rows.Add(row);
+            return DB.Interface.writeProducts(ds);
+        }
+
+        static double Stock(int productid)
+        {
+            var sizes = new Dictionary<int, double>();
+            Assert.True(DB.Interface.readProductStockSize(sizes, new[] { productid }));
+            return sizes[productid];
+        }
+
+        static Partner Buyer(string name)
+        {
+            return new Partner { code = "", name = name, country = "Magyarország", area = "1111", city = "Budapest", address = "Fő utca 2.",
+                taxnum = "", bank = "", ban = "", iban = "", swift = "", eutaxnum = "" };
+        }
+
+        static Product Item(int id, string name, double quantity)
+        {
+            return new Product { id = id, name = name, engname = "", code = "P" + id, importnum = "", productcodes_json = "", unit = "db",
+                price = 100, tax = 27, taxname = "27%", quantity = quantity, stockType = 1, factorynumArray = new string[0],
+                comment = "", group = "", nav_json = "" };
+        }
+
+        static readonly BasicDocument Doc = new BasicDocument { comment = "teszt", paymethod = Paymethod.Transfer, currencyISO = "HUF", orderNum = "R-1", nav_json = "" };
+
+        static DataRow ReadOne(Func<DataSet, int, bool> read, int id, string table)
+        {
+            var ds = new DataSet();
+            Assert.True(read(ds, id));
+            return ds.Tables[table].Rows.Cast<DataRow>().Single();
+        }
+
+        /// <summary>Saves a draft through the form's own save and returns the stored id.</summary>
+        static int SaveDraft(Form form, string dataSet, string table)
+        {
+            form.Show();
+            Assert.Empty(Answering(DialogResult.OK, () => Assert.True((bool)Call(form, "save"))));
+            return Convert.ToInt32(((DataSet)Get(form, dataSet)).Tables[table].Rows[0]["id"]);
+        }
+
+        /// <summary>The lock path refuses without a licence key; the save path behind it finalises.</summary>
+        static void Finalise(Form form, string lockMethod, string saveMethod)
+        {
+            Assert.Contains("Hiba", Answering(DialogResult.OK, () => Call(form, lockMethod)));
+            Assert.False((bool)Get(form, "locked"));
+            form.GetType().GetField("locked", All).SetValue(form, true);
+            Assert.Empty(Answering(DialogResult.OK, () => Assert.True((bool)Call(form, saveMethod))));
+        }
+
+        static int NewDeliveryNote(string partner, int productid, double quantity)
+        {
+            using (var form = new DeliveryNoteForm(Doc, Buyer(partner), new[] { Item(productid, "Csavar", quantity) }))
+                return SaveDraft(form, "deliveryDataSet", "deliverynotes");
+        }
+
+        [Fact]
+        public void DeliveryNoteSavedReadBackAndFinalisedBehindTheLicenceCheck()
+        {
+            Prepare();
+            int pid = AddProduct("Csavar", 10);
+            int id;
+            using (var form = new DeliveryNoteForm(Doc, Buyer("Vevő Bt."), new[] { Item(pid, "Csavar", 3) }))
+            {
+                id = SaveDraft(form, "deliveryDataSet", "deliverynotes");
+                DataRow draft = ReadOne(DB.Interface.readDeliveryNote, id, "deliverynotes");
+                Assert.Equal("Vevő Bt.", draft["partnername"]);
+                Assert.Equal(0, Convert.ToInt32(draft["locked"]));
+                var items = new DataSet();
+                Assert.True(DB.Interface.readDeliveryItems(items, id));
+                Assert.Equal(3.0, Convert.ToDouble(items.Tables["deliveryitems"].Rows.Cast<DataRow>().Single()["productquantity"]));
+                Assert.Equal(10.0, Stock(pid));
+
+                Finalise(form, "lockDeliveryNote", "saveDeliveryNote");
+            }
+            DataRow note = ReadOne(DB.Interface.readDeliveryNote, id, "deliverynotes");
+            Assert.Equal(1, Convert.ToInt32(note["locked"]));
+            Assert.NotEqual("", note["deliverynum"].ToString());
+            Assert.Equal(7.0, Stock(pid));
+        }
+
+        [Fact]
+        public void InvoicingANoteFillsTheInvoiceAndLinksTheNoteOnceSaved()
+        {
+            Prepare();
+            int pid = AddProduct("Csavar", 10);
+            int id;
+            using (var form = new DeliveryNoteForm(Doc, Buyer("Vevő Bt."), new[] { Item(pid, "Csavar", 2) }))
+            {
+                id = SaveDraft(form, "deliveryDataSet", "deliverynotes");
+                Finalise(form, "lockDeliveryNote", "saveDeliveryNote");
+            }
+            using (var list = new DeliveryNoteCollectionForm())
+            using (var invoice = (invoiceForm)Call(list, "createInvoice", id))
+            {
+                invoice.Show();
+                Assert.Equal("Vevő Bt.", ((Control)Get(invoice, "nameBox")).Text);
+                DataRow item = ((DataSet)Get(invoice, "itemsDataSet")).Tables["items"].Rows.Cast<DataRow>().Single();
+                Assert.Equal("Csavar", item["productname"]);
+                Assert.Equal(DBNull.Value, ReadOne(DB.Interface.readDeliveryNote, id, "deliverynotes")["invoicenum"]);
+
+                invoice.GetType().GetField("locked", All).SetValue(invoice, true);
+                Answering(DialogResult.OK, () => Assert.True((bool)Call(invoice, "saveInvoice")));
+                string invoicenum = ((DataSet)Get(invoice, "invoiceDataSet")).Tables["invoices"].Rows[0]["invoicenum"].ToString();
+                Assert.Equal(invoicenum, ReadOne(DB.Interface.readDeliveryNote, id, "deliverynotes")["invoicenum"]);
+                // The stock left with the note; the invoice takes none.
+                Assert.Equal(8.0, Stock(pid));
+
+                Assert.Contains("Hiba", Answering(DialogResult.OK, () => Assert.Null(Call(list, "createInvoice", id))));
+            }
+        }
+
+        [Fact]
+        public void FilterNarrowsTheDeliveryNoteList()
+        {
+            Prepare();
+            int pid = AddProduct("Csavar", 10);
+            NewDeliveryNote("Első Kft.", pid, 1);
+            NewDeliveryNote("Második Bt.", pid, 1);
+            using (var list = new DeliveryNoteCollectionForm())
+            {
+                var view = (DataView)((DataGridView)Get(list, "docsView")).DataSource;
+                Assert.Equal(2, view.Count);
+                var filter = new DeliveryNoteFilterForm((DataSet)Get(list, "currenciesDataSet"));
+                list.GetType().GetField("filterForm", All).SetValue(list, filter);
+                ((CheckBox)Get(filter, "nameCheckBox")).CheckState = CheckState.Checked;
+                ((TextBox)Get(filter, "nameBox")).Text = "Második";
+                Call(filter, "filterBtn_Click", null, EventArgs.Empty);
+                Call(list, "applyFilter");
+                Assert.Equal("Második Bt.", ((DataRowView)view[0]).Row["partnername"]);
+                Assert.Equal(1, view.Count);
+            }
+        }
+
+        [Fact]
+        public void OfferSavedFinalisedAndItsStatusStored()
+        {
+            Prepare();
+            int id;
+            using (var form = new PriceOfferForm(Doc, Buyer("Ajánlat Kft."), new[] { Item(0, "Munkadíj", 2) }))
+            {
+                id = SaveDraft(form, "offerDataSet", "priceoffers");
+                Assert.Equal("Ajánlat Kft.", ReadOne(DB.Interface.readOffer, id, "priceoffers")["partnername"]);
+                Finalise(form, "lockOffer", "saveOffer");
+            }
+            DataRow offer = ReadOne(DB.Interface.readOffer, id, "priceoffers");
+            Assert.Equal(1, Convert.ToInt32(offer["locked"]));
+            Assert.NotEqual("", offer["offernum"].ToString());
+
+            using (var list = new PriceOfferCollectionForm())
+                Assert.True((bool)Call(list, "setStatus", id, OfferStatus.Accepted));
+            Assert.Equal((int)OfferStatus.Accepted, Convert.ToInt32(ReadOne(DB.Interface.readOffer, id, "priceoffers")["status"]));
+        }
+
+        [Fact]
+        public void ProFormaSavedFinalisedAndItsStatusStored()
+        {
+            Prepare();
+            int id;
+            using (var form = new ProFormaForm(Doc, Buyer("Díjbekérő Kft."), new[] { Item(0, "Munkadíj", 2) }))
+            {
+                id = SaveDraft(form, "proformaDataSet", "proformas");
+                Assert.Equal("R-1", ReadOne(DB.Interface.readProForma, id, "proformas")["ordernum"]);
+                Finalise(form, "lockOffer", "saveOffer");
+            }
+            DataRow proforma = ReadOne(DB.Interface.readProForma, id, "proformas");
+            Assert.Equal(1, Convert.ToInt32(proforma["locked"]));
+            Assert.NotEqual("", proforma["proformanum"].ToString());
+
+            using (var list = new ProFormaCollectionForm())
+                Assert.True((bool)Call(list, "setStatus", id, ProFormaStatus.Denied));
+            Assert.Equal((int)ProFormaStatus.Denied, Convert.ToInt32(ReadOne(DB.Interface.readProForma, id, "proformas")["status"]));
+        }
+
+        [Fact]
+        public void OfferConvertsIntoDeliveryNoteAndProFormaWithItsPartnerAndItems()
+        {
+            Prepare();
+            int id;
+            using (var form = new PriceOfferForm(Doc, Buyer("Ajánlat Kft."), new[] { Item(0, "Munkadíj", 2) }))
+                id = SaveDraft(form, "offerDataSet", "priceoffers");
+            using (var list = new PriceOfferCollectionForm())
+            {
+                foreach (var target in new[] { DocumentType.DeliveryNote, DocumentType.Proforma })
+                {
+                    using (var converted = (Form)Call(list, "createDocument", id, target))
+                    {
+                        Assert.Equal("Ajánlat Kft.", ((Control)Get(converted, "nameBox")).Text);
+                        DataRow item = ((DataSet)Get(converted, "itemsDataSet")).Tables[0].Rows.Cast<DataRow>().Single();
+                        Assert.Equal("Munkadíj", item["productname"]);
+                        Assert.Equal(2.0, Convert.ToDouble(item["productquantity"]));
+                    }
+                }
+            }
+        }
+    }
+}
