@@ -79,7 +79,7 @@ namespace Szamlazo.DeliveryNoteControls
                     // A unit of "-" or a row that already has a factory number forces a quantity
                     // of exactly 1. The quantity cell is then made read-only, so serial-numbered
                     // items can only be listed one per row.
-                    if (itemsView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString()=="-" || datarow["productfactorynum"].ToString()!="")
+                    if (itemsView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString()=="-" || (datarow["productfactorynum"].ToString() != "" && datarow["productfactorynum"].ToString() != "[]"))
                     {
                         datarow["productquantity"] = 1.0;
                         itemsView.Rows[e.RowIndex].Cells["quantity"].Value = 1.0;

@@ -79,7 +79,7 @@ namespace Szamlazo.PriceOfferControls {
                     // A "-" unit, or a row with a factory number, stands for a single item. Its
                     // quantity is forced to 1 and locked, and the line and the offer totals are
                     // recalculated for the new quantity.
-                    if (itemsView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == "-" || itemRow["productfactorynum"].ToString()!="")
+                    if (itemsView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == "-" || (itemRow["productfactorynum"].ToString() != "" && itemRow["productfactorynum"].ToString() != "[]"))
                     {
                         itemRow["productquantity"] = 1d;
                         itemsView.Rows[e.RowIndex].Cells["quantity"].Value = 1d;

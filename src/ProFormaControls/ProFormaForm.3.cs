@@ -82,7 +82,7 @@ namespace Szamlazo.ProFormaControls
                     // A "-" unit, or an item with a factory number, forces the quantity to 1 and
                     // makes the quantity cell read-only. The item is then recalculated and the
                     // grid cells refreshed from the data row.
-                    if (this.itemsView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == "-" || itemRow["productfactorynum"].ToString() != "")
+                    if (this.itemsView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == "-" || (itemRow["productfactorynum"].ToString() != "" && itemRow["productfactorynum"].ToString() != "[]"))
                     {
                         itemRow["productquantity"] = (double)1;
                         this.itemsView.Rows[e.RowIndex].Cells["quantity"].Value = (double)1;
