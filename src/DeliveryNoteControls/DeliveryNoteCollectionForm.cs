@@ -16,6 +16,8 @@ namespace Szamlazo.DeliveryNoteControls
         DataSet deliveryDataSet;
         DataSet currenciesDataSet;
         DeliveryNoteFilterForm filterForm;
+        // Egy partner vagy egy termék bizonylataira szűkítő feltétel; a szűrőablak feltétele ehhez adódik.
+        string baseFilter = "";
 
         public DeliveryNoteCollectionForm()
         {
@@ -46,6 +48,33 @@ namespace Szamlazo.DeliveryNoteControls
         }
 
         /// <summary>
+        /// Egy partner (a partnerkód bejelölve a szűrőablakban) vagy egy termék bizonylatai.
+        /// </summary>
+        public DeliveryNoteCollectionForm(FilterMode filterMode, int id)
+            : this()
+        {
+            if (this.IsDisposed)
+                return;
+            if (filterMode == FilterMode.PartnerFilter)
+            {
+                filterForm = new DeliveryNoteFilterForm(currenciesDataSet, id);
+                baseFilter = "partnerid = " + id;
+            }
+            else
+            {
+                List<int> deliveryids = new List<int>();
+                if (!DB.Interface.readDeliveryItemsByProduct(deliveryids, id))
+                {
+                    this.forceclose = true;
+                    this.Close();
+                    return;
+                }
+                baseFilter = deliveryids.Count > 0 ? "id IN (" + String.Join(",", deliveryids) + ")" : "id = -1";
+            }
+            applyFilter();
+        }
+
+        /// <summary>
         /// Újraolvassa a kiválasztott év szállítóleveleit, és ráteszi az érvényes szűrést.
         /// </summary>
         private bool loadDeliveryNotes()
@@ -65,7 +94,10 @@ namespace Szamlazo.DeliveryNoteControls
                 return;
             try
             {
-                view.RowFilter = (filterForm == null || filterForm.FilterString == null) ? "" : filterForm.FilterString;
+                string filter = (filterForm == null || filterForm.FilterString == null) ? "" : filterForm.FilterString;
+                if (baseFilter != "")
+                    filter = (filter == "") ? baseFilter : "(" + baseFilter + ") AND (" + filter + ")";
+                view.RowFilter = filter;
             }
             catch (Exception)
             {

@@ -18,6 +18,8 @@ namespace Szamlazo.PriceOfferControls
         DataSet docsDataSet;
         DataSet currenciesDataSet;
         PriceOfferFilterForm filterForm;
+        // Egy partner vagy egy termék bizonylataira szűkítő feltétel; a szűrőablak feltétele ehhez adódik.
+        string baseFilter = "";
 
         public PriceOfferCollectionForm()
         {
@@ -48,6 +50,33 @@ namespace Szamlazo.PriceOfferControls
         }
 
         /// <summary>
+        /// Egy partner (a partnerkód bejelölve a szűrőablakban) vagy egy termék bizonylatai.
+        /// </summary>
+        public PriceOfferCollectionForm(FilterMode filterMode, int id)
+            : this()
+        {
+            if (this.IsDisposed)
+                return;
+            if (filterMode == FilterMode.PartnerFilter)
+            {
+                filterForm = new PriceOfferFilterForm(currenciesDataSet, id);
+                baseFilter = "partnerid = " + id;
+            }
+            else
+            {
+                List<int> offerids = new List<int>();
+                if (!DB.Interface.readOfferItemsByProduct(offerids, id))
+                {
+                    this.forceclose = true;
+                    this.Close();
+                    return;
+                }
+                baseFilter = offerids.Count > 0 ? "id IN (" + String.Join(",", offerids) + ")" : "id = -1";
+            }
+            applyFilter();
+        }
+
+        /// <summary>
         /// Újraolvassa a kiválasztott év árajánlatait, és ráteszi az érvényes szűrést.
         /// </summary>
         private bool loadDocuments()
@@ -67,7 +96,10 @@ namespace Szamlazo.PriceOfferControls
                 return;
             try
             {
-                view.RowFilter = (filterForm == null || filterForm.FilterString == null) ? "" : filterForm.FilterString;
+                string filter = (filterForm == null || filterForm.FilterString == null) ? "" : filterForm.FilterString;
+                if (baseFilter != "")
+                    filter = (filter == "") ? baseFilter : "(" + baseFilter + ") AND (" + filter + ")";
+                view.RowFilter = filter;
             }
             catch (Exception)
             {

@@ -16,6 +16,8 @@ namespace Szamlazo.ProFormaControls
         DataSet docsDataSet;
         DataSet currenciesDataSet;
         ProFormaFilterForm filterForm;
+        // Egy partner vagy egy termék bizonylataira szűkítő feltétel; a szűrőablak feltétele ehhez adódik.
+        string baseFilter = "";
 
         public ProFormaCollectionForm()
         {
@@ -46,6 +48,33 @@ namespace Szamlazo.ProFormaControls
         }
 
         /// <summary>
+        /// Egy partner (a partnerkód bejelölve a szűrőablakban) vagy egy termék bizonylatai.
+        /// </summary>
+        public ProFormaCollectionForm(FilterMode filterMode, int id)
+            : this()
+        {
+            if (this.IsDisposed)
+                return;
+            if (filterMode == FilterMode.PartnerFilter)
+            {
+                filterForm = new ProFormaFilterForm(currenciesDataSet, id);
+                baseFilter = "partnerid = " + id;
+            }
+            else
+            {
+                List<int> proformaids = new List<int>();
+                if (!DB.Interface.readProFormaItemsByProducts(proformaids, id))
+                {
+                    this.forceclose = true;
+                    this.Close();
+                    return;
+                }
+                baseFilter = proformaids.Count > 0 ? "id IN (" + String.Join(",", proformaids) + ")" : "id = -1";
+            }
+            applyFilter();
+        }
+
+        /// <summary>
         /// Újraolvassa a kiválasztott év díjbekérőit, és ráteszi az érvényes szűrést.
         /// </summary>
         private bool loadDocuments()
@@ -65,7 +94,10 @@ namespace Szamlazo.ProFormaControls
                 return;
             try
             {
-                view.RowFilter = (filterForm == null || filterForm.FilterString == null) ? "" : filterForm.FilterString;
+                string filter = (filterForm == null || filterForm.FilterString == null) ? "" : filterForm.FilterString;
+                if (baseFilter != "")
+                    filter = (filter == "") ? baseFilter : "(" + baseFilter + ") AND (" + filter + ")";
+                view.RowFilter = filter;
             }
             catch (Exception)
             {
