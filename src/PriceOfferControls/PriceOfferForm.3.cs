@@ -79,7 +79,7 @@ namespace Szamlazo.PriceOfferControls {
                     // A "-" unit, or a row with a factory number, stands for a single item. Its
                     // quantity is forced to 1 and locked, and the line and the offer totals are
                     // recalculated for the new quantity.
-                    if (itemsView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == "-" || itemRow["productfactorynum"].ToString()!="")
+                    if (itemsView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == "-" || (itemRow["productfactorynum"].ToString() != "" && itemRow["productfactorynum"].ToString() != "[]"))
                     {
                         itemRow["productquantity"] = 1d;
                         itemsView.Rows[e.RowIndex].Cells["quantity"].Value = 1d;
@@ -411,7 +411,7 @@ namespace Szamlazo.PriceOfferControls {
                     if (MessageBox.Show("Hiányosak a cégadatok. Kérjük adja meg a hiányzó adatokat a beállítások menüben.", "Hiányzó adatok", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.OK)
                     {
                         Cursor.Current = Cursors.WaitCursor;
-                        Szamlazo.OptionsWindow.optionsForm form9 = new Szamlazo.OptionsWindow.optionsForm(2);
+                        optionsForm form9 = new optionsForm(2);
                         form9.ShowDialog(this);
                         form9.BringToFront();
                         form9.Activate();
@@ -740,7 +740,7 @@ namespace Szamlazo.PriceOfferControls {
                 if (MessageBox.Show("Nincs beállítva megfelelő nyomtató. Kérjük válassza ki a használni kívánt nyomtatót a beállítások menüben.", "Nyomtató hiba", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.OK)
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    Szamlazo.OptionsWindow.optionsForm form9 = new Szamlazo.OptionsWindow.optionsForm(3);
+                    optionsForm form9 = new optionsForm(3);
                     form9.ShowDialog(this);
                     form9.BringToFront();
                     form9.Activate();
@@ -824,7 +824,7 @@ namespace Szamlazo.PriceOfferControls {
                 if (MessageBox.Show("Nincs beállítva megfelelő nyomtató. Kérjük válassza ki a használni kívánt nyomtatót a beállítások menüben.", "Nyomtató hiba", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.OK)
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    Szamlazo.OptionsWindow.optionsForm form9 = new Szamlazo.OptionsWindow.optionsForm(3);
+                    optionsForm form9 = new optionsForm(3);
                     form9.ShowDialog(this);
                     form9.BringToFront();
                     form9.Activate();
