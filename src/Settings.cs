@@ -46,6 +46,12 @@ namespace Szamlazo
         public static Settings.printerSettings Printer;
         public static Settings.businessSettings Business;
         public static Settings.Modules Module;
+        /// <summary>
+        /// Base URL of the NAV data-export gateway that navBox2 calls, taken from the
+        /// SZAMLAZO_NAV_GATEWAY_URL environment variable, e.g. http://127.0.0.1:8766. When it is
+        /// not set (null), navBox2 keeps its fixed host.
+        /// </summary>
+        public static string NavGatewayURL = Environment.GetEnvironmentVariable("SZAMLAZO_NAV_GATEWAY_URL");
         public static string DocumentSender_Subject = "";
         public static string DocumentSender_Message = "";
         public static string DocumentSender2_Subject = "";

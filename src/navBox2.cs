@@ -367,6 +367,7 @@ namespace Szamlazo
 			if (!DB.Interface.getYears(years))
 			{
 				Close();
+				return;
 			}
 
 			List<string> filtered_years = new List<string>();
@@ -520,7 +521,7 @@ namespace Szamlazo
 					args.Add("zaro_szla_szam=" + endNumBox.Text);
 				}
 
-				var response = client.PostAsync("https://gateway.example/gateway/nav/?" + String.Join("&", args.ToArray()), form).Result;
+				var response = client.PostAsync((Settings.NavGatewayURL ?? "https://gateway.example") + "/gateway/nav/?" + String.Join("&", args.ToArray()), form).Result;
 
 				if (!response.IsSuccessStatusCode)
 				{
@@ -529,8 +530,6 @@ namespace Szamlazo
 				}
 
 				var answer = new StreamReader(response.Content.ReadAsStreamAsync().Result).ReadToEnd();
-
-				MessageBox.Show(answer);
 
 				// The first line of the reply is the delimiter. Splitting by it gives [1] status,
 				// [2] validation result and [3] the XML. For example,

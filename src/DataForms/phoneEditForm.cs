@@ -35,6 +35,7 @@ namespace Szamlazo.DataForms
 
         private void saveBtn_ButtonClick(object sender, EventArgs e)
         {
+            if (!isValid) return;
             this.phoneNumber.phoneNumber = normalizePhoneNumber(phoneNumberBox.Text);
 
             int result = DB.Interface.updatePhone(this.phoneNumber);
@@ -54,6 +55,7 @@ namespace Szamlazo.DataForms
 
         private void addBtn_ButtonClick(object sender, EventArgs e)
         {
+            if (!isValid) return;
             setPhoneNumber();
             
             int result = DB.Interface.insertPhone(this.phoneNumber);
