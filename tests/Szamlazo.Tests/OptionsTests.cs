@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Szamlazo.Tests
 {
-    public class OptionsTests
+    public class OptionsTests : IDisposable
     {
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
@@ -40,6 +40,16 @@ namespace Szamlazo.Tests
             Find<TextBox>(form, "cityBox").Text = "Győr";
             Find<TextBox>(form, "addressBox").Text = "Árpád út 7.";
             return form;
+        }
+
+        /// <summary>What the tests set for the form is put back for the other test classes.</summary>
+        public void Dispose()
+        {
+            Settings.DemoMode = false;
+            Settings.Module = new Settings.Modules();
+            Settings.User = new Settings.userData();
+            File.Delete(Path.Combine(Application.StartupPath, "config.dat"));
+            Settings.loadLocalSettings(Application.StartupPath); // local settings back to their defaults
         }
 
         static void Execute(string sql)
@@ -92,26 +102,19 @@ namespace Szamlazo.Tests
             Settings.DeliveryNote.UseLocal = false;
             Settings.DeliveryNote.Logo = null;
             Settings.DeliveryNote.MarginLeft = 0;
-            try
-            {
-                Assert.True(Settings.loadLocalSettings(Application.StartupPath));
-                Assert.True(DB.Interface.loadGlobalSettings());
-                Assert.True(Settings.DeliveryNote.UseLocal);
-                Assert.Equal(1.5f, Settings.DeliveryNote.MarginLeft);
-                var read = (Bitmap)Settings.DeliveryNote.Logo;
-                Assert.Equal(40, read.Width);
-                Assert.True(read.GetPixel(10, 10).R > 200 && read.GetPixel(10, 10).G < 50); // stored as JPEG
+            Assert.True(Settings.loadLocalSettings(Application.StartupPath));
+            Assert.True(DB.Interface.loadGlobalSettings());
+            Assert.True(Settings.DeliveryNote.UseLocal);
+            Assert.Equal(1.5f, Settings.DeliveryNote.MarginLeft);
+            var read = (Bitmap)Settings.DeliveryNote.Logo;
+            Assert.Equal(40, read.Width);
+            Assert.True(read.GetPixel(10, 10).R > 200 && read.GetPixel(10, 10).G < 50); // stored as JPEG
 
-                form = Open();
-                Assert.True(Find<CheckBox>(form, "deliveryUseLocalBox").Checked);
-                Assert.False(Find<CheckBox>(form, "invoiceUseLocalBox").Checked);
-                Assert.Equal(1.5m, Find<NumericUpDown>(form, "deliveryLeftMargin").Value);
-                form.Close();
-            }
-            finally
-            {
-                File.Delete(Path.Combine(Application.StartupPath, "config.dat"));
-            }
+            form = Open();
+            Assert.True(Find<CheckBox>(form, "deliveryUseLocalBox").Checked);
+            Assert.False(Find<CheckBox>(form, "invoiceUseLocalBox").Checked);
+            Assert.Equal(1.5m, Find<NumericUpDown>(form, "deliveryLeftMargin").Value);
+            form.Close();
         }
 
         [Fact]
@@ -147,7 +150,6 @@ namespace Szamlazo.Tests
             Assert.True(Find<PictureBox>(form, "module1StateImg").Visible);
             Assert.False(Find<PictureBox>(form, "module3StateImg").Visible);
             form.Close();
-            Settings.Module = new Settings.Modules();
         }
 
         [Fact]
