@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using MySql.Data.MySqlClient;
 
 namespace Szamlazo.DBEngine
@@ -35,6 +36,8 @@ namespace Szamlazo.DBEngine
 
         // Columns of each database table, read at the first save into it (see buildCommand).
         Dictionary<string, HashSet<string>> tableColumns = new Dictionary<string, HashSet<string>>();
+        // a táblák szám típusú oszlopai
+        Dictionary<string, HashSet<string>> numericColumns = new Dictionary<string, HashSet<string>>();
 
         public MySQLEngine(string host, int port, string user, string password, string database)
         {
@@ -166,13 +169,20 @@ namespace Szamlazo.DBEngine
             if (!tableColumns.TryGetValue(table, out columns))
             {
                 columns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                HashSet<string> numeric = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 using (MySqlCommand show = new MySqlCommand("SHOW COLUMNS FROM `" + table + "`", connection, e.Command.Transaction))
                 using (MySqlDataReader reader = show.ExecuteReader())
                 {
                     while (reader.Read())
+                    {
                         columns.Add(reader.GetString(0));
+                        string type = reader.GetString(1);
+                        if (type.StartsWith("double") || type.StartsWith("float") || type.StartsWith("decimal"))
+                            numeric.Add(reader.GetString(0));
+                    }
                 }
                 tableColumns[table] = columns;
+                numericColumns[table] = numeric;
             }
 
             MySqlCommand cmd = e.Command;
@@ -189,7 +199,7 @@ namespace Szamlazo.DBEngine
                             continue;
                         names.Add("`" + c.ColumnName + "`");
                         values.Add("@p" + values.Count);
-                        cmd.Parameters.AddWithValue("@p" + (values.Count - 1), e.Row[c]);
+                        cmd.Parameters.AddWithValue("@p" + (values.Count - 1), value(table, c, e.Row[c]));
                     }
                     cmd.CommandText = "INSERT INTO `" + table + "` (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", values) + ")";
                     break;
@@ -199,7 +209,7 @@ namespace Szamlazo.DBEngine
                         if (!columns.Contains(c.ColumnName) || c.ColumnName.Equals("id", StringComparison.OrdinalIgnoreCase))
                             continue;
                         names.Add("`" + c.ColumnName + "` = @p" + names.Count);
-                        cmd.Parameters.AddWithValue("@p" + (names.Count - 1), e.Row[c]);
+                        cmd.Parameters.AddWithValue("@p" + (names.Count - 1), value(table, c, e.Row[c]));
                     }
                     cmd.CommandText = "UPDATE `" + table + "` SET " + string.Join(", ", names) + " WHERE id = @id";
                     cmd.Parameters.AddWithValue("@id", e.Row["id"]);
@@ -209,6 +219,20 @@ namespace Szamlazo.DBEngine
                     cmd.Parameters.AddWithValue("@id", e.Row["id", DataRowVersion.Original]);
                     break;
             }
+        }
+
+        /// <summary>
+        /// A szám oszlopba szövegként került értéket (pl. az összesítő mezők "2 500,00" szövegét)
+        /// a felhasználó számformátuma szerint számmá alakítja, ahogy a mezők kiírták.
+        /// </summary>
+        object value(string table, DataColumn column, object v)
+        {
+            string text = v as string;
+            double number;
+            if (text != null && numericColumns[table].Contains(column.ColumnName)
+                && double.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out number))
+                return number;
+            return v;
         }
 
         // NAV adatszolgáltatás: a számla és a tételek NAV adatai, alapértelmezett NAV értékek

@@ -55,6 +55,8 @@ namespace Szamlazo.Tests
             for (int i = from + 1; i <= 23; i++)
                 Assert.True(engine.upgradeDB(i), "upgradeDB(" + i + ")");
             Assert.True(engine.loadGlobalSettings());
+            // No key exists here: the forms see an unregistered serial, so the licence checks stay in force.
+            Settings.Serial = new Serial("");
             return engine;
         }
     }
