@@ -371,9 +371,16 @@ namespace Szamlazo.DataForms {
 
         #region Lista
 
+        private bool selecting;
+
         private void productsView_SelectionChanged(object sender, EventArgs e) {
-            if (productsView.SelectedRows.Count > 0) {
+            // A select() a CurrentCell beállításával újra kiváltja ezt az eseményt (Mono).
+            if (selecting || productsView.SelectedRows.Count == 0) return;
+            selecting = true;
+            try {
                 select(productsView.SelectedRows[0].Index);
+            } finally {
+                selecting = false;
             }
         }
 

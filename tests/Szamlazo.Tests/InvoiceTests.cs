@@ -39,14 +39,7 @@ namespace Szamlazo.Tests
             return seen;
         }
 
-        static void Sql(string sql)
-        {
-            using (var c = new MySqlConnection(string.Format("Server={0};Port={1};Uid={2};Pwd={3};Database={4};SslMode=None;CharSet=utf8", TestDb.Host, TestDb.Port, TestDb.User, TestDb.Password, TestDb.Name)))
-            {
-                c.Open();
-                new MySqlCommand(sql, c).ExecuteNonQuery();
-            }
-        }
+        static void Sql(string sql) { TestDb.Sql(sql); }
 
         static Product Item(int id, string name, double price, double quantity, int stockType = 0)
         {

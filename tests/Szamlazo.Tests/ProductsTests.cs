@@ -19,14 +19,7 @@ namespace Szamlazo.Tests
         static T Find<T>(Control form, string name) where T : Control { return (T)form.Controls.Find(name, true)[0]; }
         static void Call(object o, string handler) { o.GetType().GetMethod(handler, Private).Invoke(o, new object[] { o, EventArgs.Empty }); }
 
-        static object Scalar(string sql)
-        {
-            using (var c = new MySqlConnection(string.Format("Server={0};Port={1};Uid={2};Pwd={3};Database={4};SslMode=None;CharSet=utf8", TestDb.Host, TestDb.Port, TestDb.User, TestDb.Password, TestDb.Name)))
-            {
-                c.Open();
-                return new MySqlCommand(sql, c).ExecuteScalar();
-            }
-        }
+        static object Scalar(string sql) { return TestDb.Sql(sql); }
 
         /// <summary>The id of a unit by abbreviation, added when the fresh database has none.</summary>
         static int Unit(string name, string abbrev)

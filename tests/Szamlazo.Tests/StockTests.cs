@@ -11,14 +11,7 @@ namespace Szamlazo.Tests
 {
     public class StockTests
     {
-        static object Scalar(string sql)
-        {
-            using (var c = new MySqlConnection(string.Format("Server={0};Port={1};Uid={2};Pwd={3};Database={4};SslMode=None;CharSet=utf8", TestDb.Host, TestDb.Port, TestDb.User, TestDb.Password, TestDb.Name)))
-            {
-                c.Open();
-                return new MySqlCommand(sql, c).ExecuteScalar();
-            }
-        }
+        static object Scalar(string sql) { return TestDb.Sql(sql); }
 
         /// <summary>A fresh database with one product (with or without serial numbers); returns its row.</summary>
         static DataRow Product(int factorynums)

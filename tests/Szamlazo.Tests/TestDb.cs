@@ -45,6 +45,17 @@ namespace Szamlazo.Tests
             }
         }
 
+        /// <summary>Runs SQL of a test's own on the test database (in the engine's session mode) and returns the first value.</summary>
+        public static object Sql(string sql)
+        {
+            using (var c = new MySqlConnection(string.Format("Server={0};Port={1};Uid={2};Pwd={3};Database={4};SslMode=None;CharSet=utf8", Host, Port, User, Password, Name)))
+            {
+                c.Open();
+                new MySqlCommand("SET SESSION sql_mode = 'NO_ENGINE_SUBSTITUTION'", c).ExecuteNonQuery();
+                return new MySqlCommand(sql, c).ExecuteScalar();
+            }
+        }
+
         /// <summary>A fresh database at the current version, set as DB.Interface, settings loaded.</summary>
         public static MySQLEngine Fresh()
         {
