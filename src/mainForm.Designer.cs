@@ -53,6 +53,10 @@ namespace Szamlazo
             this.újDíjbekérőToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.kézikönyvToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.licencToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exitButton = new System.Windows.Forms.ToolStripMenuItem();
+            this.logoutButton = new System.Windows.Forms.ToolStripMenuItem();
+            this.optionsButton = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pénztárKezelésToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pénztárbizonylatokToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -96,6 +100,9 @@ namespace Szamlazo
             this.mainToolStripMenuItem,
             this.dataformsToolStripMenuItem,
             this.invoiceMenuTsMenuItem,
+            this.exitButton,
+            this.logoutButton,
+            this.optionsButton,
             this.helpToolStripMenuItem,
             this.pénztárKezelésToolStripMenuItem,
             this.nAVToolStripMenuItem,
@@ -362,11 +369,39 @@ namespace Szamlazo
             this.helpToolStripMenuItem.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.kézikönyvToolStripMenuItem,
+            this.licencToolStripMenuItem,
             this.aboutToolStripMenuItem});
             this.helpToolStripMenuItem.Image = global::Szamlazo.Properties.Resources.consulting1;
             this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
             this.helpToolStripMenuItem.Size = new System.Drawing.Size(79, 20);
             this.helpToolStripMenuItem.Text = "&Segítség";
+            // 
+            // licencToolStripMenuItem
+            // 
+            this.licencToolStripMenuItem.Name = "licencToolStripMenuItem";
+            this.licencToolStripMenuItem.Text = "&Licencek";
+            this.licencToolStripMenuItem.Click += new System.EventHandler(this.licencToolStripMenuItem_Click);
+            // 
+            // exitButton
+            // 
+            this.exitButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.exitButton.Name = "exitButton";
+            this.exitButton.Text = "Kilépés";
+            this.exitButton.Click += new System.EventHandler(this.exitButton_Click);
+            // 
+            // logoutButton
+            // 
+            this.logoutButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.logoutButton.Name = "logoutButton";
+            this.logoutButton.Text = "Kijelentkezés";
+            this.logoutButton.Click += new System.EventHandler(this.logoutButton_Click);
+            // 
+            // optionsButton
+            // 
+            this.optionsButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.optionsButton.Name = "optionsButton";
+            this.optionsButton.Text = "Beállítások";
+            this.optionsButton.Click += new System.EventHandler(this.optionsButton_Click);
             // 
             // kézikönyvToolStripMenuItem
             // 
@@ -666,6 +701,10 @@ namespace Szamlazo
         private System.Windows.Forms.ToolStripMenuItem archiveTsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem pénznemekToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem kézikönyvToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem licencToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exitButton;
+        private System.Windows.Forms.ToolStripMenuItem logoutButton;
+        private System.Windows.Forms.ToolStripMenuItem optionsButton;
         private System.Windows.Forms.ToolStripStatusLabel dateStatusLabel;
         private System.Windows.Forms.Timer timer1;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
