@@ -20,7 +20,7 @@ namespace Szamlazo
         /// <summary>
         /// Set by load_process where startup ends. Under Mono, Application.Exit called on the
         /// worker thread closes the windows but leaves the main thread's message loop running, so
-        /// the exit is made in load_complete, on the thread that started the worker.
+        /// the exit is made from load_complete, on the thread that started the worker.
         /// </summary>
         private static bool exit_requested;
 
@@ -382,7 +382,15 @@ namespace Szamlazo
             // exceptions.
             splashScreen.FadeClose();
             if (exit_requested)
+            {
                 Application.Exit();
+                // Under Mono the exit above closes and disposes the windows but ends only the
+                // splash's modal loop, and the main loop, with nothing left to show, would run on;
+                // the timer's tick comes in that loop and ends the process.
+                Timer exitTimer = new Timer { Interval = 50 };
+                exitTimer.Tick += delegate { exitTimer.Stop(); Environment.Exit(0); };
+                exitTimer.Start();
+            }
         }
     }
 }
