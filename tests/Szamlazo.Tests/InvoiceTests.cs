@@ -89,7 +89,7 @@ namespace Szamlazo.Tests
             var items = new DataSet();
             Assert.True(DB.Interface.readItems(items, SavedId(form)));
             Assert.Equal(2, items.Tables["items"].Rows.Count);
-            form.Close();
+            TestDb.Close(form);
         }
 
         [Fact]
@@ -112,7 +112,7 @@ namespace Szamlazo.Tests
                 Assert.True(DB.Interface.readProductStockSize(stock, new[] { 7 }));
                 Assert.Equal(6.0, stock[7]);
             }
-            finally { Settings.Module.StockControl = false; form.Close(); }
+            finally { Settings.Module.StockControl = false; TestDb.Close(form); }
         }
 
         [Fact]
@@ -125,7 +125,7 @@ namespace Szamlazo.Tests
             var years = new List<string>();
             Assert.True(DB.Interface.getYears(years));
             Assert.Empty(years);
-            form.Close();
+            TestDb.Close(form);
         }
 
         [Fact]
@@ -135,7 +135,7 @@ namespace Szamlazo.Tests
             form.GetType().GetField("locked", Any).SetValue(form, true);
             Assert.True((bool)Call(form, "saveInvoice"));
             int id = SavedId(form);
-            form.Close();
+            TestDb.Close(form);
 
             var book = new archiveForm();
             string stornonum = (string)Call(book, "stornoInvoice", id, DateTime.Today, (DateTime?)null, "Téves számla");
@@ -161,7 +161,7 @@ namespace Szamlazo.Tests
         {
             var form = NewInvoice(Item(0, "Munkadíj", 1000, 1));
             Assert.True((bool)Call(form, "saveInvoice"));
-            form.Close();
+            TestDb.Close(form);
             var other = new invoiceForm();
             other.Show();
             Field<TextBox>(other, "nameBox").Text = "Másik Zrt.";
@@ -169,7 +169,7 @@ namespace Szamlazo.Tests
             Field<TextBox>(other, "addressBox").Text = "Kossuth u. 3.";
             Call(other, "addItem", Item(0, "Anyag", 300, 1));
             Assert.True((bool)Call(other, "saveInvoice"));
-            other.Close();
+            TestDb.Close(other);
 
             var book = new archiveForm();
             book.Show();
@@ -180,7 +180,7 @@ namespace Szamlazo.Tests
             Call(book, "applyFilter");
             Assert.Equal(1, view.Count);
             Assert.Equal("Másik Zrt.", view[0]["partnername"].ToString());
-            book.Close();
+            TestDb.Close(book);
         }
 
         /// <summary>The vendor stand-in on a free port, with SZAMLAZO_API_URL's setting pointed at it.</summary>
@@ -204,7 +204,7 @@ namespace Szamlazo.Tests
             form.GetType().GetField("locked", Any).SetValue(form, true);
             Assert.True((bool)Call(form, "saveInvoice"));
             int id = SavedId(form);
-            form.Close();
+            TestDb.Close(form);
             return id;
         }
 

@@ -76,7 +76,7 @@ namespace Szamlazo.Tests
                 Call(form, "price2Box_Leave");
                 Call(form, "saveButton_Click");
                 Assert.Equal(2000d, Convert.ToDouble(Products("name = 'Csavar'").Single()["price"]), 6);
-                form.Close();
+                TestDb.Close(form);
             }
         }
 
@@ -111,7 +111,7 @@ namespace Szamlazo.Tests
 
                 Call(form, "clearSearchBtn_Click");
                 Assert.Equal(2, grid.Rows.Count);
-                form.Close();
+                TestDb.Close(form);
             }
         }
 

@@ -45,6 +45,15 @@ namespace Szamlazo.Tests
             }
         }
 
+        /// <summary>Closes a form without its unsaved-changes question (a test's form may be left dirty).</summary>
+        public static void Close(System.Windows.Forms.Form form)
+        {
+            var dirty = form.GetType().GetField("isDirty", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            if (dirty != null) dirty.SetValue(form, false);
+            form.Close();
+            form.Dispose();
+        }
+
         /// <summary>Runs SQL of a test's own on the test database (in the engine's session mode) and returns the first value.</summary>
         public static object Sql(string sql)
         {
