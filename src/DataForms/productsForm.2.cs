@@ -376,9 +376,12 @@ namespace Szamlazo.DataForms {
         private void productsView_SelectionChanged(object sender, EventArgs e) {
             // A select() a CurrentCell beállításával újra kiváltja ezt az eseményt (Mono).
             if (selecting || productsView.SelectedRows.Count == 0) return;
+            // Mono a sorok betöltése közben még üres vagy már törölt sort is jelezhet kijelöltnek.
+            DataGridViewRow row = productsView.SelectedRows[0];
+            if (row.Index < 0 || row.Cells["id"].Value == null) return;
             selecting = true;
             try {
-                select(productsView.SelectedRows[0].Index);
+                select(row.Index);
             } finally {
                 selecting = false;
             }

@@ -518,7 +518,7 @@ namespace Szamlazo.DataForms {
             }
 
             // Invisible EditBox
-            productsView.CurrentCell = productsView.SelectedRows[0].Cells["code"];
+            productsView.CurrentCell = productsView.Rows[index].Cells["code"];
 
             // The product is found by the id stored in the grid row, not by position. The grid may
             // be sorted differently from the data set, so index cannot be used on the table

@@ -130,6 +130,7 @@ namespace Szamlazo.Tests
                 form.Show();
                 var grid = Find<DataGridView>(form, "productsView");
                 DataGridViewRow alma = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["name"].Value.ToString() == "Alma");
+                int almaId = Convert.ToInt32(alma.Cells["id"].Value);
                 grid.ClearSelection();
                 alma.Selected = true;
                 Call(form, "selectBtn_ButtonClick");
@@ -138,7 +139,7 @@ namespace Szamlazo.Tests
                 Assert.Equal(250d, form.SelectedProduct.price);
                 Assert.Equal("kg", form.SelectedProduct.unit);
                 Assert.Equal(27d, form.SelectedProduct.tax);
-                Assert.Equal(Convert.ToInt32(alma.Cells["id"].Value), form.SelectedProductID);
+                Assert.Equal(almaId, form.SelectedProductID);
             }
         }
 
