@@ -57,15 +57,20 @@ namespace Szamlazo.Tests
         static int AddProduct(string name, double stock)
         {
             var ds = new DataSet();
-            Assert.True(DB.Interface.readProducts(ds));
+            Assert.True(DB.Interface.readProducts(ds) && DB.Interface.readUnits(ds) && DB.Interface.readTaxes(ds));
             DataRow row = ds.Tables["products"].NewRow();
+            row["unit"] = ds.Tables["units"].Rows[0]["id"];
+            row["tax"] = ds.Tables["taxes"].Rows[0]["id"];
             row["code"] = name.Substring(0, 3).ToUpper();
             row["name"] = name;
+            row["comment"] = "";
             row["price"] = 100;
             row["stockType"] = 1;
             row["stockSize"] = stock;
             ds.Tables["products"].Rows.Add(row);
-            return DB.Interface.writeProducts(ds);
+            int id = 0;
+            Assert.Empty(Answering(DialogResult.OK, () => id = DB.Interface.writeProducts(ds)));
+            return id;
         }
 
         static double Stock(int productid)
