@@ -283,7 +283,7 @@ namespace Szamlazo.InvoiceControls
                 return;
             }
 
-            var DB = Szamlazo.DBAccess.DB.Interface;
+            var DB = Szamlazo.DB.Interface;
 
             Partner partner = new Partner();
 
