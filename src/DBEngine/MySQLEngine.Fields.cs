@@ -148,7 +148,7 @@ namespace Szamlazo.DBEngine
             a.UpdateCommand.UpdatedRowSource = UpdateRowSource.None;
             a.DeleteCommand.UpdatedRowSource = UpdateRowSource.None;
 
-            a.RowUpdating += (sender, e) => buildCommand(table, e);
+            a.RowUpdating += (sender, e) => buildCommand(table, e, parameters);
             return a;
         }
 
@@ -157,7 +157,7 @@ namespace Szamlazo.DBEngine
         /// columns that the table has, an update sets all of them by id, a delete goes by the
         /// row's original id. Columns the table lacks (totals kept only in memory) are left out.
         /// </summary>
-        void buildCommand(string table, MySqlRowUpdatingEventArgs e)
+        void buildCommand(string table, MySqlRowUpdatingEventArgs e, string[] parameters)
         {
             if (e.Command == null || e.Row == null)
                 return;
@@ -179,6 +179,10 @@ namespace Szamlazo.DBEngine
             cmd.Parameters.Clear();
             List<string> names = new List<string>();
             List<string> values = new List<string>();
+            // Item rows built in memory (Document.Set*ItemsDataSetTableAndColumns) carry no id: such
+            // a row is found by its document's id (the select's parameter) and its entryid.
+            string itemKey = (!e.Row.Table.Columns.Contains("id") && e.Row.Table.Columns.Contains("entryid") && parameters.Length == 1)
+                ? parameters[0].TrimStart('@') : null;
 
             switch (e.StatementType)
             {
@@ -201,10 +205,24 @@ namespace Szamlazo.DBEngine
                         names.Add("`" + c.ColumnName + "` = @p" + names.Count);
                         cmd.Parameters.AddWithValue("@p" + (names.Count - 1), e.Row[c]);
                     }
+                    if (itemKey != null)
+                    {
+                        cmd.CommandText = "UPDATE `" + table + "` SET " + string.Join(", ", names) + " WHERE `" + itemKey + "` = @key AND entryid = @entryid";
+                        cmd.Parameters.AddWithValue("@key", e.Row[itemKey, DataRowVersion.Original]);
+                        cmd.Parameters.AddWithValue("@entryid", e.Row["entryid", DataRowVersion.Original]);
+                        break;
+                    }
                     cmd.CommandText = "UPDATE `" + table + "` SET " + string.Join(", ", names) + " WHERE id = @id";
                     cmd.Parameters.AddWithValue("@id", e.Row["id"]);
                     break;
                 case StatementType.Delete:
+                    if (itemKey != null)
+                    {
+                        cmd.CommandText = "DELETE FROM `" + table + "` WHERE `" + itemKey + "` = @key AND entryid = @entryid";
+                        cmd.Parameters.AddWithValue("@key", e.Row[itemKey, DataRowVersion.Original]);
+                        cmd.Parameters.AddWithValue("@entryid", e.Row["entryid", DataRowVersion.Original]);
+                        break;
+                    }
                     cmd.CommandText = "DELETE FROM `" + table + "` WHERE id = @id";
                     cmd.Parameters.AddWithValue("@id", e.Row["id", DataRowVersion.Original]);
                     break;
@@ -236,6 +254,12 @@ namespace Szamlazo.DBEngine
                         if (!columnExists(table, "product_kozv_szolg"))
                         {
                             cmd.CommandText = "ALTER TABLE `" + table + "` ADD COLUMN `product_kozv_szolg` TINYINT(4) NOT NULL DEFAULT '0';";
+                            cmd.ExecuteNonQuery();
+                        }
+                        // The product type columns the document forms write with every line.
+                        if (table != "products" && !columnExists(table, "producttype"))
+                        {
+                            cmd.CommandText = "ALTER TABLE `" + table + "` ADD COLUMN `producttype` TINYINT(4) NOT NULL DEFAULT '0', ADD COLUMN `productsubtype` TINYINT(4) NOT NULL DEFAULT '0';";
                             cmd.ExecuteNonQuery();
                         }
                         if (!columnExists(table, "product_nav_json"))
