@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using Szamlazo;
 using Xunit;
@@ -15,6 +16,45 @@ namespace Szamlazo.Tests
             Assert.True(engine.loadGlobalSettings());
             Assert.True(engine.loadLicenses());
             Assert.NotNull(Settings.Serials);
+        }
+
+        [Fact]
+        public void DocumentAndItemsRoundTripThroughTheEngine()
+        {
+            var engine = TestDb.Fresh();
+            var invoice = new DataSet();
+            Document.SetInvoiceDataSetTableAndColumns(invoice);
+            DataRow row = invoice.Tables["invoices"].NewRow();
+            row["userid"] = 1; row["partnername"] = "Minta Bt."; row["partnercity"] = "Szeged";
+            row["invoicenum"] = "2026/000042"; row["invoicedate"] = row["completedate"] = row["paydate"] = new DateTime(2026, 3, 2);
+            row["paymethod"] = 0; row["locked"] = 0; row["price"] = 1000.5; row["taxvalue"] = 270.14; row["totalprice"] = 1270.64;
+            row["currency"] = "HUF"; row["currencyValue"] = 1; row["comment"] = "árvíztűrő";
+            invoice.Tables["invoices"].Rows.Add(row);
+            int id = engine.writeInvoice(invoice, "2026/000042", true);
+            Assert.True(id > 0);
+
+            var items = new DataSet();
+            Document.SetItemsDataSetTableAndColumns(items);
+            foreach (var name in new[] { "Csavar", "Alátét" })
+            {
+                DataRow item = items.Tables["items"].NewRow();
+                item["invoiceid"] = id; item["productid"] = 0; item["entryid"] = items.Tables["items"].Rows.Count;
+                item["productname"] = name; item["productunit"] = "db"; item["productprice"] = 500.25; item["productquantity"] = 1;
+                item["producttax"] = 27; item["productfactorynums"] = "[]";
+                items.Tables["items"].Rows.Add(item);
+            }
+            Assert.True(engine.writeItems(items) >= 0);
+
+            var readBack = new DataSet();
+            Assert.True(engine.readInvoice(readBack, id));
+            DataRow stored = readBack.Tables["invoices"].Rows[0];
+            Assert.Equal("2026/000042", stored["invoicenum"].ToString());
+            Assert.Equal("árvíztűrő", stored["comment"].ToString());
+            Assert.Equal(1270.64, Convert.ToDouble(stored["totalprice"]), 2);
+            var readItems = new DataSet();
+            Assert.True(engine.readItems(readItems, id));
+            Assert.Equal(new[] { "Csavar", "Alátét" }, new[] { readItems.Tables["items"].Rows[0]["productname"].ToString(), readItems.Tables["items"].Rows[1]["productname"].ToString() });
+            Assert.Equal(500.25, Convert.ToDouble(readItems.Tables["items"].Rows[1]["productprice"]), 2);
         }
 
         [Fact]
