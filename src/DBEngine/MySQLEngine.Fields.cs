@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using MySql.Data.MySqlClient;
 
 namespace Szamlazo.DBEngine
@@ -35,6 +36,8 @@ namespace Szamlazo.DBEngine
 
         // Columns of each database table, read at the first save into it (see buildCommand).
         Dictionary<string, HashSet<string>> tableColumns = new Dictionary<string, HashSet<string>>();
+        // a táblák szám típusú oszlopai
+        Dictionary<string, HashSet<string>> numericColumns = new Dictionary<string, HashSet<string>>();
 
         public MySQLEngine(string host, int port, string user, string password, string database)
         {
@@ -148,7 +151,7 @@ namespace Szamlazo.DBEngine
             a.UpdateCommand.UpdatedRowSource = UpdateRowSource.None;
             a.DeleteCommand.UpdatedRowSource = UpdateRowSource.None;
 
-            a.RowUpdating += (sender, e) => buildCommand(table, e);
+            a.RowUpdating += (sender, e) => buildCommand(table, e, parameters);
             return a;
         }
 
@@ -157,7 +160,7 @@ namespace Szamlazo.DBEngine
         /// columns that the table has, an update sets all of them by id, a delete goes by the
         /// row's original id. Columns the table lacks (totals kept only in memory) are left out.
         /// </summary>
-        void buildCommand(string table, MySqlRowUpdatingEventArgs e)
+        void buildCommand(string table, MySqlRowUpdatingEventArgs e, string[] parameters)
         {
             if (e.Command == null || e.Row == null)
                 return;
@@ -166,19 +169,30 @@ namespace Szamlazo.DBEngine
             if (!tableColumns.TryGetValue(table, out columns))
             {
                 columns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                HashSet<string> numeric = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 using (MySqlCommand show = new MySqlCommand("SHOW COLUMNS FROM `" + table + "`", connection, e.Command.Transaction))
                 using (MySqlDataReader reader = show.ExecuteReader())
                 {
                     while (reader.Read())
+                    {
                         columns.Add(reader.GetString(0));
+                        string type = reader.GetString(1);
+                        if (type.StartsWith("double") || type.StartsWith("float") || type.StartsWith("decimal"))
+                            numeric.Add(reader.GetString(0));
+                    }
                 }
                 tableColumns[table] = columns;
+                numericColumns[table] = numeric;
             }
 
             MySqlCommand cmd = e.Command;
             cmd.Parameters.Clear();
             List<string> names = new List<string>();
             List<string> values = new List<string>();
+            // Item rows built in memory (Document.Set*ItemsDataSetTableAndColumns) carry no id: such
+            // a row is found by its document's id (the select's parameter) and its entryid.
+            string itemKey = (!e.Row.Table.Columns.Contains("id") && e.Row.Table.Columns.Contains("entryid") && parameters.Length == 1)
+                ? parameters[0].TrimStart('@') : null;
 
             switch (e.StatementType)
             {
@@ -189,7 +203,7 @@ namespace Szamlazo.DBEngine
                             continue;
                         names.Add("`" + c.ColumnName + "`");
                         values.Add("@p" + values.Count);
-                        cmd.Parameters.AddWithValue("@p" + (values.Count - 1), e.Row[c]);
+                        cmd.Parameters.AddWithValue("@p" + (values.Count - 1), value(table, c, e.Row[c]));
                     }
                     cmd.CommandText = "INSERT INTO `" + table + "` (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", values) + ")";
                     break;
@@ -199,16 +213,44 @@ namespace Szamlazo.DBEngine
                         if (!columns.Contains(c.ColumnName) || c.ColumnName.Equals("id", StringComparison.OrdinalIgnoreCase))
                             continue;
                         names.Add("`" + c.ColumnName + "` = @p" + names.Count);
-                        cmd.Parameters.AddWithValue("@p" + (names.Count - 1), e.Row[c]);
+                        cmd.Parameters.AddWithValue("@p" + (names.Count - 1), value(table, c, e.Row[c]));
+                    }
+                    if (itemKey != null)
+                    {
+                        cmd.CommandText = "UPDATE `" + table + "` SET " + string.Join(", ", names) + " WHERE `" + itemKey + "` = @key AND entryid = @entryid";
+                        cmd.Parameters.AddWithValue("@key", e.Row[itemKey, DataRowVersion.Original]);
+                        cmd.Parameters.AddWithValue("@entryid", e.Row["entryid", DataRowVersion.Original]);
+                        break;
                     }
                     cmd.CommandText = "UPDATE `" + table + "` SET " + string.Join(", ", names) + " WHERE id = @id";
                     cmd.Parameters.AddWithValue("@id", e.Row["id"]);
                     break;
                 case StatementType.Delete:
+                    if (itemKey != null)
+                    {
+                        cmd.CommandText = "DELETE FROM `" + table + "` WHERE `" + itemKey + "` = @key AND entryid = @entryid";
+                        cmd.Parameters.AddWithValue("@key", e.Row[itemKey, DataRowVersion.Original]);
+                        cmd.Parameters.AddWithValue("@entryid", e.Row["entryid", DataRowVersion.Original]);
+                        break;
+                    }
                     cmd.CommandText = "DELETE FROM `" + table + "` WHERE id = @id";
                     cmd.Parameters.AddWithValue("@id", e.Row["id", DataRowVersion.Original]);
                     break;
             }
+        }
+
+        /// <summary>
+        /// A szám oszlopba szövegként került értéket (pl. az összesítő mezők "2 500,00" szövegét)
+        /// a felhasználó számformátuma szerint számmá alakítja, ahogy a mezők kiírták.
+        /// </summary>
+        object value(string table, DataColumn column, object v)
+        {
+            string text = v as string;
+            double number;
+            if (text != null && numericColumns[table].Contains(column.ColumnName)
+                && double.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out number))
+                return number;
+            return v;
         }
 
         // NAV adatszolgáltatás: a számla és a tételek NAV adatai, alapértelmezett NAV értékek
@@ -236,6 +278,12 @@ namespace Szamlazo.DBEngine
                         if (!columnExists(table, "product_kozv_szolg"))
                         {
                             cmd.CommandText = "ALTER TABLE `" + table + "` ADD COLUMN `product_kozv_szolg` TINYINT(4) NOT NULL DEFAULT '0';";
+                            cmd.ExecuteNonQuery();
+                        }
+                        // The product type columns the document forms write with every line.
+                        if (table != "products" && !columnExists(table, "producttype"))
+                        {
+                            cmd.CommandText = "ALTER TABLE `" + table + "` ADD COLUMN `producttype` TINYINT(4) NOT NULL DEFAULT '0', ADD COLUMN `productsubtype` TINYINT(4) NOT NULL DEFAULT '0';";
                             cmd.ExecuteNonQuery();
                         }
                         if (!columnExists(table, "product_nav_json"))

@@ -39,14 +39,7 @@ namespace Szamlazo.Tests
             return seen;
         }
 
-        static void Sql(string sql)
-        {
-            using (var c = new MySqlConnection(string.Format("Server={0};Port={1};Uid={2};Pwd={3};Database={4};SslMode=None;CharSet=utf8", TestDb.Host, TestDb.Port, TestDb.User, TestDb.Password, TestDb.Name)))
-            {
-                c.Open();
-                new MySqlCommand(sql, c).ExecuteNonQuery();
-            }
-        }
+        static void Sql(string sql) { TestDb.Sql(sql); }
 
         static Product Item(int id, string name, double price, double quantity, int stockType = 0)
         {
@@ -96,7 +89,7 @@ namespace Szamlazo.Tests
             var items = new DataSet();
             Assert.True(DB.Interface.readItems(items, SavedId(form)));
             Assert.Equal(2, items.Tables["items"].Rows.Count);
-            form.Close();
+            TestDb.Close(form);
         }
 
         [Fact]
@@ -119,7 +112,7 @@ namespace Szamlazo.Tests
                 Assert.True(DB.Interface.readProductStockSize(stock, new[] { 7 }));
                 Assert.Equal(6.0, stock[7]);
             }
-            finally { Settings.Module.StockControl = false; form.Close(); }
+            finally { Settings.Module.StockControl = false; TestDb.Close(form); }
         }
 
         [Fact]
@@ -132,7 +125,7 @@ namespace Szamlazo.Tests
             var years = new List<string>();
             Assert.True(DB.Interface.getYears(years));
             Assert.Empty(years);
-            form.Close();
+            TestDb.Close(form);
         }
 
         [Fact]
@@ -142,7 +135,7 @@ namespace Szamlazo.Tests
             form.GetType().GetField("locked", Any).SetValue(form, true);
             Assert.True((bool)Call(form, "saveInvoice"));
             int id = SavedId(form);
-            form.Close();
+            TestDb.Close(form);
 
             var book = new archiveForm();
             string stornonum = (string)Call(book, "stornoInvoice", id, DateTime.Today, (DateTime?)null, "Téves számla");
@@ -168,7 +161,7 @@ namespace Szamlazo.Tests
         {
             var form = NewInvoice(Item(0, "Munkadíj", 1000, 1));
             Assert.True((bool)Call(form, "saveInvoice"));
-            form.Close();
+            TestDb.Close(form);
             var other = new invoiceForm();
             other.Show();
             Field<TextBox>(other, "nameBox").Text = "Másik Zrt.";
@@ -176,7 +169,7 @@ namespace Szamlazo.Tests
             Field<TextBox>(other, "addressBox").Text = "Kossuth u. 3.";
             Call(other, "addItem", Item(0, "Anyag", 300, 1));
             Assert.True((bool)Call(other, "saveInvoice"));
-            other.Close();
+            TestDb.Close(other);
 
             var book = new archiveForm();
             book.Show();
@@ -187,7 +180,7 @@ namespace Szamlazo.Tests
             Call(book, "applyFilter");
             Assert.Equal(1, view.Count);
             Assert.Equal("Másik Zrt.", view[0]["partnername"].ToString());
-            book.Close();
+            TestDb.Close(book);
         }
 
         /// <summary>The vendor stand-in on a free port, with SZAMLAZO_API_URL's setting pointed at it.</summary>
@@ -211,7 +204,7 @@ namespace Szamlazo.Tests
             form.GetType().GetField("locked", Any).SetValue(form, true);
             Assert.True((bool)Call(form, "saveInvoice"));
             int id = SavedId(form);
-            form.Close();
+            TestDb.Close(form);
             return id;
         }
 

@@ -19,14 +19,7 @@ namespace Szamlazo.Tests
         static T Find<T>(Control form, string name) where T : Control { return (T)form.Controls.Find(name, true)[0]; }
         static void Call(object o, string handler) { o.GetType().GetMethod(handler, Private).Invoke(o, new object[] { o, EventArgs.Empty }); }
 
-        static object Scalar(string sql)
-        {
-            using (var c = new MySqlConnection(string.Format("Server={0};Port={1};Uid={2};Pwd={3};Database={4};SslMode=None;CharSet=utf8", TestDb.Host, TestDb.Port, TestDb.User, TestDb.Password, TestDb.Name)))
-            {
-                c.Open();
-                return new MySqlCommand(sql, c).ExecuteScalar();
-            }
-        }
+        static object Scalar(string sql) { return TestDb.Sql(sql); }
 
         /// <summary>The id of a unit by abbreviation, added when the fresh database has none.</summary>
         static int Unit(string name, string abbrev)
@@ -83,7 +76,7 @@ namespace Szamlazo.Tests
                 Call(form, "price2Box_Leave");
                 Call(form, "saveButton_Click");
                 Assert.Equal(2000d, Convert.ToDouble(Products("name = 'Csavar'").Single()["price"]), 6);
-                form.Close();
+                TestDb.Close(form);
             }
         }
 
@@ -118,7 +111,7 @@ namespace Szamlazo.Tests
 
                 Call(form, "clearSearchBtn_Click");
                 Assert.Equal(2, grid.Rows.Count);
-                form.Close();
+                TestDb.Close(form);
             }
         }
 
@@ -137,6 +130,7 @@ namespace Szamlazo.Tests
                 form.Show();
                 var grid = Find<DataGridView>(form, "productsView");
                 DataGridViewRow alma = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["name"].Value.ToString() == "Alma");
+                int almaId = Convert.ToInt32(alma.Cells["id"].Value);
                 grid.ClearSelection();
                 alma.Selected = true;
                 Call(form, "selectBtn_ButtonClick");
@@ -145,7 +139,7 @@ namespace Szamlazo.Tests
                 Assert.Equal(250d, form.SelectedProduct.price);
                 Assert.Equal("kg", form.SelectedProduct.unit);
                 Assert.Equal(27d, form.SelectedProduct.tax);
-                Assert.Equal(Convert.ToInt32(alma.Cells["id"].Value), form.SelectedProductID);
+                Assert.Equal(almaId, form.SelectedProductID);
             }
         }
 

@@ -45,6 +45,26 @@ namespace Szamlazo.Tests
             }
         }
 
+        /// <summary>Closes a form without its unsaved-changes question (a test's form may be left dirty).</summary>
+        public static void Close(System.Windows.Forms.Form form)
+        {
+            var dirty = form.GetType().GetField("isDirty", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            if (dirty != null) dirty.SetValue(form, false);
+            form.Close();
+            form.Dispose();
+        }
+
+        /// <summary>Runs SQL of a test's own on the test database (in the engine's session mode) and returns the first value.</summary>
+        public static object Sql(string sql)
+        {
+            using (var c = new MySqlConnection(string.Format("Server={0};Port={1};Uid={2};Pwd={3};Database={4};SslMode=None;CharSet=utf8", Host, Port, User, Password, Name)))
+            {
+                c.Open();
+                new MySqlCommand("SET SESSION sql_mode = 'NO_ENGINE_SUBSTITUTION'", c).ExecuteNonQuery();
+                return new MySqlCommand(sql, c).ExecuteScalar();
+            }
+        }
+
         /// <summary>A fresh database at the current version, set as DB.Interface, settings loaded.</summary>
         public static MySQLEngine Fresh()
         {
@@ -55,6 +75,8 @@ namespace Szamlazo.Tests
             for (int i = from + 1; i <= 23; i++)
                 Assert.True(engine.upgradeDB(i), "upgradeDB(" + i + ")");
             Assert.True(engine.loadGlobalSettings());
+            // No key exists here: the forms see an unregistered serial, so the licence checks stay in force.
+            Settings.Serial = new Serial("");
             return engine;
         }
     }
