@@ -82,7 +82,7 @@ namespace Szamlazo.DBEngine
 
             lastIDCommand = new MySqlCommand("SELECT LAST_INSERT_ID()", connection);
 
-            usersAdapter = adapter("users", "SELECT * FROM users");
+            usersAdapter = adapter("users", "SELECT * FROM users WHERE deleted = 0");
             partnersAdapter = adapter("partners", "SELECT * FROM partners");
             productsAdapter = adapter("products", "SELECT * FROM products");
             taxAdapter = adapter("taxes", "SELECT * FROM taxes");

@@ -110,9 +110,17 @@ namespace Szamlazo.Tests
             }
             DataRow row = Read(DB.Interface.readUsers, "users").Select("ident = 'Kati'").Single();
             Assert.Equal("Kiss Katalin", row["name"].ToString());
-            // loginForm's check: the hash of the typed password with the row's ident.
-            Assert.Equal(Constants.hashPass(row["ident"].ToString(), "titok"), row["password"].ToString());
-            Assert.NotEqual(Constants.hashPass(row["ident"].ToString(), "rossz"), row["password"].ToString());
+            Assert.True(StartTests.LogIn("Kati", "titok"));
+            Assert.False(StartTests.LogIn("Kati", "rossz"));
+
+            // A deleted user stays in the table for the documents, and can no longer log in.
+            using (var form = new usersForm())
+            {
+                form.Show();
+                SelectRow(Find<DataGridView>(form, "usersView"), "ident", "Kati");
+                Answering(DialogResult.Yes, () => Find<Button>(form, "deleteBtn").PerformClick());
+            }
+            Assert.False(StartTests.LogIn("Kati", "titok"));
         }
 
         [Fact]

@@ -76,7 +76,7 @@ namespace Szamlazo.Tests
             Assert.False(LogIn("kata", "rossz"));
         }
 
-        static bool LogIn(string ident, string password)
+        internal static bool LogIn(string ident, string password)
         {
             Settings.Module.CashDocument = false;
             Settings.main = Settings.main ?? new mainForm();
