@@ -27,22 +27,6 @@ namespace Szamlazo.Tests
             return o.GetType().GetField(name, All).GetValue(o);
         }
 
-        /// <summary>Runs the action, answering every dialog it opens; returns their captions.</summary>
-        static List<string> Answering(DialogResult answer, Action action)
-        {
-            var seen = new List<string>();
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f.Modal) { seen.Add(f.Text); f.DialogResult = answer; break; }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return seen;
-        }
-
         /// <summary>A fresh database, no licence key (so the lock paths refuse), stock control on as outside demo mode.</summary>
         static void Prepare()
         {
@@ -69,7 +53,7 @@ namespace Szamlazo.Tests
             row["stockSize"] = stock;
             ds.Tables["products"].Rows.Add(row);
             int id = 0;
-            Assert.Empty(Answering(DialogResult.OK, () => id = DB.Interface.writeProducts(ds)));
+            Assert.Empty(TestDb.Answering(DialogResult.OK, () => id = DB.Interface.writeProducts(ds)));
             return id;
         }
 
@@ -106,17 +90,17 @@ namespace Szamlazo.Tests
         static int SaveDraft(Form form, string dataSet, string table)
         {
             form.Show();
-            Assert.Empty(Answering(DialogResult.OK, () => Assert.True((bool)Call(form, "save"))));
+            Assert.Empty(TestDb.Answering(DialogResult.OK, () => Assert.True((bool)Call(form, "save"))));
             return Convert.ToInt32(((DataSet)Get(form, dataSet)).Tables[table].Rows[0]["id"]);
         }
 
         /// <summary>The lock path refuses without a licence key; the save path behind it finalises.</summary>
         static void Finalise(Form form, string lockMethod, string saveMethod)
         {
-            Assert.Contains("Hiba", Answering(DialogResult.OK, () => Call(form, lockMethod)));
+            Assert.Contains("Hiba", TestDb.Answering(DialogResult.OK, () => Call(form, lockMethod)));
             Assert.False((bool)Get(form, "locked"));
             form.GetType().GetField("locked", All).SetValue(form, true);
-            Assert.Empty(Answering(DialogResult.OK, () => Assert.True((bool)Call(form, saveMethod))));
+            Assert.Empty(TestDb.Answering(DialogResult.OK, () => Assert.True((bool)Call(form, saveMethod))));
         }
 
         static int NewDeliveryNote(string partner, int productid, double quantity)
@@ -171,13 +155,13 @@ namespace Szamlazo.Tests
                 Assert.Equal(DBNull.Value, ReadOne(DB.Interface.readDeliveryNote, id, "deliverynotes")["invoicenum"]);
 
                 invoice.GetType().GetField("locked", All).SetValue(invoice, true);
-                Answering(DialogResult.OK, () => Assert.True((bool)Call(invoice, "saveInvoice")));
+                TestDb.Answering(DialogResult.OK, () => Assert.True((bool)Call(invoice, "saveInvoice")));
                 string invoicenum = ((DataSet)Get(invoice, "invoiceDataSet")).Tables["invoices"].Rows[0]["invoicenum"].ToString();
                 Assert.Equal(invoicenum, ReadOne(DB.Interface.readDeliveryNote, id, "deliverynotes")["invoicenum"]);
                 // The stock left with the note; the invoice takes none.
                 Assert.Equal(8.0, Stock(pid));
 
-                Assert.Contains("Hiba", Answering(DialogResult.OK, () => Assert.Null(Call(list, "createInvoice", id))));
+                Assert.Contains("Hiba", TestDb.Answering(DialogResult.OK, () => Assert.Null(Call(list, "createInvoice", id))));
             }
         }
 

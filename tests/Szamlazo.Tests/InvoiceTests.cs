@@ -23,22 +23,6 @@ namespace Szamlazo.Tests
 
         static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
 
-        /// <summary>Runs action while a timer answers every modal window (message boxes) with answer.</summary>
-        static List<string> Answering(DialogResult answer, Action action)
-        {
-            var seen = new List<string>();
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f.Modal) { seen.Add(f.Text); f.DialogResult = answer; break; }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return seen;
-        }
-
         static void Sql(string sql) { TestDb.Sql(sql); }
 
         static Product Item(int id, string name, double price, double quantity, int stockType = 0)
@@ -119,7 +103,7 @@ namespace Szamlazo.Tests
         public void FinalisingWithoutAProductKeyIsRefused()
         {
             var form = NewInvoice(Item(0, "Munkadíj", 1000, 1));
-            var seen = Answering(DialogResult.OK, () => Call(form, "lockInvoice"));
+            var seen = TestDb.Answering(DialogResult.OK, () => Call(form, "lockInvoice"));
             Assert.Contains("Hiba", seen);
             Assert.False(Field<bool>(form, "locked"));
             var years = new List<string>();

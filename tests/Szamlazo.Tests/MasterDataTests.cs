@@ -18,22 +18,6 @@ namespace Szamlazo.Tests
             return (T)form.Controls.Find(name, true).Single();
         }
 
-        /// <summary>Runs the action, answering every dialog it opens; returns their captions.</summary>
-        static List<string> Answering(DialogResult answer, Action action)
-        {
-            var seen = new List<string>();
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f.Modal) { seen.Add(f.Text); f.DialogResult = answer; break; }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return seen;
-        }
-
         static DataTable Read(Func<DataSet, bool> read, string table)
         {
             var ds = new DataSet();
@@ -67,7 +51,7 @@ namespace Szamlazo.Tests
                 Find<TextBox>(form, "address_szintBox").Text = "2";
                 Find<TextBox>(form, "address_ajtoBox").Text = "5";
                 Find<TextBox>(form, "defaultdiscountBox").Text = "2,5";
-                Assert.Empty(Answering(DialogResult.OK, () => Find<Button>(form, "saveBtn").PerformClick()));
+                Assert.Empty(TestDb.Answering(DialogResult.OK, () => Find<Button>(form, "saveBtn").PerformClick()));
             }
             DataRow row = Read(DB.Interface.readPartners, "partners").Select("name = 'Teszt Kft.'").Single();
             Partner partner = Document.PartnerFromDataRow(row);
@@ -89,7 +73,7 @@ namespace Szamlazo.Tests
             {
                 form.Show();
                 SelectRow(Find<DataGridView>(form, "partnersView"), "id", id);
-                Assert.Equal(new[] { "Törlés" }, Answering(DialogResult.Yes, () => Find<Button>(form, "deleteBtn").PerformClick()));
+                Assert.Equal(new[] { "Törlés" }, TestDb.Answering(DialogResult.Yes, () => Find<Button>(form, "deleteBtn").PerformClick()));
             }
             Assert.Empty(Read(DB.Interface.readPartners, "partners").Select("id = " + id));
         }
@@ -106,7 +90,7 @@ namespace Szamlazo.Tests
                 Find<TextBox>(form, "nameBox").Text = "Kiss Katalin";
                 Find<TextBox>(form, "passBox").Text = "titok";
                 Find<TextBox>(form, "pass2Box").Text = "titok";
-                Assert.Empty(Answering(DialogResult.OK, () => Find<Button>(form, "saveBtn").PerformClick()));
+                Assert.Empty(TestDb.Answering(DialogResult.OK, () => Find<Button>(form, "saveBtn").PerformClick()));
             }
             DataRow row = Read(DB.Interface.readUsers, "users").Select("ident = 'Kati'").Single();
             Assert.Equal("Kiss Katalin", row["name"].ToString());
@@ -118,7 +102,7 @@ namespace Szamlazo.Tests
             {
                 form.Show();
                 SelectRow(Find<DataGridView>(form, "usersView"), "ident", "Kati");
-                Answering(DialogResult.Yes, () => Find<Button>(form, "deleteBtn").PerformClick());
+                TestDb.Answering(DialogResult.Yes, () => Find<Button>(form, "deleteBtn").PerformClick());
             }
             Assert.False(StartTests.LogIn("Kati", "titok"));
         }
@@ -137,14 +121,14 @@ namespace Szamlazo.Tests
                 form.Show();
                 var view = Find<DataGridView>(form, "taxView");
                 SelectRow(view, "id", used);
-                var captions = Answering(DialogResult.OK, () => Find<Button>(form, "deleteBtn").PerformClick());
+                var captions = TestDb.Answering(DialogResult.OK, () => Find<Button>(form, "deleteBtn").PerformClick());
                 Assert.Equal(new[] { "Törlés" }, captions);
                 // A new tax saved beside it; the refused one stays.
                 DataRow added = form.taxDataSet.Tables["taxes"].NewRow();
                 added["name"] = "Teszt 7%";
                 added["percentage"] = 7;
                 form.taxDataSet.Tables["taxes"].Rows.Add(added);
-                Assert.Empty(Answering(DialogResult.OK, () => Find<Button>(form, "saveBtn").PerformClick()));
+                Assert.Empty(TestDb.Answering(DialogResult.OK, () => Find<Button>(form, "saveBtn").PerformClick()));
             }
             taxes = Read(DB.Interface.readTaxes, "taxes");
             Assert.Single(taxes.Select("id = " + used));
@@ -167,7 +151,7 @@ namespace Szamlazo.Tests
                 Assert.Equal(count + 1, Read(DB.Interface.readUnits, "units").Rows.Count);
 
                 SelectRow(Find<DataGridView>(form, "unitsView"), "abbrev", "rkl");
-                Assert.Empty(Answering(DialogResult.OK, () => Find<Button>(form, "deleteBtn").PerformClick()));
+                Assert.Empty(TestDb.Answering(DialogResult.OK, () => Find<Button>(form, "deleteBtn").PerformClick()));
                 Find<Button>(form, "saveBtn").PerformClick();
             }
             Assert.Empty(Read(DB.Interface.readUnits, "units").Select("abbrev = 'rkl'"));
@@ -221,7 +205,7 @@ namespace Szamlazo.Tests
                     string file = Path.Combine(dir, "partnerek." + ext);
                     var dgvs = new DataGridView[0];
                     var tabs = new TabControl();
-                    var dialogs = Answering(DialogResult.OK, () =>
+                    var dialogs = TestDb.Answering(DialogResult.OK, () =>
                     {
                         if (ext == "xls") XlsExporter.XlsExport(file, data, columns, "Ügyfelek");
                         if (ext == "xlsx") XlsxExporter.XlsxExport(file, data, columns, "Ügyfelek");

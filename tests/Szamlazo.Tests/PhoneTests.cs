@@ -23,22 +23,6 @@ namespace Szamlazo.Tests
 
         static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
 
-        /// <summary>Runs action while a timer answers every modal window (message boxes) with answer.</summary>
-        static List<string> Answering(DialogResult answer, Action action)
-        {
-            var seen = new List<string>();
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f.Modal) { seen.Add(f.Text); f.DialogResult = answer; break; }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return seen;
-        }
-
         static object Scalar(string sql)
         {
             using (var c = new MySqlConnection(string.Format("Server={0};Port={1};Uid={2};Pwd={3};Database={4};SslMode=None;CharSet=utf8", TestDb.Host, TestDb.Port, TestDb.User, TestDb.Password, TestDb.Name)))
@@ -105,7 +89,7 @@ namespace Szamlazo.Tests
             Application.DoEvents();
 
             // With no product key (as here) the OK button refuses, as the invoice form's save does.
-            Assert.Contains("Hiba", Answering(DialogResult.OK, () => Call(form, "okBtn_Click", form, EventArgs.Empty)));
+            Assert.Contains("Hiba", TestDb.Answering(DialogResult.OK, () => Call(form, "okBtn_Click", form, EventArgs.Empty)));
             Assert.Empty(Invoices());
 
             Assert.Equal(2, (int)Call(form, "createInvoices"));

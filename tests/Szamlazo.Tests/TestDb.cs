@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using Szamlazo;
 using Szamlazo.DBEngine;
@@ -45,10 +48,26 @@ namespace Szamlazo.Tests
             }
         }
 
-        /// <summary>Closes a form without its unsaved-changes question (a test's form may be left dirty).</summary>
-        public static void Close(System.Windows.Forms.Form form)
+        /// <summary>Runs the action, answering every dialog it opens; returns their captions.</summary>
+        public static List<string> Answering(DialogResult answer, Action action)
         {
-            var dirty = form.GetType().GetField("isDirty", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var seen = new List<string>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal) { seen.Add(f.Text); f.DialogResult = answer; break; }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        /// <summary>Closes a form without its unsaved-changes question (a test's form may be left dirty).</summary>
+        public static void Close(Form form)
+        {
+            var dirty = form.GetType().GetField("isDirty", BindingFlags.NonPublic | BindingFlags.Instance);
             if (dirty != null) dirty.SetValue(form, false);
             form.Close();
             form.Dispose();
