@@ -172,18 +172,37 @@ namespace Szamlazo.Tests
             int pid = AddProduct("Csavar", 10);
             NewDeliveryNote("Első Kft.", pid, 1);
             NewDeliveryNote("Második Bt.", pid, 1);
-            using (var list = new DeliveryNoteCollectionForm())
+            FilterByNameNarrows(new DeliveryNoteCollectionForm(), currencies => new DeliveryNoteFilterForm(currencies));
+        }
+
+        [Fact]
+        public void FilterNarrowsTheOfferAndProFormaLists()
+        {
+            Prepare();
+            foreach (var name in new[] { "Első Kft.", "Második Bt." })
+            {
+                using (var form = new PriceOfferForm(Doc, Buyer(name), new[] { Item(0, "Munkadíj", 1) })) SaveDraft(form, "offerDataSet", "priceoffers");
+                using (var form = new ProFormaForm(Doc, Buyer(name), new[] { Item(0, "Munkadíj", 1) })) SaveDraft(form, "proformaDataSet", "proformas");
+            }
+            FilterByNameNarrows(new PriceOfferCollectionForm(), currencies => new PriceOfferFilterForm(currencies));
+            FilterByNameNarrows(new ProFormaCollectionForm(), currencies => new ProFormaFilterForm(currencies));
+        }
+
+        /// <summary>The list shows both documents; its filter form's partner-name criterion leaves the second.</summary>
+        static void FilterByNameNarrows(Form list, Func<DataSet, Form> filterFor)
+        {
+            using (list)
             {
                 var view = (DataView)((DataGridView)Get(list, "docsView")).DataSource;
                 Assert.Equal(2, view.Count);
-                var filter = new DeliveryNoteFilterForm((DataSet)Get(list, "currenciesDataSet"));
+                var filter = filterFor((DataSet)Get(list, "currenciesDataSet"));
                 list.GetType().GetField("filterForm", All).SetValue(list, filter);
                 ((CheckBox)Get(filter, "nameCheckBox")).CheckState = CheckState.Checked;
                 ((TextBox)Get(filter, "nameBox")).Text = "Második";
                 Call(filter, "filterBtn_Click", null, EventArgs.Empty);
                 Call(list, "applyFilter");
-                Assert.Equal("Második Bt.", ((DataRowView)view[0]).Row["partnername"]);
                 Assert.Equal(1, view.Count);
+                Assert.Equal("Második Bt.", ((DataRowView)view[0]).Row["partnername"]);
             }
         }
 
