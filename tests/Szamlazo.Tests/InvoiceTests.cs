@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using MySql.Data.MySqlClient;
 using Newtonsoft.Json.Linq;
 using Szamlazo.InvoiceControls;
 using Xunit;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using MySql.Data.MySqlClient;
 using Newtonsoft.Json.Linq;
 using Szamlazo.PrintEngine;
 using Xunit;
@@ -33,7 +32,6 @@ namespace Szamlazo.Tests
             object user = Settings.User;
             typeof(Settings.userData).GetField("admin", Private).SetValue(user, true);
             Settings.User = (Settings.userData)user;
-            Settings.DemoMode = true; // no serial: demo mode, as the loader sets it
             var form = new optionsForm(2);
             form.Show();
             Find<TextBox>(form, "nameBox").Text = "Beállító Kft.";
@@ -45,21 +43,13 @@ namespace Szamlazo.Tests
         /// <summary>What the tests set for the form is put back for the other test classes.</summary>
         public void Dispose()
         {
-            Settings.DemoMode = false;
             Settings.Module = new Settings.Modules();
             Settings.User = new Settings.userData();
             File.Delete(Path.Combine(Application.StartupPath, "config.dat"));
             Settings.loadLocalSettings(Application.StartupPath); // local settings back to their defaults
         }
 
-        static void Execute(string sql)
-        {
-            using (var c = new MySqlConnection(string.Format("Server={0};Port={1};Uid={2};Pwd={3};Database={4};SslMode=None;CharSet=utf8", TestDb.Host, TestDb.Port, TestDb.User, TestDb.Password, TestDb.Name)))
-            {
-                c.Open();
-                new MySqlCommand(sql, c).ExecuteNonQuery();
-            }
-        }
+        static void Execute(string sql) { TestDb.Sql(sql); }
 
         [Fact]
         public void CompanyDataAndNavUserSavedReadBackFromDatabase()

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using MySql.Data.MySqlClient;
 using Szamlazo.DataForms;
 using Szamlazo.InvoiceControls;
 using Xunit;
@@ -23,14 +22,7 @@ namespace Szamlazo.Tests
 
         static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
 
-        static object Scalar(string sql)
-        {
-            using (var c = new MySqlConnection(string.Format("Server={0};Port={1};Uid={2};Pwd={3};Database={4};SslMode=None;CharSet=utf8", TestDb.Host, TestDb.Port, TestDb.User, TestDb.Password, TestDb.Name)))
-            {
-                c.Open();
-                return new MySqlCommand(sql, c).ExecuteScalar();
-            }
-        }
+        static object Scalar(string sql) { return TestDb.Sql(sql); }
 
         static int Partner(string name)
         {

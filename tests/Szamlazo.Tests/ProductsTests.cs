@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Windows.Forms;
-using MySql.Data.MySqlClient;
 using Szamlazo.DataForms;
 using Szamlazo.Import;
 using Xunit;
