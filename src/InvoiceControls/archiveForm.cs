@@ -567,9 +567,25 @@ namespace Szamlazo.InvoiceControls
             if (invoicesView == null || invoicesView.Count == 0)
                 return;
             // invoiceList removes the rows as it lays them out, so it gets a copy.
-            CustomPrintPreview printPreview = new CustomPrintPreview(new pDocumentPrinter(new PrintEngine.Documents.invoiceList(invoicesView.ToTable(), Settings.Business, Settings.Invoice), Settings.Printer), true);
+            var list = new PrintEngine.Documents.invoiceList(invoicesView.ToTable(), Settings.Business, Settings.Invoice);
+            var printer = new pDocumentPrinter(list, Settings.Printer);
+            CustomPrintPreview printPreview = new CustomPrintPreview(printer, true);
             printPreview.ShowDialog(this);
+            // The preview's print and PDF buttons close it and name what is to be done.
+            string action = printPreview.furtherAction;
             printPreview.Dispose();
+            if (action == "print")
+            {
+                // Mono's preview leaves its own print controller on the document.
+                printer.PrintController = new StandardPrintController();
+                printer.Print();
+            }
+            else if (action == "pdf")
+            {
+                SaveFileDialog sfd = new SaveFileDialog { Filter = "PDF fájl (*.pdf)|*.pdf", FileName = "szamlalista.pdf" };
+                if (sfd.ShowDialog(this) == DialogResult.OK)
+                    new pDocumentPDFMaker(new PrintEngine.Documents.invoiceList(invoicesView.ToTable(), Settings.Business, Settings.Invoice)).savePDF(sfd.FileName);
+            }
         }
         #endregion
 

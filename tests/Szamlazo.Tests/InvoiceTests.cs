@@ -163,6 +163,19 @@ namespace Szamlazo.Tests
             Call(book, "applyFilter");
             Assert.Equal(1, view.Count);
             Assert.Equal("Másik Zrt.", view[0]["partnername"].ToString());
+
+            // The list as filtered, printed from its preview's print button to the PDF queue.
+            Settings.Printer.Name = "PDF";
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is CustomPrintPreview) { ((CustomPrintPreview)f).furtherAction = "print"; f.Close(); break; }
+            };
+            timer.Start();
+            string printed = PrintingTests.PrintedText(() => Call(book, "listPrintBtn_Click", null, EventArgs.Empty));
+            timer.Stop();
+            Assert.Contains("Másik Zrt.", printed);
             TestDb.Close(book);
         }
 
