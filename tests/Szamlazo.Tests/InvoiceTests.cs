@@ -22,8 +22,6 @@ namespace Szamlazo.Tests
 
         static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
 
-        static void Sql(string sql) { TestDb.Sql(sql); }
-
         static Product Item(int id, string name, double price, double quantity, int stockType = 0)
         {
             return new Product { id = id, name = name, code = "K" + id, engname = "", unit = "db", price = price, taxname = "27%", tax = 27, quantity = quantity, discount = 0, importnum = "", productcodes_json = "", stockType = stockType, factorynums = 0, factorynumArray = new string[0], comment = "", group = "", nav_json = "" };
@@ -79,7 +77,7 @@ namespace Szamlazo.Tests
         public void FinalisingBehindTheLicenceCheckNumbersAndTakesStock()
         {
             var form = NewInvoice();
-            Sql("INSERT INTO products (id, name, code, unit, price, tax, stockType, stockSize) VALUES (7, 'Csavar', 'CS1', 1, 100, 1, 2, 10)");
+            TestDb.Sql("INSERT INTO products (id, name, code, unit, price, tax, stockType, stockSize) VALUES (7, 'Csavar', 'CS1', 1, 100, 1, 2, 10)");
             Settings.Module.StockControl = true;
             try
             {

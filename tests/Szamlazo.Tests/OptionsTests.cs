@@ -49,8 +49,6 @@ namespace Szamlazo.Tests
             Settings.loadLocalSettings(Application.StartupPath); // local settings back to their defaults
         }
 
-        static void Execute(string sql) { TestDb.Sql(sql); }
-
         [Fact]
         public void CompanyDataAndNavUserSavedReadBackFromDatabase()
         {
@@ -113,7 +111,7 @@ namespace Szamlazo.Tests
             Start();
             Settings.Invoice.Prefix = "A";
             Settings.DeliveryNote.Prefix = "B";
-            Execute("SET SESSION sql_mode = ''; INSERT INTO invoices (userid, invoicenum, invoicedate, locked) VALUES (1, 'A/" + DateTime.Now.Year + "/000001', NOW(), 1)");
+            TestDb.Sql("SET SESSION sql_mode = ''; INSERT INTO invoices (userid, invoicenum, invoicedate, locked) VALUES (1, 'A/" + DateTime.Now.Year + "/000001', NOW(), 1)");
             var form = Open();
             Assert.False(Find<TextBox>(form, "invoicePrefixBox").Enabled);
             Assert.True(Find<TextBox>(form, "deliveryPrefixBox").Enabled);

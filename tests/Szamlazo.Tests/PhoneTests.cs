@@ -22,11 +22,9 @@ namespace Szamlazo.Tests
 
         static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
 
-        static object Scalar(string sql) { return TestDb.Sql(sql); }
-
         static int Partner(string name)
         {
-            return Convert.ToInt32(Scalar("INSERT INTO partners (name, country, city, address) VALUES ('" + name + "', 'Magyarország', 'Szeged', 'Fő utca 1.'); SELECT LAST_INSERT_ID();"));
+            return Convert.ToInt32(TestDb.Sql("INSERT INTO partners (name, country, city, address) VALUES ('" + name + "', 'Magyarország', 'Szeged', 'Fő utca 1.'); SELECT LAST_INSERT_ID();"));
         }
 
         static int Phone(string number, int partnerId)
@@ -66,7 +64,7 @@ namespace Szamlazo.Tests
             Settings.Serial = new Serial("");
             int alfa = Partner("Alfa Kft."), beta = Partner("Béta Bt."), gamma = Partner("Gamma Zrt.");
             Phone("301112222", alfa); Phone("302223333", alfa); Phone("703334444", beta); Phone("205556666", gamma);
-            Scalar("INSERT INTO phone_items (partnerid, phone_item_type, productname, productcode, productprice, productdiscount, productunit, productquantity, producttax, producttaxname, productimportnum) VALUES (" + alfa + ", 1, 'Flottakezelés', '', 1000, 0, 'db', 1, 27, '27%', '')");
+            TestDb.Sql("INSERT INTO phone_items (partnerid, phone_item_type, productname, productcode, productprice, productdiscount, productunit, productquantity, producttax, producttaxname, productimportnum) VALUES (" + alfa + ", 1, 'Flottakezelés', '', 1000, 0, 'db', 1, 27, '27%', '')");
 
             var rows = new[]
             {

@@ -18,20 +18,18 @@ namespace Szamlazo.Tests
         static T Find<T>(Control form, string name) where T : Control { return (T)form.Controls.Find(name, true)[0]; }
         static void Call(object o, string handler) { o.GetType().GetMethod(handler, Private).Invoke(o, new object[] { o, EventArgs.Empty }); }
 
-        static object Scalar(string sql) { return TestDb.Sql(sql); }
-
         /// <summary>The id of a unit by abbreviation, added when the fresh database has none.</summary>
         static int Unit(string name, string abbrev)
         {
-            object id = Scalar("SELECT id FROM units WHERE abbrev = '" + abbrev + "'");
-            if (id == null) id = Scalar("INSERT INTO units(name, abbrev) VALUES ('" + name + "', '" + abbrev + "'); SELECT LAST_INSERT_ID();");
+            object id = TestDb.Sql("SELECT id FROM units WHERE abbrev = '" + abbrev + "'");
+            if (id == null) id = TestDb.Sql("INSERT INTO units(name, abbrev) VALUES ('" + name + "', '" + abbrev + "'); SELECT LAST_INSERT_ID();");
             return Convert.ToInt32(id);
         }
 
         static int Tax(int percentage)
         {
-            object id = Scalar("SELECT id FROM taxes WHERE percentage = " + percentage + " ORDER BY id LIMIT 1");
-            if (id == null) id = Scalar("INSERT INTO taxes(name, percentage) VALUES ('" + percentage + "%', " + percentage + "); SELECT LAST_INSERT_ID();");
+            object id = TestDb.Sql("SELECT id FROM taxes WHERE percentage = " + percentage + " ORDER BY id LIMIT 1");
+            if (id == null) id = TestDb.Sql("INSERT INTO taxes(name, percentage) VALUES ('" + percentage + "%', " + percentage + "); SELECT LAST_INSERT_ID();");
             return Convert.ToInt32(id);
         }
 

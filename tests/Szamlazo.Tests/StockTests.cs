@@ -10,7 +10,6 @@ namespace Szamlazo.Tests
 {
     public class StockTests
     {
-        static object Scalar(string sql) { return TestDb.Sql(sql); }
 
         /// <summary>A fresh database with one product (with or without serial numbers); returns its row.</summary>
         static DataRow Product(int factorynums)
@@ -20,9 +19,9 @@ namespace Szamlazo.Tests
             Settings.DemoMode = false;
             Settings.Business.Name = "Saját Kft."; Settings.Business.Country = "Magyarország"; Settings.Business.Areacode = "1011";
             Settings.Business.City = "Budapest"; Settings.Business.Address = "Fő utca 1.";
-            object unit = Scalar("INSERT INTO units(name, abbrev) VALUES ('darab', 'db'); SELECT LAST_INSERT_ID();");
-            object tax = Scalar("INSERT INTO taxes(name, percentage) VALUES ('27%', 27); SELECT LAST_INSERT_ID();");
-            Scalar("INSERT INTO products(name, code, unit, tax, price, stockType, factorynums, comment) VALUES ('Csavar', 'CS1', " + unit + ", " + tax + ", 100, 1, " + factorynums + ", '')");
+            object unit = TestDb.Sql("INSERT INTO units(name, abbrev) VALUES ('darab', 'db'); SELECT LAST_INSERT_ID();");
+            object tax = TestDb.Sql("INSERT INTO taxes(name, percentage) VALUES ('27%', 27); SELECT LAST_INSERT_ID();");
+            TestDb.Sql("INSERT INTO products(name, code, unit, tax, price, stockType, factorynums, comment) VALUES ('Csavar', 'CS1', " + unit + ", " + tax + ", 100, 1, " + factorynums + ", '')");
             var ds = new DataSet();
             Assert.True(DB.Interface.readProducts(ds));
             return ds.Tables["products"].Rows[0];
@@ -86,7 +85,7 @@ namespace Szamlazo.Tests
                 typeof(receiveForm).GetField("locked", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
                 Assert.True((bool)typeof(receiveForm).GetMethod("saveReceiveDoc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null));
             }
-            Assert.Equal(1d, Convert.ToDouble(Scalar("SELECT stockSize FROM products WHERE id = " + product["id"])));
+            Assert.Equal(1d, Convert.ToDouble(TestDb.Sql("SELECT stockSize FROM products WHERE id = " + product["id"])));
             var nums = new DataSet();
             Assert.True(DB.Interface.readFactoryNums(nums, new[] { Convert.ToInt32(product["id"]) }));
             Assert.Equal("SN-001", nums.Tables["factorynums"].Rows.Cast<DataRow>().Single()["factorynum"]);
@@ -104,7 +103,7 @@ namespace Szamlazo.Tests
                 Assert.Equal(new[] { "Hiba" }, Ui.Answering(f => DialogResult.OK, () => Ui.Call(form, "lockBtn_Click")));
             }
             Assert.Empty(Receipts());
-            Assert.Equal(0d, Convert.ToDouble(Scalar("SELECT stockSize FROM products")));
+            Assert.Equal(0d, Convert.ToDouble(TestDb.Sql("SELECT stockSize FROM products")));
         }
 
         [Fact]
