@@ -222,10 +222,17 @@ namespace Szamlazo.PriceOfferControls {
 
         private void sortDGV()
         {
+            // Sorting is queued with BeginInvoke so it runs after the current cell event has
+            // finished, not while the grid is still committing the edit.
             if (sortItems)
             {
-                itemsView.Sort(new itemsRowComparer(SortOrder.Ascending));
+                this.BeginInvoke(new MethodInvoker(executeSortDGV));
             }
+        }
+
+        private void executeSortDGV()
+        {
+            itemsView.Sort(new itemsRowComparer(SortOrder.Ascending));
         }
 
         private void itemsView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)

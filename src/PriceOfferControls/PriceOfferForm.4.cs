@@ -383,6 +383,7 @@ namespace Szamlazo.PriceOfferControls
 				}
 				else
 				{
+					offerDataSet.Tables["priceoffers"].Rows[0]["status"] = statusBox.SelectedIndex;
 					formSubTitle.Text = offerDataSet.Tables["priceoffers"].Rows[0]["offernum"].ToString() + " - " + statusBox.Text;
 				}
 			}

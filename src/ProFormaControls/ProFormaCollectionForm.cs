@@ -140,6 +140,12 @@ namespace Szamlazo.ProFormaControls
                 e.Value = Convert.ToInt32(e.Value) == 1 ? "Lezárt" : "Piszkozat";
                 e.FormattingApplied = true;
             }
+            else if (docsView.Columns[e.ColumnIndex].Name == "status")
+            {
+                // The status names of the status box, as the document form shows them.
+                e.Value = statusBox.Items[Convert.ToInt32(e.Value)];
+                e.FormattingApplied = true;
+            }
         }
 
         private void docsView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)

@@ -238,10 +238,17 @@ namespace Szamlazo.ProFormaControls
 
         private void sortDGV()
         {
+            // Sorting is queued with BeginInvoke so it runs after the current cell event has
+            // finished, not while the grid is still committing the edit.
             if (this.sortItems)
             {
-                this.itemsView.Sort(new itemsRowComparer(SortOrder.Ascending));
+                this.BeginInvoke(new MethodInvoker(executeSortDGV));
             }
+        }
+
+        private void executeSortDGV()
+        {
+            this.itemsView.Sort(new itemsRowComparer(SortOrder.Ascending));
         }
 
         private void itemsView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)

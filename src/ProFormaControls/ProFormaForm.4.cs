@@ -394,6 +394,7 @@ namespace Szamlazo.ProFormaControls
 			{
 				if( DB.Interface.setProFormaStatus( Convert.ToInt32( proformaDataSet.Tables["proformas"].Rows[0]["id"] ), (ProFormaStatus)statusBox.SelectedIndex ) )
 				{
+					proformaDataSet.Tables["proformas"].Rows[0]["status"] = statusBox.SelectedIndex;
 					formSubTitle.Text = proformaDataSet.Tables["proformas"].Rows[0]["proformanum"].ToString() + " - " + statusBox.Text;
 				}
 				else

@@ -206,44 +206,73 @@ namespace Szamlazo.Tests
             }
         }
 
-        [Fact]
-        public void OfferSavedFinalisedAndItsStatusStored()
+        /// <summary>Types a quantity into a line's cell of a shown document form, as the user does.</summary>
+        static void TypeQuantity(Form form, int row, string text)
         {
-            Prepare();
-            int id;
-            using (var form = new PriceOfferForm(Doc, Buyer("Ajánlat Kft."), new[] { Item(0, "Munkadíj", 2) }))
-            {
-                id = SaveDraft(form, "offerDataSet", "priceoffers");
-                Assert.Equal("Ajánlat Kft.", ReadOne(DB.Interface.readOffer, id, "priceoffers")["partnername"]);
-                Finalise(form, "lockOffer", "saveOffer");
-            }
-            DataRow offer = ReadOne(DB.Interface.readOffer, id, "priceoffers");
-            Assert.Equal(1, Convert.ToInt32(offer["locked"]));
-            Assert.NotEqual("", offer["offernum"].ToString());
+            var grid = (DataGridView)Get(form, "itemsView");
+            grid.CurrentCell = grid.Rows[row].Cells["quantity"];
+            Assert.True(grid.BeginEdit(true));
+            grid.EditingControl.Text = text;
+            Assert.True(grid.EndEdit());
+            Application.DoEvents();
+        }
 
-            using (var list = new PriceOfferCollectionForm())
-                Assert.True((bool)Call(list, "setStatus", id, OfferStatus.Accepted));
-            Assert.Equal((int)OfferStatus.Accepted, Convert.ToInt32(ReadOne(DB.Interface.readOffer, id, "priceoffers")["status"]));
+        /// <summary>
+        /// A shown offer or pro forma takes typed quantities in its two lines, is saved and finalised;
+        /// a status chosen in its status box stays stored after printing, and its list names it.
+        /// </summary>
+        static void TypedQuantitiesStatusAndPrint(Form form, string dataSet, string table, Func<DataSet, int, bool> read, Func<Form> list)
+        {
+            int id;
+            using (form)
+            {
+                form.Show();
+                Application.DoEvents();
+                TypeQuantity(form, 0, "3");
+                TypeQuantity(form, 1, "4");
+                var items = ((DataSet)Get(form, "itemsDataSet")).Tables[0].Rows.Cast<DataRow>();
+                Assert.Equal(new[] { 3.0, 4.0 }, items.Select(r => Convert.ToDouble(r["productquantity"])).ToArray());
+                id = SaveDraft(form, dataSet, table);
+                Finalise(form, "lockOffer", "saveOffer");
+
+                var status = (ComboBox)Get(form, "statusBox");
+                status.SelectedIndex = 1;
+                Call(form, "statusBox_SelectionChangeCommitted", status, EventArgs.Empty);
+                Settings.Printer.Name = "PDF";
+                TestDb.Answering(DialogResult.Yes, () => Call(form, "print"));
+                Assert.NotEqual(0, Convert.ToInt32(ReadOne(read, id, table)["printcount"]));
+                TestDb.Close(form);
+            }
+            DataRow stored = ReadOne(read, id, table);
+            Assert.Equal(1, Convert.ToInt32(stored["locked"]));
+            Assert.Equal(1, Convert.ToInt32(stored["status"]));
+            using (var docs = list())
+            {
+                docs.Show();
+                var grid = (DataGridView)Get(docs, "docsView");
+                Assert.Equal("Elfogadva", grid.Rows.Cast<DataGridViewRow>().Single().Cells["status"].FormattedValue);
+                // The list's own status box sets the status too.
+                var setStatus = docs.GetType().GetMethod("setStatus", All);
+                Assert.True((bool)setStatus.Invoke(docs, new object[] { id, Enum.ToObject(setStatus.GetParameters()[1].ParameterType, 2) }));
+                Assert.Equal(2, Convert.ToInt32(ReadOne(read, id, table)["status"]));
+                Assert.Equal("Elutasítva", grid.Rows.Cast<DataGridViewRow>().Single().Cells["status"].FormattedValue);
+            }
         }
 
         [Fact]
-        public void ProFormaSavedFinalisedAndItsStatusStored()
+        public void OfferTakesTypedQuantitiesAndKeepsItsStatusWhenPrinted()
         {
             Prepare();
-            int id;
-            using (var form = new ProFormaForm(Doc, Buyer("Díjbekérő Kft."), new[] { Item(0, "Munkadíj", 2) }))
-            {
-                id = SaveDraft(form, "proformaDataSet", "proformas");
-                Assert.Equal("R-1", ReadOne(DB.Interface.readProForma, id, "proformas")["ordernum"]);
-                Finalise(form, "lockOffer", "saveOffer");
-            }
-            DataRow proforma = ReadOne(DB.Interface.readProForma, id, "proformas");
-            Assert.Equal(1, Convert.ToInt32(proforma["locked"]));
-            Assert.NotEqual("", proforma["proformanum"].ToString());
+            TypedQuantitiesStatusAndPrint(new PriceOfferForm(Doc, Buyer("Ajánlat Kft."), new[] { Item(0, "Munkadíj", 2), Item(0, "Anyag", 1) }),
+                "offerDataSet", "priceoffers", DB.Interface.readOffer, () => new PriceOfferCollectionForm());
+        }
 
-            using (var list = new ProFormaCollectionForm())
-                Assert.True((bool)Call(list, "setStatus", id, ProFormaStatus.Denied));
-            Assert.Equal((int)ProFormaStatus.Denied, Convert.ToInt32(ReadOne(DB.Interface.readProForma, id, "proformas")["status"]));
+        [Fact]
+        public void ProFormaTakesTypedQuantitiesAndKeepsItsStatusWhenPrinted()
+        {
+            Prepare();
+            TypedQuantitiesStatusAndPrint(new ProFormaForm(Doc, Buyer("Díjbekérő Kft."), new[] { Item(0, "Munkadíj", 2), Item(0, "Anyag", 1) }),
+                "proformaDataSet", "proformas", DB.Interface.readProForma, () => new ProFormaCollectionForm());
         }
 
         [Fact]
