@@ -280,7 +280,7 @@ namespace Szamlazo.CashDocumentControls {
             r["bcountry"] = Settings.Business.Country;
             r["barea"] = Settings.Business.Areacode;
             r["bcity"] = Settings.Business.City;
-            r["baddress"] = Util.CombineAddress(Settings.Business.Location, Settings.Business.LocationType, Settings.Business.Lot, Settings.Business.Building, Settings.Business.Stairway, Settings.Business.Level, Settings.Business.Door);
+            r["baddress"] = Settings.Business.Address;
             r["btaxnum"] = Settings.Business.Taxnum;
             bizonylatok.Rows.Add(r);
 

@@ -358,14 +358,7 @@ namespace Szamlazo.InvoiceControls
                                 penztariBizonylatRow["bcountry"] = Settings.Business.Country;
                                 penztariBizonylatRow["barea"] = Settings.Business.Areacode;
                                 penztariBizonylatRow["bcity"] = Settings.Business.City;
-                                penztariBizonylatRow["baddress"] = Util.CombineAddress(
-                                    Settings.Business.Location,
-                                    Settings.Business.LocationType,
-                                    Settings.Business.Lot,
-                                    Settings.Business.Building,
-                                    Settings.Business.Stairway,
-                                    Settings.Business.Level,
-                                    Settings.Business.Door);
+                                penztariBizonylatRow["baddress"] = Settings.Business.Address;
                                 penztariBizonylatRow["btaxnum"] = Settings.Business.Taxnum;
 
                                 penztariBizonylatDataSet.Tables["penztari_bizonylatok"].Rows.Add(penztariBizonylatRow);
@@ -632,14 +625,7 @@ namespace Szamlazo.InvoiceControls
             invoiceRow["bcountry"] = Settings.Business.Country;
             invoiceRow["barea"] = Settings.Business.Areacode;
             invoiceRow["bcity"] = Settings.Business.City;
-            invoiceRow["baddress"] = Util.CombineAddress(
-                Settings.Business.Location,
-                Settings.Business.LocationType,
-                Settings.Business.Lot,
-                Settings.Business.Building,
-                Settings.Business.Stairway,
-                Settings.Business.Level,
-                Settings.Business.Door);
+            invoiceRow["baddress"] = Settings.Business.Address;
             invoiceRow["baddress_kerulet"] = Settings.Business.District;
             invoiceRow["baddress_kozterulet_neve"] = Settings.Business.Location;
             invoiceRow["baddress_kozterulet_jellege"] = Settings.Business.LocationType;

@@ -542,14 +542,7 @@ namespace Szamlazo.InvoiceControls
             invoiceRow["bcountry"] = Settings.Business.Country;
             invoiceRow["barea"] = Settings.Business.Areacode;
             invoiceRow["bcity"] = Settings.Business.City;
-            invoiceRow["baddress"] = Util.CombineAddress(
-                Settings.Business.Location,
-                Settings.Business.LocationType,
-                Settings.Business.Lot,
-                Settings.Business.Building,
-                Settings.Business.Stairway,
-                Settings.Business.Level,
-                Settings.Business.Door);
+            invoiceRow["baddress"] = Settings.Business.Address;
             invoiceRow["baddress_kerulet"] = Settings.Business.District;
             invoiceRow["baddress_kozterulet_neve"] = Settings.Business.Location;
             invoiceRow["baddress_kozterulet_jellege"] = Settings.Business.LocationType;

@@ -117,6 +117,7 @@ namespace Szamlazo.Tests
         public void CashInAndCashOutReadBackWithLinesAndNumbers()
         {
             int szoveg = Setup();
+            Settings.Business.Address = "Kárász utca 5.";
             string year = DateTime.Now.Year.ToString();
             Assert.Equal(new[] { "Pénztárbizonylat" }, Voucher(PenztariBizonylatTipus.Beveteli, DateTime.Today, szoveg, DialogResult.No, 1000, 250.5));
             Assert.Equal(new[] { "Pénztárbizonylat" }, Voucher(PenztariBizonylatTipus.Kiadasi, DateTime.Today, szoveg, DialogResult.No, 300));
@@ -127,6 +128,7 @@ namespace Szamlazo.Tests
             Assert.Equal(1250.5, Convert.ToDouble(v[0]["osszeg"]));
             Assert.Equal("K01/" + year + "/000001", v[1]["sorszam"]);
             Assert.Equal("Teszt Elek", v[1]["partnernev"]);
+            Assert.Equal("Kárász utca 5.", v[0]["baddress"]);
             var lines = new DataSet();
             Assert.True(DB.Interface.readPenztarBizonylatTelelek(lines, Convert.ToInt32(v[0]["id"])));
             DataTable t = lines.Tables[0];

@@ -72,6 +72,16 @@ namespace Szamlazo.Tests
             Assert.Equal("navuser", (string)nav["userLogin"]);
             // SHA-512 of "titok" in upper-case hex
             Assert.Equal("F5596F6FEF51169DEFE7CC7BBA87576562D91E2FFB34D235E9AD9E13319C6F0E080C0D69A85135AE60F6BD42967159A5111A8ED65393DF3CC7E2AFA4301D939F", (string)nav["userPasswordHash"]);
+
+            // An invoice made afterwards stores the company's street address as saved.
+            var invoice = new Szamlazo.InvoiceControls.invoiceForm();
+            invoice.Show();
+            Find<TextBox>(invoice, "nameBox").Text = "Vevő Bt.";
+            Assert.True((bool)invoice.GetType().GetMethod("saveInvoice", Private).Invoke(invoice, null));
+            var invoices = new System.Data.DataSet();
+            Assert.True(DB.Interface.readInvoices(invoices, DateTime.Now.Year.ToString()));
+            Assert.Equal("Árpád út 7.", invoices.Tables["invoices"].Rows[0]["baddress"]);
+            TestDb.Close(invoice);
         }
 
         [Fact]

@@ -62,6 +62,7 @@ namespace Szamlazo.Tests
         {
             TestDb.Fresh();
             Settings.Serial = new Serial("");
+            Settings.Business.Address = "Kárász utca 5.";
             int alfa = Partner("Alfa Kft."), beta = Partner("Béta Bt."), gamma = Partner("Gamma Zrt.");
             Phone("301112222", alfa); Phone("302223333", alfa); Phone("703334444", beta); Phone("205556666", gamma);
             TestDb.Sql("INSERT INTO phone_items (partnerid, phone_item_type, productname, productcode, productprice, productdiscount, productunit, productquantity, producttax, producttaxname, productimportnum) VALUES (" + alfa + ", 1, 'Flottakezelés', '', 1000, 0, 'db', 1, 27, '27%', '')");
@@ -85,7 +86,7 @@ namespace Szamlazo.Tests
             Assert.Equal(2, (int)Call(form, "createInvoices"));
             DataRow[] invoices = Invoices();
             Assert.Equal(new[] { "Alfa Kft.", "Béta Bt." }, invoices.Select(r => r["partnername"].ToString()));
-            Assert.All(invoices, r => { Assert.Equal("0", r["locked"].ToString()); Assert.Equal(DBNull.Value, r["invoicenum"]); });
+            Assert.All(invoices, r => { Assert.Equal("0", r["locked"].ToString()); Assert.Equal(DBNull.Value, r["invoicenum"]); Assert.Equal("Kárász utca 5.", r["baddress"]); });
             Assert.Equal(1000 + 1000 + 250.0, Convert.ToDouble(invoices[0]["price"]), 2);
             Assert.Equal(300.0, Convert.ToDouble(invoices[1]["price"]), 2);
 
