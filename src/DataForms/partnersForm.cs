@@ -4,7 +4,12 @@ using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
+using Szamlazo.DeliveryNoteControls;
 using Szamlazo.Export;
+using Szamlazo.InvoiceControls;
+using Szamlazo.PriceOfferControls;
+using Szamlazo.ProFormaControls;
+using Szamlazo.StockControls;
 
 namespace Szamlazo.DataForms
 {
@@ -111,6 +116,14 @@ namespace Szamlazo.DataForms
             addColumn("taxnum", "Adószám", 100);
             partnersView.SelectionChanged += (s, e) => showSelected();
             partnersView.CellDoubleClick += (s, e) => { if (selectionMode && e.RowIndex >= 0) selectBtn_Click(s, e); };
+            // Az ügyfél bizonylatai: a bizonylatlisták a kiválasztott ügyfélre szűkítve nyílnak.
+            var documentsMenu = new ContextMenuStrip { Name = "documentsMenu" };
+            documentsMenu.Items.Add("Számlák", null, (s, e) => openDocuments(id => new archiveForm(FilterMode.PartnerFilter, id)));
+            documentsMenu.Items.Add("Bevételi bizonylatok", null, (s, e) => openDocuments(id => new receiveDocsForm(FilterMode.PartnerFilter, id)));
+            documentsMenu.Items.Add("Szállítólevelek", null, (s, e) => openDocuments(id => new DeliveryNoteCollectionForm(FilterMode.PartnerFilter, id)));
+            documentsMenu.Items.Add("Árajánlatok", null, (s, e) => openDocuments(id => new PriceOfferCollectionForm(FilterMode.PartnerFilter, id)));
+            documentsMenu.Items.Add("Díjbekérők", null, (s, e) => openDocuments(id => new ProFormaCollectionForm(FilterMode.PartnerFilter, id)));
+            partnersView.ContextMenuStrip = documentsMenu;
 
             editPanel = new TableLayoutPanel
             {
@@ -296,6 +309,12 @@ namespace Szamlazo.DataForms
         {
             if (editedRow == null || editedRow.RowState == DataRowState.Added) return;
             Util.HandleForm(new phoneDataForm(Document.PartnerFromDataRow(editedRow)), this);
+        }
+
+        private void openDocuments(Func<int, Form> list)
+        {
+            if (editedRow == null || editedRow.RowState == DataRowState.Added) return;
+            Util.HandleForm(list(Convert.ToInt32(editedRow["id"])), this);
         }
 
         private void selectBtn_Click(object sender, EventArgs e)

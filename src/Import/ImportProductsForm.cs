@@ -413,7 +413,8 @@ namespace Szamlazo.Import
 			{
 				Cursor.Current = Cursors.WaitCursor;
 				importProducts();
-				tabControl.SelectTab(logPage);
+				// A refused first try stays on the sheet, so the missing column can be chosen.
+				if (done) tabControl.SelectTab(logPage);
 				Cursor.Current = Cursors.Default;
 			}
 			else

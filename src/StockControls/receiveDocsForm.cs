@@ -17,6 +17,8 @@ namespace Szamlazo.StockControls {
         private DataSet docsDataSet;
         private DataSet currenciesDataSet;
         private ReceiveFilterForm filterForm;
+        // Egy partner vagy egy termék bizonylataira szűkítő feltétel; a szűrőablak feltétele ehhez adódik.
+        private string baseFilter = "";
 
         public receiveDocsForm() {
             Text = "Bevételezések";
@@ -80,6 +82,22 @@ namespace Szamlazo.StockControls {
             FormClosed += (s, e) => filterForm.Dispose();
         }
 
+        /// <summary>
+        /// Egy partner (a partnerkód bejelölve a szűrőablakban) vagy egy termék bevételezései.
+        /// </summary>
+        public receiveDocsForm(FilterMode filterMode, int id) : this() {
+            if (IsDisposed) return;
+            if (filterMode == FilterMode.PartnerFilter) {
+                filterForm = new ReceiveFilterForm(currenciesDataSet, id);
+                baseFilter = "partnerid = " + id;
+            } else {
+                List<int> receiveids = new List<int>();
+                if (!DB.Interface.readReceiveItemsByProduct(receiveids, id)) { Close(); return; }
+                baseFilter = receiveids.Count > 0 ? "id IN (" + String.Join(",", receiveids) + ")" : "id = -1";
+            }
+            applyFilter();
+        }
+
         private void addColumn(string property, string header, int width, string format) {
             var column = new DataGridViewTextBoxColumn { Name = property, DataPropertyName = property, HeaderText = header, Width = width };
             if (format != null) column.DefaultCellStyle.Format = format;
@@ -101,8 +119,10 @@ namespace Szamlazo.StockControls {
 
         private void applyFilter() {
             string filter = filterForm.FilterString ?? "";
-            docsDataSet.Tables["receivedocs"].DefaultView.RowFilter = filter;
             filterLbl.Text = filter.Length > 0 ? "Szűrés bekapcsolva" : "";
+            if (baseFilter != "")
+                filter = (filter == "") ? baseFilter : "(" + baseFilter + ") AND (" + filter + ")";
+            docsDataSet.Tables["receivedocs"].DefaultView.RowFilter = filter;
         }
 
         private List<int> selectedIds() {

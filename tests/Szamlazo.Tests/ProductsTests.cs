@@ -163,18 +163,23 @@ namespace Szamlazo.Tests
         /// Imports a sheet laid out as name | unit | price | tax (header in row 1, a row without a
         /// name in row 3) and returns what the form logged.
         /// </summary>
-        static string Import(string importer, string path, bool grossPrice)
+        static string Import(string importer, string path, bool grossPrice, bool nameChosenLate = false)
         {
             var products = new DataSet(); var units = new DataSet(); var taxes = new DataSet();
             Assert.True(DB.Interface.readProducts(products) && DB.Interface.readUnits(units) && DB.Interface.readTaxes(taxes));
             var form = new ImportProductsForm(products.Clone(), units, taxes);
             LoadFile(form, importer, path);
             Call(form, "tabControl_SelectedIndexChanged");
-            Find<ComboBox>(form, "productnameBox").SelectedIndex = 1;
             Find<ComboBox>(form, "productunitBox").SelectedIndex = 2;
             Find<ComboBox>(form, grossPrice ? "producttaxpriceBox" : "productpriceBox").SelectedIndex = 3;
             Find<ComboBox>(form, "producttaxBox").SelectedIndex = 4;
             Find<NumericUpDown>(form, "startRowBox").Value = 2;
+            if (nameChosenLate)
+            {
+                // Without a name column the first "Tovább" is refused; the user chooses it and goes on.
+                Assert.Equal(new[] { "Hiba" }, TestDb.Answering(DialogResult.OK, () => Call(form, "proceedImportBtn_Click")));
+            }
+            Find<ComboBox>(form, "productnameBox").SelectedIndex = 1;
             Call(form, "proceedImportBtn_Click");
             string log = Find<TextBox>(form, "logBox").Text;
             Call(form, "proceedImportBtn_Click");
@@ -224,7 +229,7 @@ namespace Szamlazo.Tests
         }
 
         [Fact]
-        public void XlsxImportsWithGrossPrices()
+        public void XlsxImportsWithGrossPricesAfterARefusedFirstTry()
         {
             Seed();
             string path = Path.Combine(Path.GetTempPath(), "termekek_" + Guid.NewGuid() + ".xlsx");
@@ -236,7 +241,7 @@ namespace Szamlazo.Tests
                         sheet.Cells[r + 1, c + 1].Value = Sheet[r][c];
                 package.Save();
             }
-            AssertImported(Import("XlsxImporter", path, true));
+            AssertImported(Import("XlsxImporter", path, true, nameChosenLate: true));
         }
 
         [Fact]
@@ -260,6 +265,80 @@ namespace Szamlazo.Tests
                 zip.Save(path);
             }
             AssertImported(Import("OdsImporter", path, false));
+        }
+
+        /// <summary>The ids a document list shows: the list is the dialog that the click opens.</summary>
+        static int[] ListedIds(Action click)
+        {
+            int[] ids = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!f.Modal) continue;
+                    var grid = Grids(f).First();
+                    ids = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(((DataRowView)r.DataBoundItem).Row["id"])).ToArray();
+                    TestDb.Close(f);
+                    break;
+                }
+            };
+            timer.Start();
+            try { click(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            Assert.NotNull(ids);
+            return ids;
+        }
+
+        static System.Collections.Generic.IEnumerable<DataGridView> Grids(Control control)
+        {
+            foreach (Control c in control.Controls)
+            {
+                if (c is DataGridView) yield return (DataGridView)c;
+                foreach (var g in Grids(c)) yield return g;
+            }
+        }
+
+        /// <summary>
+        /// Two partners, two products, and a document of the kind for each: the products form's
+        /// entry lists the documents that hold the selected product, the partners form's the
+        /// selected partner's.
+        /// </summary>
+        [Theory]
+        [InlineData(0, "számlákToolStripMenuItem", "invoices", "invoicedate", "items", "invoiceid")]
+        [InlineData(1, "bevételiBizonylatokToolStripMenuItem", "receivedocs", "receivedate", "receiveitems", "receivedocid")]
+        [InlineData(2, "szállítólevelekToolStripMenuItem", "deliverynotes", "deliverydate", "deliveryitems", "deliveryid")]
+        [InlineData(3, "árajánlatokToolStripMenuItem", "priceoffers", "offerdate", "offeritems", "offerid")]
+        [InlineData(4, "díjbekérőkToolStripMenuItem", "proformas", "proformadate", "proformaitems", "proformaid")]
+        public void ProductAndPartnerListOnlyTheirDocuments(int partnerEntry, string productEntry, string table, string dateColumn, string itemsTable, string docColumn)
+        {
+            Seed();
+            int[] partners = new int[2], products = new int[2], docs = new int[2];
+            for (int i = 0; i < 2; i++)
+            {
+                partners[i] = Convert.ToInt32(TestDb.Sql("INSERT INTO partners (name, country, city) VALUES ('Partner " + i + "', 'Magyarország', 'Szeged'); SELECT LAST_INSERT_ID();"));
+                products[i] = Convert.ToInt32(TestDb.Sql("INSERT INTO products (name, code, unit, price, tax) VALUES ('Termék " + i + "', 'T" + i + "', " + Unit("darab", "db") + ", 100, " + Tax(27) + "); SELECT LAST_INSERT_ID();"));
+                docs[i] = Convert.ToInt32(TestDb.Sql("INSERT INTO " + table + " (partnerid, partnername, " + dateColumn + ") VALUES (" + partners[i] + ", 'Partner " + i + "', NOW()); SELECT LAST_INSERT_ID();"));
+                TestDb.Sql("INSERT INTO " + itemsTable + " (" + docColumn + ", productid, productname) VALUES (" + docs[i] + ", " + products[i] + ", 'Termék " + i + "')");
+            }
+            using (var form = new productsForm())
+            {
+                form.Show();
+                var grid = Find<DataGridView>(form, "productsView");
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["id"].Value) == products[1]);
+                grid.ClearSelection();
+                row.Selected = true;
+                var entry = (ToolStripItem)form.GetType().GetField(productEntry, Private).GetValue(form);
+                Assert.Equal(new[] { docs[1] }, ListedIds(() => entry.PerformClick()));
+                TestDb.Close(form);
+            }
+            using (var form = new DataForms.partnersForm())
+            {
+                form.Show();
+                var grid = Find<DataGridView>(form, "partnersView");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["id"].Value) == partners[0]).Cells[0];
+                Assert.Equal(new[] { docs[0] }, ListedIds(() => grid.ContextMenuStrip.Items[partnerEntry].PerformClick()));
+            }
         }
     }
 }
