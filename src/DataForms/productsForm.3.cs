@@ -17,7 +17,7 @@ namespace Szamlazo.DataForms {
         }
 
         private void számlákToolStripMenuItem_Click(object sender, EventArgs e) {
-            openDocuments(id => new archiveForm(FilterMode.ProductFilter, id));
+            archiveTsBtn_Click(sender, e);
         }
 
         private void bevételiBizonylatokToolStripMenuItem_Click(object sender, EventArgs e) {

@@ -17,16 +17,6 @@ namespace Szamlazo.Tests
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, All).Invoke(o, args);
-        }
-
-        static object Get(object o, string name)
-        {
-            return o.GetType().GetField(name, All).GetValue(o);
-        }
-
         /// <summary>A fresh database, no licence key (so the lock paths refuse), stock control on as outside demo mode.</summary>
         static void Prepare()
         {
@@ -90,17 +80,17 @@ namespace Szamlazo.Tests
         static int SaveDraft(Form form, string dataSet, string table)
         {
             form.Show();
-            Assert.Empty(TestDb.Answering(DialogResult.OK, () => Assert.True((bool)Call(form, "save"))));
-            return Convert.ToInt32(((DataSet)Get(form, dataSet)).Tables[table].Rows[0]["id"]);
+            Assert.Empty(TestDb.Answering(DialogResult.OK, () => Assert.True((bool)TestDb.Call(form, "save"))));
+            return Convert.ToInt32((TestDb.Field<DataSet>(form, dataSet)).Tables[table].Rows[0]["id"]);
         }
 
         /// <summary>The lock path refuses without a licence key; the save path behind it finalises.</summary>
         static void Finalise(Form form, string lockMethod, string saveMethod)
         {
-            Assert.Contains("Hiba", TestDb.Answering(DialogResult.OK, () => Call(form, lockMethod)));
-            Assert.False((bool)Get(form, "locked"));
+            Assert.Contains("Hiba", TestDb.Answering(DialogResult.OK, () => TestDb.Call(form, lockMethod)));
+            Assert.False(TestDb.Field<bool>(form, "locked"));
             form.GetType().GetField("locked", All).SetValue(form, true);
-            Assert.Empty(TestDb.Answering(DialogResult.OK, () => Assert.True((bool)Call(form, saveMethod))));
+            Assert.Empty(TestDb.Answering(DialogResult.OK, () => Assert.True((bool)TestDb.Call(form, saveMethod))));
         }
 
         static int NewDeliveryNote(string partner, int productid, double quantity)
@@ -146,22 +136,22 @@ namespace Szamlazo.Tests
                 Finalise(form, "lockDeliveryNote", "saveDeliveryNote");
             }
             using (var list = new DeliveryNoteCollectionForm())
-            using (var invoice = (invoiceForm)Call(list, "createInvoice", id))
+            using (var invoice = (invoiceForm)TestDb.Call(list, "createInvoice", id))
             {
                 invoice.Show();
-                Assert.Equal("Vevő Bt.", ((Control)Get(invoice, "nameBox")).Text);
-                DataRow item = ((DataSet)Get(invoice, "itemsDataSet")).Tables["items"].Rows.Cast<DataRow>().Single();
+                Assert.Equal("Vevő Bt.", (TestDb.Field<Control>(invoice, "nameBox")).Text);
+                DataRow item = (TestDb.Field<DataSet>(invoice, "itemsDataSet")).Tables["items"].Rows.Cast<DataRow>().Single();
                 Assert.Equal("Csavar", item["productname"]);
                 Assert.Equal(DBNull.Value, ReadOne(DB.Interface.readDeliveryNote, id, "deliverynotes")["invoicenum"]);
 
                 invoice.GetType().GetField("locked", All).SetValue(invoice, true);
-                TestDb.Answering(DialogResult.OK, () => Assert.True((bool)Call(invoice, "saveInvoice")));
-                string invoicenum = ((DataSet)Get(invoice, "invoiceDataSet")).Tables["invoices"].Rows[0]["invoicenum"].ToString();
+                TestDb.Answering(DialogResult.OK, () => Assert.True((bool)TestDb.Call(invoice, "saveInvoice")));
+                string invoicenum = (TestDb.Field<DataSet>(invoice, "invoiceDataSet")).Tables["invoices"].Rows[0]["invoicenum"].ToString();
                 Assert.Equal(invoicenum, ReadOne(DB.Interface.readDeliveryNote, id, "deliverynotes")["invoicenum"]);
                 // The stock left with the note; the invoice takes none.
                 Assert.Equal(8.0, Stock(pid));
 
-                Assert.Contains("Hiba", TestDb.Answering(DialogResult.OK, () => Assert.Null(Call(list, "createInvoice", id))));
+                Assert.Contains("Hiba", TestDb.Answering(DialogResult.OK, () => Assert.Null(TestDb.Call(list, "createInvoice", id))));
             }
         }
 
@@ -193,14 +183,14 @@ namespace Szamlazo.Tests
         {
             using (list)
             {
-                var view = (DataView)((DataGridView)Get(list, "docsView")).DataSource;
+                var view = (DataView)(TestDb.Field<DataGridView>(list, "docsView")).DataSource;
                 Assert.Equal(2, view.Count);
-                var filter = filterFor((DataSet)Get(list, "currenciesDataSet"));
+                var filter = filterFor(TestDb.Field<DataSet>(list, "currenciesDataSet"));
                 list.GetType().GetField("filterForm", All).SetValue(list, filter);
-                ((CheckBox)Get(filter, "nameCheckBox")).CheckState = CheckState.Checked;
-                ((TextBox)Get(filter, "nameBox")).Text = "Második";
-                Call(filter, "filterBtn_Click", null, EventArgs.Empty);
-                Call(list, "applyFilter");
+                (TestDb.Field<CheckBox>(filter, "nameCheckBox")).CheckState = CheckState.Checked;
+                (TestDb.Field<TextBox>(filter, "nameBox")).Text = "Második";
+                TestDb.Call(filter, "filterBtn_Click", null, EventArgs.Empty);
+                TestDb.Call(list, "applyFilter");
                 Assert.Equal(1, view.Count);
                 Assert.Equal("Második Bt.", ((DataRowView)view[0]).Row["partnername"]);
             }
@@ -209,7 +199,7 @@ namespace Szamlazo.Tests
         /// <summary>Types a quantity into a line's cell of a shown document form, as the user does.</summary>
         static void TypeQuantity(Form form, int row, string text)
         {
-            var grid = (DataGridView)Get(form, "itemsView");
+            var grid = TestDb.Field<DataGridView>(form, "itemsView");
             grid.CurrentCell = grid.Rows[row].Cells["quantity"];
             Assert.True(grid.BeginEdit(true));
             grid.EditingControl.Text = text;
@@ -230,16 +220,16 @@ namespace Szamlazo.Tests
                 Application.DoEvents();
                 TypeQuantity(form, 0, "3");
                 TypeQuantity(form, 1, "4");
-                var items = ((DataSet)Get(form, "itemsDataSet")).Tables[0].Rows.Cast<DataRow>();
+                var items = (TestDb.Field<DataSet>(form, "itemsDataSet")).Tables[0].Rows.Cast<DataRow>();
                 Assert.Equal(new[] { 3.0, 4.0 }, items.Select(r => Convert.ToDouble(r["productquantity"])).ToArray());
                 id = SaveDraft(form, dataSet, table);
                 Finalise(form, "lockOffer", "saveOffer");
 
-                var status = (ComboBox)Get(form, "statusBox");
+                var status = TestDb.Field<ComboBox>(form, "statusBox");
                 status.SelectedIndex = 1;
-                Call(form, "statusBox_SelectionChangeCommitted", status, EventArgs.Empty);
+                TestDb.Call(form, "statusBox_SelectionChangeCommitted", status, EventArgs.Empty);
                 Settings.Printer.Name = "PDF";
-                TestDb.Answering(DialogResult.Yes, () => Call(form, "print"));
+                TestDb.Answering(DialogResult.Yes, () => TestDb.Call(form, "print"));
                 Assert.NotEqual(0, Convert.ToInt32(ReadOne(read, id, table)["printcount"]));
                 TestDb.Close(form);
             }
@@ -249,7 +239,7 @@ namespace Szamlazo.Tests
             using (var docs = list())
             {
                 docs.Show();
-                var grid = (DataGridView)Get(docs, "docsView");
+                var grid = TestDb.Field<DataGridView>(docs, "docsView");
                 Assert.Equal("Elfogadva", grid.Rows.Cast<DataGridViewRow>().Single().Cells["status"].FormattedValue);
                 // The list's own status box sets the status too.
                 var setStatus = docs.GetType().GetMethod("setStatus", All);
@@ -286,10 +276,10 @@ namespace Szamlazo.Tests
             {
                 foreach (var target in new[] { DocumentType.DeliveryNote, DocumentType.Proforma })
                 {
-                    using (var converted = (Form)Call(list, "createDocument", id, target))
+                    using (var converted = (Form)TestDb.Call(list, "createDocument", id, target))
                     {
-                        Assert.Equal("Ajánlat Kft.", ((Control)Get(converted, "nameBox")).Text);
-                        DataRow item = ((DataSet)Get(converted, "itemsDataSet")).Tables[0].Rows.Cast<DataRow>().Single();
+                        Assert.Equal("Ajánlat Kft.", (TestDb.Field<Control>(converted, "nameBox")).Text);
+                        DataRow item = (TestDb.Field<DataSet>(converted, "itemsDataSet")).Tables[0].Rows.Cast<DataRow>().Single();
                         Assert.Equal("Munkadíj", item["productname"]);
                         Assert.Equal(2.0, Convert.ToDouble(item["productquantity"]));
                     }

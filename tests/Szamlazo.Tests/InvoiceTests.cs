@@ -15,13 +15,6 @@ namespace Szamlazo.Tests
     {
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
 
-        static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
-        }
-
-        static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
-
         static Product Item(int id, string name, double price, double quantity, int stockType = 0)
         {
             return new Product { id = id, name = name, code = "K" + id, engname = "", unit = "db", price = price, taxname = "27%", tax = 27, quantity = quantity, discount = 0, importnum = "", productcodes_json = "", stockType = stockType, factorynums = 0, factorynumArray = new string[0], comment = "", group = "", nav_json = "" };
@@ -37,10 +30,10 @@ namespace Szamlazo.Tests
             var form = new invoiceForm();
             form.Show();
             Application.DoEvents();
-            Field<TextBox>(form, "nameBox").Text = "Vevő Bt.";
-            Field<TextBox>(form, "cityBox").Text = "Budapest";
-            Field<TextBox>(form, "addressBox").Text = "Váci út 2.";
-            foreach (var item in items) Call(form, "addItem", item);
+            TestDb.Field<TextBox>(form, "nameBox").Text = "Vevő Bt.";
+            TestDb.Field<TextBox>(form, "cityBox").Text = "Budapest";
+            TestDb.Field<TextBox>(form, "addressBox").Text = "Váci út 2.";
+            foreach (var item in items) TestDb.Call(form, "addItem", item);
             return form;
         }
 
@@ -53,14 +46,14 @@ namespace Szamlazo.Tests
 
         static int SavedId(invoiceForm form)
         {
-            return Convert.ToInt32(Field<DataSet>(form, "invoiceDataSet").Tables["invoices"].Rows[0]["id"]);
+            return Convert.ToInt32(TestDb.Field<DataSet>(form, "invoiceDataSet").Tables["invoices"].Rows[0]["id"]);
         }
 
         [Fact]
         public void DraftWithTwoItemsReadsBackWithItsTotals()
         {
             var form = NewInvoice(Item(0, "Munkadíj", 1000, 2), Item(0, "Anyag", 500, 1));
-            Assert.True((bool)Call(form, "saveInvoice"));
+            Assert.True((bool)TestDb.Call(form, "saveInvoice"));
             DataRow row = ReadInvoice(SavedId(form));
             Assert.Equal("0", row["locked"].ToString());
             Assert.Equal(DBNull.Value, row["invoicenum"]);
@@ -81,11 +74,11 @@ namespace Szamlazo.Tests
             Settings.Module.StockControl = true;
             try
             {
-                Call(form, "addItem", Item(7, "Csavar", 100, 4, 2));
+                TestDb.Call(form, "addItem", Item(7, "Csavar", 100, 4, 2));
                 // lockInvoice's checks (licence among them) stand before this: the test starts
                 // at the save path they guard, with the flag lockInvoice sets.
                 form.GetType().GetField("locked", Any).SetValue(form, true);
-                Assert.True((bool)Call(form, "saveInvoice"));
+                Assert.True((bool)TestDb.Call(form, "saveInvoice"));
                 DataRow row = ReadInvoice(SavedId(form));
                 Assert.Equal("1", row["locked"].ToString());
                 Assert.Equal(DateTime.Now.Year + "/000001", row["invoicenum"].ToString());
@@ -100,9 +93,9 @@ namespace Szamlazo.Tests
         public void FinalisingWithoutAProductKeyIsRefused()
         {
             var form = NewInvoice(Item(0, "Munkadíj", 1000, 1));
-            var seen = TestDb.Answering(DialogResult.OK, () => Call(form, "lockInvoice"));
+            var seen = TestDb.Answering(DialogResult.OK, () => TestDb.Call(form, "lockInvoice"));
             Assert.Contains("Hiba", seen);
-            Assert.False(Field<bool>(form, "locked"));
+            Assert.False(TestDb.Field<bool>(form, "locked"));
             var years = new List<string>();
             Assert.True(DB.Interface.getYears(years));
             Assert.Empty(years);
@@ -114,12 +107,12 @@ namespace Szamlazo.Tests
         {
             var form = NewInvoice(Item(0, "Munkadíj", 1000, 2));
             form.GetType().GetField("locked", Any).SetValue(form, true);
-            Assert.True((bool)Call(form, "saveInvoice"));
+            Assert.True((bool)TestDb.Call(form, "saveInvoice"));
             int id = SavedId(form);
             TestDb.Close(form);
 
             var book = new archiveForm();
-            string stornonum = (string)Call(book, "stornoInvoice", id, DateTime.Today, (DateTime?)null, "Téves számla");
+            string stornonum = (string)TestDb.Call(book, "stornoInvoice", id, DateTime.Today, (DateTime?)null, "Téves számla");
             Assert.Equal(DateTime.Now.Year + "/000002", stornonum);
             DataRow original = ReadInvoice(id);
             Assert.Equal(stornonum, original["storno"].ToString());
@@ -141,24 +134,24 @@ namespace Szamlazo.Tests
         public void FilterStringNarrowsTheBook()
         {
             var form = NewInvoice(Item(0, "Munkadíj", 1000, 1));
-            Assert.True((bool)Call(form, "saveInvoice"));
+            Assert.True((bool)TestDb.Call(form, "saveInvoice"));
             TestDb.Close(form);
             var other = new invoiceForm();
             other.Show();
-            Field<TextBox>(other, "nameBox").Text = "Másik Zrt.";
-            Field<TextBox>(other, "cityBox").Text = "Pécs";
-            Field<TextBox>(other, "addressBox").Text = "Kossuth u. 3.";
-            Call(other, "addItem", Item(0, "Anyag", 300, 1));
-            Assert.True((bool)Call(other, "saveInvoice"));
+            TestDb.Field<TextBox>(other, "nameBox").Text = "Másik Zrt.";
+            TestDb.Field<TextBox>(other, "cityBox").Text = "Pécs";
+            TestDb.Field<TextBox>(other, "addressBox").Text = "Kossuth u. 3.";
+            TestDb.Call(other, "addItem", Item(0, "Anyag", 300, 1));
+            Assert.True((bool)TestDb.Call(other, "saveInvoice"));
             TestDb.Close(other);
 
             var book = new archiveForm();
             book.Show();
             Application.DoEvents();
-            DataView view = Field<DataView>(book, "invoicesView");
+            DataView view = TestDb.Field<DataView>(book, "invoicesView");
             Assert.Equal(2, view.Count);
             book.GetType().GetField("filterString", Any).SetValue(book, "partnername LIKE '%Másik%'");
-            Call(book, "applyFilter");
+            TestDb.Call(book, "applyFilter");
             Assert.Equal(1, view.Count);
             Assert.Equal("Másik Zrt.", view[0]["partnername"].ToString());
 
@@ -171,7 +164,7 @@ namespace Szamlazo.Tests
                     if (f is CustomPrintPreview) { ((CustomPrintPreview)f).furtherAction = "print"; f.Close(); break; }
             };
             timer.Start();
-            string printed = PrintingTests.PrintedText(() => Call(book, "listPrintBtn_Click", null, EventArgs.Empty));
+            string printed = PrintingTests.PrintedText(() => TestDb.Call(book, "listPrintBtn_Click", null, EventArgs.Empty));
             timer.Stop();
             Assert.Contains("Másik Zrt.", printed);
             TestDb.Close(book);
@@ -196,7 +189,7 @@ namespace Szamlazo.Tests
         {
             var form = NewInvoice(Item(0, "Munkadíj", 1000, 1));
             form.GetType().GetField("locked", Any).SetValue(form, true);
-            Assert.True((bool)Call(form, "saveInvoice"));
+            Assert.True((bool)TestDb.Call(form, "saveInvoice"));
             int id = SavedId(form);
             TestDb.Close(form);
             return id;
@@ -211,7 +204,7 @@ namespace Szamlazo.Tests
             try
             {
                 var book = new archiveForm();
-                Assert.True((bool)Call(book, "sendInvoice", id, false, "vevo@example.com", "Számla", "Csatolva küldjük számláját."));
+                Assert.True((bool)TestDb.Call(book, "sendInvoice", id, false, "vevo@example.com", "Számla", "Csatolva küldjük számláját."));
                 book.Dispose();
                 string json = Directory.GetFiles(Path.Combine(dir, "mail"), "*.json").Single();
                 JObject mail = JObject.Parse(File.ReadAllText(json));

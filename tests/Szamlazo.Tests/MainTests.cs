@@ -30,25 +30,6 @@ namespace Szamlazo.Tests
             return main;
         }
 
-        /// <summary>Runs the action and closes every form it opens; returns their type names.</summary>
-        static List<string> Opened(Form main, Action action)
-        {
-            var seen = new List<string>();
-            var timer = new Timer { Interval = 300 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != main && f.Visible).ToList())
-                {
-                    seen.Add(f.GetType().Name);
-                    TestDb.Close(f);
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return seen;
-        }
-
         [Fact]
         public void EachMenuItemOpensItsForm()
         {
@@ -79,7 +60,7 @@ namespace Szamlazo.Tests
             {
                 var menuItem = (ToolStripItem)typeof(mainForm).GetField(item.Key, Private).GetValue(main);
                 menuItem.Enabled = true;
-                Assert.Contains(item.Value, Opened(main, () => menuItem.PerformClick()));
+                Assert.Contains(item.Value, TestDb.Opened(() => menuItem.PerformClick()));
             }
             main.Dispose();
         }
@@ -101,8 +82,8 @@ namespace Szamlazo.Tests
                 { "cash locks", "PenztarZarasokForm" }, { "cash note items", "KontirTetelekForm" }, { "options", "optionsForm" }
             };
             foreach (var key in keys)
-                Assert.Contains(key.Value, Opened(main, () => page.openForm(key.Key)));
-            Assert.Empty(Opened(main, () => page.openForm("nincs ilyen")));
+                Assert.Contains(key.Value, TestDb.Opened(() => page.openForm(key.Key)));
+            Assert.Empty(TestDb.Opened(() => page.openForm("nincs ilyen")));
             main.Dispose();
         }
 

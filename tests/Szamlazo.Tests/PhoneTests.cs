@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Szamlazo.DataForms;
 using Szamlazo.InvoiceControls;
@@ -13,15 +12,6 @@ namespace Szamlazo.Tests
 {
     public class PhoneTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
-        }
-
-        static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
-
         static int Partner(string name)
         {
             return Convert.ToInt32(TestDb.Sql("INSERT INTO partners (name, country, city, address) VALUES ('" + name + "', 'Magyarország', 'Szeged', 'Fő utca 1.'); SELECT LAST_INSERT_ID();"));
@@ -80,10 +70,10 @@ namespace Szamlazo.Tests
             Application.DoEvents();
 
             // With no product key (as here) the OK button refuses, as the invoice form's save does.
-            Assert.Contains("Hiba", TestDb.Answering(DialogResult.OK, () => Call(form, "okBtn_Click", form, EventArgs.Empty)));
+            Assert.Contains("Hiba", TestDb.Answering(DialogResult.OK, () => TestDb.Call(form, "okBtn_Click", form, EventArgs.Empty)));
             Assert.Empty(Invoices());
 
-            Assert.Equal(2, (int)Call(form, "createInvoices"));
+            Assert.Equal(2, (int)TestDb.Call(form, "createInvoices"));
             DataRow[] invoices = Invoices();
             Assert.Equal(new[] { "Alfa Kft.", "Béta Bt." }, invoices.Select(r => r["partnername"].ToString()));
             Assert.All(invoices, r => { Assert.Equal("0", r["locked"].ToString()); Assert.Equal(DBNull.Value, r["invoicenum"]); Assert.Equal("Kárász utca 5.", r["baddress"]); });
@@ -102,7 +92,7 @@ namespace Szamlazo.Tests
                 Assert.Equal(charge.chargeUnit, pair.Item1["productunit"].ToString());
             }
 
-            var messages = Field<ListBox>(form, "messagesBox").Items.Cast<string>().ToList();
+            var messages = TestDb.Field<ListBox>(form, "messagesBox").Items.Cast<string>().ToList();
             Assert.Contains(messages, m => m.Contains("5. sor") && m.Contains("előfizetés szintű"));
             Assert.Contains(messages, m => m.Contains("6. sor") && m.Contains("309999999"));
             form.Close();
@@ -117,10 +107,10 @@ namespace Szamlazo.Tests
             Assert.Throws<InvalidChargeFormatException>(() => new PhoneCharge(shortRow));
 
             var form = new phoneModuleForm(new[] { Csv(shortRow) });
-            var messages = Field<ListBox>(form, "messagesBox").Items.Cast<string>().ToList();
+            var messages = TestDb.Field<ListBox>(form, "messagesBox").Items.Cast<string>().ToList();
             Assert.Single(messages);
             Assert.Contains("2. sor: hibás formátumú sor (20 oszlop", messages[0]);
-            Assert.False(Field<Button>(form, "okBtn").Enabled);
+            Assert.False(TestDb.Field<Button>(form, "okBtn").Enabled);
             form.Close();
         }
 
@@ -135,13 +125,13 @@ namespace Szamlazo.Tests
 
             var form = new phoneEditForm(partner, phones[id]);
             form.Show();
-            var box = Field<TextBox>(form, "phoneNumberBox");
+            var box = TestDb.Field<TextBox>(form, "phoneNumberBox");
             // A number the form marks wrong is not saved.
             box.Text = "30 12a";
-            Call(form, "saveBtn_ButtonClick", form, EventArgs.Empty);
+            TestDb.Call(form, "saveBtn_ButtonClick", form, EventArgs.Empty);
             Assert.NotEqual(DialogResult.OK, form.DialogResult);
             box.Text = "+36 (70) 765-4321";
-            Call(form, "saveBtn_ButtonClick", form, EventArgs.Empty);
+            TestDb.Call(form, "saveBtn_ButtonClick", form, EventArgs.Empty);
             Assert.Equal(DialogResult.OK, form.DialogResult);
 
             phones.Clear();

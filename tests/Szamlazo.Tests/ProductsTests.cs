@@ -271,21 +271,8 @@ namespace Szamlazo.Tests
         static int[] ListedIds(Action click)
         {
             int[] ids = null;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (!f.Modal) continue;
-                    var grid = Grids(f).First();
-                    ids = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(((DataRowView)r.DataBoundItem).Row["id"])).ToArray();
-                    TestDb.Close(f);
-                    break;
-                }
-            };
-            timer.Start();
-            try { click(); }
-            finally { timer.Stop(); timer.Dispose(); }
+            TestDb.Opened(click, list => ids = Grids(list).First().Rows.Cast<DataGridViewRow>()
+                .Select(r => Convert.ToInt32(((DataRowView)r.DataBoundItem).Row["id"])).ToArray());
             Assert.NotNull(ids);
             return ids;
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -57,6 +58,40 @@ namespace Szamlazo.Tests
             {
                 foreach (Form f in Application.OpenForms)
                     if (f.Modal) { seen.Add(f.Text); f.DialogResult = answer; break; }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        /// <summary>Calls a member of a form by its name (the one taking that many arguments).</summary>
+        public static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+        }
+
+        public static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
+
+        /// <summary>
+        /// Runs the action; each form that it shows is handed to look (where given) and closed.
+        /// Returns their type names.
+        /// </summary>
+        public static List<string> Opened(Action action, Action<Form> look = null)
+        {
+            var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var seen = new List<string>();
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f.Visible).ToList())
+                {
+                    seen.Add(f.GetType().Name);
+                    look?.Invoke(f);
+                    Close(f);
+                }
             };
             timer.Start();
             try { action(); }
