@@ -61,8 +61,17 @@ namespace Szamlazo.CashDocumentControls
 
         private void select_cashreg()
         {
-            // Relies on the selected id being present in the loaded table.
-            DataRow dw = penztarakDataSet.Tables["penztarak"].Select("id = '" + cashregComboBox.SelectedValue + "'")[0];
+            // Does nothing when no id is selected or the selected id is not in the loaded table.
+            if (cashregComboBox.SelectedValue == null)
+            {
+                return;
+            }
+            DataRow[] found = penztarakDataSet.Tables["penztarak"].Select("id = '" + cashregComboBox.SelectedValue + "'");
+            if (found.Length == 0)
+            {
+                return;
+            }
+            DataRow dw = found[0];
             Settings.SelectedPenztar.ID = Convert.ToInt32(dw["ID"]);
             Settings.SelectedPenztar.Nev = dw["nev"].ToString();
             Settings.SelectedPenztar.Penznem = dw["penznem"].ToString();
