@@ -95,7 +95,7 @@ namespace Szamlazo
 
           try
             {
-            using (var binRead = new BinaryReader(File.Open(startupPath + @"\Data\country.dat", FileMode.Open))) {
+            using (var binRead = new BinaryReader(File.Open(startupPath + @"\Data\country.dat", FileMode.Open, FileAccess.Read))) {
               while (true) {
                 try {
                   code = binRead.ReadString();
@@ -155,7 +155,7 @@ namespace Szamlazo
             bool allSuccess;
 
             try {
-                using (var binRead = new BinaryReader(File.Open(startupPath + @"\Data\iban.dat", FileMode.Open))) {
+                using (var binRead = new BinaryReader(File.Open(startupPath + @"\Data\iban.dat", FileMode.Open, FileAccess.Read))) {
                     while (true) {
                         try {
                             countryCode = binRead.ReadString();
@@ -185,7 +185,7 @@ namespace Szamlazo
             bool allSuccess;
 
             try {
-                using (var binRead = new BinaryReader(File.Open(startupPath + @"\Data\area.dat", FileMode.Open))) {
+                using (var binRead = new BinaryReader(File.Open(startupPath + @"\Data\area.dat", FileMode.Open, FileAccess.Read))) {
                     while (true) {
                         try {
                             code = binRead.ReadInt32();
