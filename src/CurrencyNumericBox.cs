@@ -36,7 +36,7 @@ namespace Szamlazo
         {
             get
             {
-                if (isValid)
+                if (isValid && this.Text.TrimEnd((' '+currencyISO).ToCharArray()).Length > 0)
                     return Double.Parse(this.Text.TrimEnd((' '+currencyISO).ToCharArray()));
                 else
                     return 0.0;
