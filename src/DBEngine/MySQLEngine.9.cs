@@ -58,7 +58,7 @@ namespace Szamlazo.DBEngine
                                 int rid = reader.GetInt32(0);
                                 // Trimming here means a value made only of whitespace counts as
                                 // empty and is skipped by the length check below.
-                                string ipn = reader.GetString(1).Trim();
+                                string ipn = reader.IsDBNull(1) ? "" : reader.GetString(1).Trim();
                                 int qty = reader.GetInt32(2);
 
                                 // Empty lists are not written here and stay as empty strings;
