@@ -35,7 +35,7 @@ namespace Szamlazo.DataForms
 
         private void saveBtn_ButtonClick(object sender, EventArgs e)
         {
-            if (!isValid) return;
+            if (!isValid || normalizePhoneNumber(phoneNumberBox.Text).Length == 0) return;
             this.phoneNumber.phoneNumber = normalizePhoneNumber(phoneNumberBox.Text);
 
             int result = DB.Interface.updatePhone(this.phoneNumber);
@@ -55,7 +55,7 @@ namespace Szamlazo.DataForms
 
         private void addBtn_ButtonClick(object sender, EventArgs e)
         {
-            if (!isValid) return;
+            if (!isValid || normalizePhoneNumber(phoneNumberBox.Text).Length == 0) return;
             setPhoneNumber();
             
             int result = DB.Interface.insertPhone(this.phoneNumber);
