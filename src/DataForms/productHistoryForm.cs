@@ -191,10 +191,10 @@ namespace Szamlazo.DataForms {
                 List<double[]> lista = new List<double[]>();
                 double cnt = 0;
 
-                foreach (DataGridViewRow dr in host.productsView.Rows)
+                foreach (DataGridViewRow dr in host.productsView.Rows.Cast<DataGridViewRow>().OrderBy(r => Convert.ToDateTime(r.Cells["date"].Value)))
                 {
-                    // The running stock level is summed over the grid rows in their displayed
-                    // order, so re-sorting the grid changes the plotted curve.
+                    // The running stock level is summed over the grid rows in date order, so
+                    // re-sorting the grid does not change the plotted curve.
                     cnt += Convert.ToDouble(dr.Cells["quantity"].Value);
                     lista.Add(new double[] { UnixTimestampFromDateTime(Convert.ToDateTime(dr.Cells["date"].Value)), cnt });
                 }
