@@ -225,7 +225,8 @@ namespace Szamlazo
 
                 // An all-zero group produces no text and no order word, so 1000000 reads
                 // "Egymillió".
-                if (str != "") str += (ORDER[i]);
+                if (str == "") continue;
+                str += (ORDER[i]);
                 if (returnString == "") returnString = str;
                 else if (rstring.Length > 3 * i + 1 || rstring[3 * i] != '1') returnString = (str + "-" + returnString);
                 else returnString = (str + returnString);
