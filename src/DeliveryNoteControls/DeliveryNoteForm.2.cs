@@ -365,7 +365,7 @@ namespace Szamlazo.DeliveryNoteControls
                 // Both copies of the line are removed, so the totals computed on the next change
                 // do not include it.
                 this.itemsDataSet.Tables["deliveryitems"].Rows.Remove(newItemRow);
-                this.itemsView.Rows.RemoveAt(this.itemsView.Rows.Count - 1);
+                this.itemsView.Rows.Remove(dgRow);
                 return;
             }
 
@@ -537,6 +537,25 @@ namespace Szamlazo.DeliveryNoteControls
                 // On a foreign note the tax cell keeps its single export entry.
                 if (!isForeign)
                 {
+                    string modTaxName = itemToModify["producttaxname"].ToString();
+                    bool modTaxInBox = false;
+                    foreach (Tax tax in this.taxes)
+                    {
+                        if (tax.Name == modTaxName)
+                        {
+                            modTaxInBox = true;
+                            break;
+                        }
+                    }
+                    if (!locked && !modTaxInBox)
+                    {
+                        taxes.Add(new Tax(modTaxName, Convert.ToDouble(itemToModify["producttax"]), ""));
+                        DataGridViewComboBoxCell modTaxCell = (DataGridViewComboBoxCell)this.itemsView.SelectedRows[0].Cells["taxpercentage"];
+                        modTaxCell.DataSource = null;
+                        modTaxCell.DataSource = taxes;
+                        modTaxCell.DisplayMember = "Name";
+                        modTaxCell.ValueMember = "Name";
+                    }
                     ((DataGridViewComboBoxCell)this.itemsView.SelectedRows[0].Cells["taxpercentage"]).Value = itemToModify["producttaxname"];
                 }
                 itemsView.SelectedRows[0].Cells["taxvalue"].Value = Convert.ToDouble(itemToModify["producttaxvalue"]);
@@ -657,7 +676,7 @@ namespace Szamlazo.DeliveryNoteControls
                 {
                     MessageBox.Show("A legutóbb hozzáadott termékkel a számla végösszege magasabb, mint a program által megengedett maximum, ezért az a termék törlésre került.", "Hiba", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     this.itemsDataSet.Tables["deliveryitems"].Rows.Remove(newItemRow);
-                    this.itemsView.Rows.RemoveAt(this.itemsView.Rows.Count - 1);
+                    this.itemsView.Rows.Remove(dgRow);
                     return;
                 }
 
