@@ -376,12 +376,14 @@ namespace Szamlazo.DeliveryNoteControls
                 }
             }
             writeInvoiceToDataSet();
+            if (locked && deliveryDataSet.Tables["deliverynotes"].Rows[0]["deliverynum"] == DBNull.Value)
+                return false;
             // TrimStart with a character array strips any leading characters found in the prefix
             // or "/", not the prefix as one string.
             int id = DB.Interface.writeDeliveryNote(deliveryDataSet, deliveryDataSet.Tables["deliverynotes"].Rows[0]["deliverynum"].ToString().TrimStart((Settings.DeliveryNote.Prefix + "/").ToCharArray()), locked);
 
             //ha a számlát nem sikerült elmenteni akkor visszatérünk hibával
-            if (id < 0)
+            if (id < -2)
             {
                 forceclose = true;
                 Close();
