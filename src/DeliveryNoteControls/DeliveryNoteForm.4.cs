@@ -258,7 +258,7 @@ namespace Szamlazo.DeliveryNoteControls
                 {
                     MessageBox.Show("Az egyik tétel bruttó összege az áfával együtt magasabb, mint a program által megengedett maximum.", "Hiba", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     foreignBox.Checked = !foreignBox.Checked;
-                    isForeign = !isForeign;
+                    isForeign = foreignBox.Checked;
                     return;
                 }
             }
