@@ -253,6 +253,8 @@ namespace Szamlazo.DeliveryNoteControls
         public DeliveryNoteForm(BasicDocument doc, Partner partner, Product[] products)
             : this()
         {
+            if (this.forceclose)
+                return;
             oldSelectedCurrency = doc.currencyISO;
             currencyBox.SelectedValue = doc.currencyISO;
             isForeign = doc.foreign;
