@@ -186,18 +186,21 @@ namespace Szamlazo.Export
 
                 // A name ending in ".xlsx" does not end in ".xls", so the branch order does not
                 // matter. AddExtension supplies the chosen filter's extension when none is typed.
-                if (browser.FileName.EndsWith(".xls"))
+                string ext = System.IO.Path.GetExtension(browser.FileName).ToLowerInvariant();
+                if (ext != ".xls" && ext != ".xlsx" && ext != ".ods")
+                    ext = new[] { ".xls", ".xlsx", ".ods" }[browser.FilterIndex - 1];
+                if (ext == ".xls")
                 {
                     // The xls and xlsx exporters share the same column list, including its widths.
                     prepareXlsColumnData();
                     XlsExporter.XlsExport(browser.FileName, exportData, columnData, "Termékadatok");
                 }
-                else if (browser.FileName.EndsWith(".xlsx"))
+                else if (ext == ".xlsx")
                 {
                     prepareXlsColumnData();
                     XlsxExporter.XlsxExport(browser.FileName, exportData, columnData, "Termékadatok");
                 }
-                else if (browser.FileName.EndsWith(".ods"))
+                else if (ext == ".ods")
                 {
                     prepareOdsColumnData();
                     OdsExporter.OdsExport(browser.FileName, exportData, columnData, "Termékadatok");
