@@ -312,9 +312,10 @@ namespace Szamlazo.Export
 
 					spreadSheet.AppendChild(table);
 
-					// The stream is rewound before saving. If the new XML is shorter than the
-					// extracted one, the old tail bytes would remain after it.
+					// The stream is rewound and emptied before saving, so no old tail bytes
+					// remain after the new XML.
 					ms.Seek(0, SeekOrigin.Begin);
+					ms.SetLength(0);
 					xmlDoc.Save(ms);
 					ms.Seek(0, SeekOrigin.Begin);
 					// UpdateEntry reads ms later, when Save runs, so the stream must stay open
