@@ -24,8 +24,8 @@ namespace Szamlazo
         {
             base.OnCellFormatting(args);
             if (!CollapseColumns.Contains(Columns[args.ColumnIndex].Name)) return;
-            // Row 0 has no previous row to compare against.
-            if (args.RowIndex == 0) return;
+            // The header row and row 0 have no previous row to compare against.
+            if (args.RowIndex < 1) return;
 
             //if we are on the first col of the cell block (as defined by the first column) and the value of the
             //current and previous cells ARE equal, set the current row's value to "" to create a collapsed effect
