@@ -127,24 +127,30 @@ namespace Szamlazo.Import
                         // Vegigmegyunk a sorokon
                         foreach (XmlNode table_row in all_tables[i].SelectNodes("table:table-row", xName))
                         {
-                            // A row carrying number-rows-repeated is skipped, and the counter only
-                            // advances by the repeat count. Its cells are never read, even if they
-                            // hold text.
+                            // A row carrying number-rows-repeated is read once per repeat when it
+                            // holds text; otherwise the counter only advances by the repeat count.
                             XmlAttribute rowRep = table_row.Attributes["table:number-rows-repeated"];
                             colNo = -1;
                                 // Ha az ezt az aktualis soriteracioig a sorat nem kezeltuk
-                                if (rowRep == null)
+                                if (rowRep == null || table_row.SelectSingleNode("table:table-cell/text:p", xName) != null)
                                 {
+                                    int rowTimes = rowRep == null ? 1 : int.Parse(rowRep.Value);
+                                    for (int rr = 0; rr < rowTimes; rr++)
+                                    {
+                                    colNo = -1;
                                     // Noveljuk a sor szamlaloit
                                     rowNo++;
                                     // Vegigmegyunk az oszlopokon
                                     foreach (XmlNode tableCell in table_row.SelectNodes("table:table-cell", xName))
                                     {
-                                        // Likewise, repeated cells are skipped, and only colNo
-                                        // moves forward by the count.
+                                        // Likewise, repeated cells with text are written once per
+                                        // repeat; empty ones only move colNo forward by the count.
                                         XmlAttribute colRep = tableCell.Attributes["table:number-columns-repeated"];
-                                        if (colRep == null)
+                                        if (colRep == null || tableCell.SelectSingleNode("text:p", xName) != null)
                                         {
+                                            int colTimes = colRep == null ? 1 : int.Parse(colRep.Value);
+                                            for (int cc = 0; cc < colTimes; cc++)
+                                            {
                                             // Noveljuk a sor szamlalot
                                             colNo++;
                                             // Only the first text:p of a cell is shown. Cells
@@ -185,12 +191,14 @@ namespace Szamlazo.Import
                                                 // loops above.
                                                 dgvs[i].Rows[rowNo].Cells[colNo].Value = paragraph.InnerText;
                                             }
+                                            }
                                         }
                                         else
                                         {
                                             // Noveljuk az oszlopszamlalot
                                             colNo += int.Parse(colRep.Value);
                                         }
+                                    }
                                     }
                                 }
                                 else
