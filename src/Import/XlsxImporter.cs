@@ -55,8 +55,10 @@ namespace Szamlazo.Import
                         dgvs[i].ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
                         // Fejlecek beallitasa
                         String tmp = "";
-                        // Dimension is null for an empty worksheet, so such a sheet ends in the
-                        // catch block.
+                        // Dimension is null for an empty worksheet, so such a sheet keeps an
+                        // empty grid.
+                        if (sheet.Dimension == null)
+                            continue;
                         for (int j = 1; j <= sheet.Dimension.End.Column; j++)
                         {
                             tmp = ImportUtil.intToHeader(j);
