@@ -567,10 +567,10 @@ namespace Szamlazo.InvoiceControls
             toTotalpriceBox.Value = 0;
 
             payMethodCheckBox.Checked = false;
-            payMethodBox.SelectedIndex = -1;
+            payMethodBox.SelectedIndex = 0;
 
             currencyCheckBox.Checked = false;
-            currencyBox.SelectedIndex = -1;
+            currencyBox.SelectedIndex = 0;
             
             foreignCheckBox.Checked = false; ;
             invoicenumCheckBox.Checked = false;
