@@ -50,6 +50,8 @@ namespace Szamlazo.InvoiceControls
             {
                 for (int i = 0; i < itemsDataSet.Tables["items"].Rows.Count; i++)
                 {
+                    if (itemsDataSet.Tables["items"].Rows[i].RowState == DataRowState.Deleted)
+                        continue;
                     if(itemsDataSet.Tables["items"].Rows[i]["producttaxvatratetype"].ToString() == "")
                     {
                         MessageBox.Show("Egy vagy több tétel ÁFA kulcsa nincs megfelelően beállítva!", "Hiányzó ÁFA kulcs", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -65,6 +67,8 @@ namespace Szamlazo.InvoiceControls
             {
                 for (int i = 0; i < itemsDataSet.Tables["items"].Rows.Count; i++)
                 {
+                    if (itemsDataSet.Tables["items"].Rows[i].RowState == DataRowState.Deleted)
+                        continue;
                     // Only products with a positive stock type are counted. Type 2 is also checked
                     // for sufficient quantity below.
                     if (Convert.ToInt32(itemsDataSet.Tables["items"].Rows[i]["productstocktype"]) > 0)
@@ -92,6 +96,8 @@ namespace Szamlazo.InvoiceControls
                     // productfactorynum.
                     for (int i = 0; i < itemsDataSet.Tables["items"].Rows.Count; i++)
                     {
+                        if (itemsDataSet.Tables["items"].Rows[i].RowState == DataRowState.Deleted)
+                            continue;
                         if (Convert.ToInt32(itemsDataSet.Tables["items"].Rows[i]["productfactorynums"]) != 0)
                         {
                             string[] fnums = Newtonsoft.Json.JsonConvert.DeserializeObject<string[]>(itemsDataSet.Tables["items"].Rows[i]["productfactorynum"].ToString());
@@ -129,6 +135,8 @@ namespace Szamlazo.InvoiceControls
                     //van a készleten elég
                     for (int i = 0; i < itemsDataSet.Tables["items"].Rows.Count; i++)
                     {
+                        if (itemsDataSet.Tables["items"].Rows[i].RowState == DataRowState.Deleted)
+                            continue;
                         // The quantity is compared with the summed total for the product, not the
                         // single line. Example: two lines of 3 and 4 for a product with 6 in stock
                         // gives 7 > 6, so closing is refused.
@@ -155,7 +163,7 @@ namespace Szamlazo.InvoiceControls
             // plus "/", not the prefix as a whole string. Example: prefix "SZ" and number
             // "SZ/2024/15" give "2024/15".
             int result = DB.Interface.writeInvoice(invoiceDataSet, invoiceDataSet.Tables["invoices"].Rows[0]["invoicenum"].ToString().TrimStart((Settings.Invoice.Prefix + "/").ToCharArray()), locked);
-            if (result < 0)
+            if (result < -2)
             {
                 forceclose = true;
                 Close();
@@ -391,7 +399,7 @@ namespace Szamlazo.InvoiceControls
                                     // this point.
                                     try
                                     {
-                                        oldPenztarBizPrinter pk = new oldPenztarBizPrinter(penztariBizonylatDataSet, penztariBizTetelekDataSet, Settings.SelectedPenztar.Penznem, Settings.Business, Settings.Printer, Settings.PenztarBiz);
+                                        oldPenztarBizPrinter pk = new oldPenztarBizPrinter(penztariBizonylatDataSet, penztariBizTetelekDataSet, invoiceDataSet.Tables["invoices"].Rows[0]["currency"].ToString(), Settings.Business, Settings.Printer, Settings.PenztarBiz);
                                         pk.Print();
                                     }
                                     catch (Exception)
