@@ -117,10 +117,11 @@ namespace Szamlazo.InvoiceControls
                     break;
             }
 
-            // Any unit price read from column 22 is replaced here. The net total is the gross
-            // total divided by (1 + VAT/100), then split over the quantity. For example, 1270 at
-            // 27% gives 1000 net, and over 4 units that is 250.
-            netUnitPrice = (sum / ((vatKey / 100) + 1)) / chargeAmountNum;
+            // A unit price read from column 22 is replaced here unless the quantity is 0. The net
+            // total is the gross total divided by (1 + VAT/100), then split over the quantity. For
+            // example, 1270 at 27% gives 1000 net, and over 4 units that is 250.
+            if (chargeAmountNum != 0)
+                netUnitPrice = (sum / ((vatKey / 100) + 1)) / chargeAmountNum;
         }
 
         public string chargeAccount;
