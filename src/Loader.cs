@@ -62,10 +62,15 @@ namespace Szamlazo
                         {
                             Application.Exit();
                         }
+                        else
+                        {
+                            loader.RunWorkerAsync();
+                        }
                     }
                     catch (Exception exception)
                     {
                         MessageBox.Show("Hiba történt egy frissítés letöltése közben: " + exception.Message, "Frissítési hiba", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        loader.RunWorkerAsync();
                     }
                 }
                 else
