@@ -389,8 +389,8 @@ namespace Szamlazo.PriceOfferControls
             #region Egyebek
 
             this.payMethodCheckBox.Checked = false;
-            // This leaves pay method with no selection. The constructor selects index 0 instead.
-            this.payMethodBox.SelectedIndex = -1;
+            // Pay method goes back to index 0, as in the constructor.
+            this.payMethodBox.SelectedIndex = 0;
 
             this.currencyCheckBox.Checked = false;
             // Index 0 is the first row of the currencies table. The table needs at least one row,
