@@ -324,7 +324,7 @@ namespace Szamlazo.PriceOfferControls
             {
                 MessageBox.Show("A legutóbb hozzáadott termékkel az árajánlat végösszege magasabb, mint a program által megengedett maximum, ezért az a termék törlésre került.", "Hiba", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 itemsDataSet.Tables["offeritems"].Rows.Remove(itemRow);
-                itemsView.Rows.RemoveAt(itemsView.Rows.Count - 1);
+                itemsView.Rows.Remove(newRow);
                 return;
             }
             itemsView.Focus();
@@ -538,7 +538,7 @@ namespace Szamlazo.PriceOfferControls
                 {
                     MessageBox.Show("A legutóbb hozzáadott termékkel az árajánlat végösszege magasabb, mint a program által megengedett maximum, ezért az a termék törlésre került.", "Hiba", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     itemsDataSet.Tables["offeritems"].Rows.Remove(newItem);
-                    itemsView.Rows.RemoveAt(itemsView.Rows.Count - 1);
+                    itemsView.Rows.Remove(newRow);
                     return;
                 }
                 itemsView.Focus();
