@@ -309,12 +309,18 @@ namespace Szamlazo.PriceOfferControls {
         private bool saveOffer()
         {
             writeInvoiceToDataSet();
+            if (locked && offerDataSet.Tables["priceoffers"].Rows[0]["offernum"] == DBNull.Value)
+            {
+                return false;
+            }
             // The configured prefix and its slash are stripped from the start of the offer number
             // before it is passed to writeOffer.
-            int id = DB.Interface.writeOffer(offerDataSet, offerDataSet.Tables["priceoffers"].Rows[0]["offernum"].ToString().TrimStart((Settings.PriceOffer.Prefix + "/").ToCharArray()), locked);
-            // A negative id means the header write failed. The form is force-closed so it skips
+            string offerNum = offerDataSet.Tables["priceoffers"].Rows[0]["offernum"].ToString();
+            string numPrefix = Settings.PriceOffer.Prefix + "/";
+            int id = DB.Interface.writeOffer(offerDataSet, offerNum.StartsWith(numPrefix) ? offerNum.Substring(numPrefix.Length) : offerNum, locked);
+            // An id below -2 means the header write failed. The form is force-closed so it skips
             // the unsaved-changes handling on close.
-            if (id < 0)
+            if (id < -2)
             {
                 forceclose = true;
                 this.Close();
@@ -441,7 +447,7 @@ namespace Szamlazo.PriceOfferControls {
                 else
                 {
                     // An offer without items cannot be locked.
-                    if (itemsDataSet.Tables["offeritems"].Rows.Count < 1)
+                    if (itemsDataSet.Tables["offeritems"].Select("", "", DataViewRowState.CurrentRows).Length < 1)
                     {
                         MessageBox.Show("Az árajánlaton nem szerepelnek tételek.", "Hiba", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
