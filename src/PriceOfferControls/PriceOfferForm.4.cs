@@ -123,7 +123,7 @@ namespace Szamlazo.PriceOfferControls
 				{
 					MessageBox.Show("Az egyik tétel bruttó összege az áfával együtt magasabb, mint a program által megengedett maximum.", "Hiba", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					foreignBox.Checked = !foreignBox.Checked;
-					isForeign = !isForeign;
+					isForeign = foreignBox.Checked;
 					return;
 				}
 			}
@@ -295,7 +295,10 @@ namespace Szamlazo.PriceOfferControls
 				}
 				if (dialogResult == DialogResult.Yes)
 				{
-					save();
+					if (!save())
+					{
+						return;
+					}
 				}
 			}
 			itemsView.Rows.Clear();
@@ -327,6 +330,11 @@ namespace Szamlazo.PriceOfferControls
 			// SelectionChangeCommitted fires only on user action, so this does not run the
 			// currency conversion.
 			currencyBox.SelectedValue = "HUF";
+			oldSelectedCurrency = "HUF";
+			errorToolTip.SetToolTip(exchangeRateBtn, "");
+			exchangeRateBtn.Image = null;
+			exchangeRateBtn.Text = "";
+			exchangeRateBtn.Enabled = false;
 			// Unchecking can raise foreignBox_CheckedChanged, which calls setDirty.
 			foreignBox.Checked = false;
 			isForeign = false;
