@@ -413,7 +413,7 @@ namespace Szamlazo.PriceOfferControls
                 }
                 else
                 {
-                    exchangeRateBtn.Text = "1 HUF = " + offerDataSet.Tables["priceoffers"].Rows[0]["currencyValue"].ToString() + " " + offerDataSet.Tables["priceoffers"].Rows[0]["currency"].ToString();
+                    exchangeRateBtn.Text = "1 " + offerDataSet.Tables["priceoffers"].Rows[0]["currency"].ToString() + " = " + offerDataSet.Tables["priceoffers"].Rows[0]["currencyValue"].ToString() + " HUF";
                 }
                 Document.calculatePrices(itemsDataSet.Tables["offeritems"], currencyBox.SelectedValue.ToString() == "HUF", payMethodBox.SelectedIndex != 0, ref priceBox, ref taxBox, ref totalPriceBox);
             }
