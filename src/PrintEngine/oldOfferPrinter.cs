@@ -2035,6 +2035,7 @@ namespace Szamlazo.PrintEngine
                     done = true;
 
                     ArrayList page = new ArrayList();
+                    bool pageHasItem = false;
                     float e_MarginHeight_ = e.MarginBounds.Height;
                     // The software footer's height and 1 extra unit are reserved first, so the
                     // last spacer can never push the footer off the page.
@@ -2117,8 +2118,9 @@ namespace Szamlazo.PrintEngine
                         // The item is placed only if the page footer, the item and any group
                         // header and summary all fit, with space strictly greater than zero left
                         // over. Otherwise the whole item, including its group header, moves to the
-                        // next page. An item taller than a whole page is never placed.
-                        if (spare_space - lastFooter.getHeight(g, rectangle) - productCell.getHeight(g, rectangle) - (productGroupTop == null ? 0 : productGroupTop.getHeight(g, rectangle)) - (productGroupBottom == null ? 0 : productGroupBottom.getHeight(g, rectangle)) > 0) // item fits on page
+                        // next page. An item that does not fit even on an empty continuation page
+                        // is placed there anyway.
+                        if (spare_space - lastFooter.getHeight(g, rectangle) - productCell.getHeight(g, rectangle) - (productGroupTop == null ? 0 : productGroupTop.getHeight(g, rectangle)) - (productGroupBottom == null ? 0 : productGroupBottom.getHeight(g, rectangle)) > 0 || (pages.Count > 0 && !pageHasItem)) // item fits on page
                         {
                             if (productGroupTop != null)
                             {
@@ -2133,6 +2135,7 @@ namespace Szamlazo.PrintEngine
                             }
 
                             page.Add(productCell);
+                            pageHasItem = true;
                             spare_space -= productCell.getHeight(g, rectangle);
 
                             // currentGroup is updated only after the item is placed. An item that
