@@ -420,7 +420,7 @@ namespace Szamlazo.ProFormaControls
             totalpriceCheckBox.Checked = false;
             fromTotalpriceBox.Value = toTotalpriceBox.Value = 0;
 
-            payMethodCheckBox.Checked = false; payMethodBox.SelectedIndex = -1;
+            payMethodCheckBox.Checked = false; payMethodBox.SelectedIndex = 0;
             currencyCheckBox.Checked = false; currencyBox.SelectedIndex = 0;
             foreignCheckBox.Checked = false;
             proformanumCheckBox.Checked = false; proformanumBox.Text = "";
