@@ -329,12 +329,16 @@ namespace Szamlazo.ProFormaControls
             // The form is copied into the data set first, because the writer reads the header row
             // from it.
             this.writeInvoiceToDataSet();
+            if (this.locked && this.proformaDataSet.Tables["proformas"].Rows[0]["proformanum"] == DBNull.Value)
+            {
+                return false;
+            }
             // TrimStart removes any leading characters that appear in the prefix plus "/", not the
             // prefix as one string. With prefix "DB", "DB/15" becomes "15".
             int result = DB.Interface.writeProForma(this.proformaDataSet, this.proformaDataSet.Tables["proformas"].Rows[0]["proformanum"].ToString().TrimStart((Settings.Proforma.Prefix + "/").ToCharArray()), this.locked);
-            // Any negative result closes the form with forceclose set, so the close is not stopped
+            // Any result below -2 closes the form with forceclose set, so the close is not stopped
             // by unsaved-change handling.
-            if (result < 0)
+            if (result < -2)
             {
                 this.forceclose = true;
                 this.Close();
@@ -470,8 +474,8 @@ namespace Szamlazo.ProFormaControls
                 return;
             }
 
-            // Rows.Count also counts rows marked deleted.
-            if (this.itemsDataSet.Tables["proformaitems"].Rows.Count < 1)
+            // Select() skips rows marked deleted.
+            if (this.itemsDataSet.Tables["proformaitems"].Select().Length < 1)
             {
                 MessageBox.Show("A díjbekérőn nem szerepelnek tételek.", "Hiba", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
