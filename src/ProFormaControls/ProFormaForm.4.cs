@@ -131,7 +131,7 @@ namespace Szamlazo.ProFormaControls
 				{
 					MessageBox.Show( "Az egyik tétel bruttó összege az áfával együtt magasabb, mint a program által megengedett maximum.", "Hiba", MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
 					foreignBox.Checked = !foreignBox.Checked;
-					isForeign = !isForeign;
+					isForeign = foreignBox.Checked;
 					return;
 				}
 			}
@@ -297,7 +297,7 @@ namespace Szamlazo.ProFormaControls
 			{
 				DialogResult result = MessageBox.Show( "El kívánja menteni piszkozaatként a jelenlegi díjbekérőt?", "Megerősítés", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question );
 				if( result == DialogResult.Cancel ) return;
-				if( result == DialogResult.Yes ) save();
+				if( result == DialogResult.Yes && !save() ) return;
 			}
 
 			itemsView.Rows.Clear();
@@ -331,6 +331,11 @@ namespace Szamlazo.ProFormaControls
 			payMethodBox.SelectedIndex = -1;
 			bilanguageBox.Checked = false;
 			currencyBox.SelectedValue = "HUF";
+			oldSelectedCurrency = "HUF";
+			errorToolTip.SetToolTip( exchangeRateBtn, "" );
+			exchangeRateBtn.Image = null;
+			exchangeRateBtn.Text = "";
+			exchangeRateBtn.Enabled = false;
 			foreignBox.Checked = false;
 			isForeign = false;
 			printCountLbl.Text = "Nyomtatva: nem";
