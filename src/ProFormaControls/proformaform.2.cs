@@ -335,7 +335,7 @@ namespace Szamlazo.ProFormaControls
                 MessageBox.Show("A legutóbb hozzáadott termékkel a díjbekérő végösszege magasabb, mint a program által megengedett maximum, ezért az a termék törlésre került.",
                     "Hiba", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.itemsDataSet.Tables["proformaitems"].Rows.Remove(row);
-                this.itemsView.Rows.RemoveAt(this.itemsView.Rows.Count - 1);
+                this.itemsView.Rows.Remove(newRow);
                 return;
             }
             this.itemsView.Focus();
@@ -550,7 +550,7 @@ namespace Szamlazo.ProFormaControls
                     MessageBox.Show("A legutóbb hozzáadott termékkel a díjbekérő végösszege magasabb, mint a program által megengedett maximum, ezért az a termék törlésre került.",
                         "Hiba", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     this.itemsDataSet.Tables["proformaitems"].Rows.Remove(row);
-                    this.itemsView.Rows.RemoveAt(this.itemsView.Rows.Count - 1);
+                    this.itemsView.Rows.Remove(newRow);
                     return;
                 }
                 this.itemsView.Focus();
