@@ -183,7 +183,7 @@ namespace Szamlazo.SharedControls
                     ((ExtendedTextBox)nt.control).Text = "";
                     break;
                 case "decimal":
-                    ((NumericUpDown)nt.control).Value = 0.0M;
+                    ((NumericUpDown)nt.control).Value = Math.Min(Math.Max(0.0M, ((NumericUpDown)nt.control).Minimum), ((NumericUpDown)nt.control).Maximum);
                     break;
                 case "boolean":
                     ((ExtendedComboBox)nt.control).SelectedIndex = 1;
