@@ -401,6 +401,7 @@ namespace Szamlazo.SharedControls
             nameBox.Focus();
             nameBox.Clear();
             codeBox.Clear();
+            filterData();
             // After the product form closes, the data is reloaded, and the row of the product it
             // reports is selected when the id is positive.
             int id = form.SelectedProductID;
