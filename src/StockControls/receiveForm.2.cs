@@ -753,6 +753,7 @@ namespace Szamlazo.StockControls
                 }
 
                 newRow["productcomment"] = sourceRow["productcomment"];
+                newRow["productgroup"] = sourceRow["productgroup"];
                 // As in addItem, a copy that pushes the total over the maximum is taken back out
                 // of both the table and the grid.
                 itemsDataSet.Tables["receiveitems"].Rows.Add(newRow);
