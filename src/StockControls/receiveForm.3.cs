@@ -252,6 +252,10 @@ namespace Szamlazo.StockControls
                 }
             }
             writeReceiveDocToDataSet();
+            if (locked && receivedocDataSet.Tables["receivedocs"].Rows[0]["receivedocnum"] == System.DBNull.Value)
+            {
+                return false;
+            }
             // The document number is passed with leading characters removed. TrimStart drops any
             // leading characters that appear in the prefix or the slash, which is different from
             // removing the exact prefix string.
