@@ -226,6 +226,9 @@ namespace Szamlazo.StockControls {
         /// price conversion are done here by hand.
         /// </summary>
         public receiveForm(BasicDocument receiveDoc, Partner partner, Product[] products) : this() {
+            if (IsDisposed) {
+                return;
+            }
             payMethodBox.SelectedIndex = (int)receiveDoc.paymethod;
             currencyBox.SelectedValue = receiveDoc.currencyISO;
             oldSelectedCurrency = receiveDoc.currencyISO;
