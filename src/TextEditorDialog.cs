@@ -28,10 +28,11 @@ namespace Szamlazo
             this.label1.Text = message;
             this.commentBox.Text = edittext;
 
+            this.commentBox.TextChanged += commentBox_TextChanged;
+
             if (templatesEnabled)
             {
                 this.commentTemplatesBtn.Enabled = true;
-                this.commentBox.TextChanged += commentBox_TextChanged;
             }
             else
             {
@@ -107,16 +108,18 @@ namespace Szamlazo
             int charactersFitted, linesFilled;
 
             // The prefix is measured ahead of the text, so it takes room in the same area.
-            Util.MeasureString(prefix + this.commentBox.Text, new Font("Arial", 8, FontStyle.Regular), this.space, out charactersFitted, out linesFilled);
+            Util.MeasureString(prefix + this.commentBox.Text, new Font("Arial", 8, FontStyle.Regular), this.space, out linesFilled, out charactersFitted);
 
-            if (this.commentBox.Text.Length > linesFilled)
+            int textFitted = Math.Max(0, charactersFitted - prefix.Length);
+
+            if (this.commentBox.Text.Length > textFitted)
             {
                 // Assigning Text resets the caret, so the selection is saved first and restored
                 // afterwards.
                 var tmp = this.commentBox.SelectionStart;
                 var tmp2 = this.commentBox.SelectionLength;
 
-                this.commentBox.Text = this.commentBox.Text.Substring(0, linesFilled);
+                this.commentBox.Text = this.commentBox.Text.Substring(0, textFitted);
                 this.commentBox.SelectionStart = tmp;
                 this.commentBox.SelectionLength = tmp2;
                 this.commentBox.ScrollToCaret();
