@@ -280,7 +280,10 @@ namespace Szamlazo
             {
                 if (Settings.Module.CashDocument)
                 {
-                    login();
+                    if (loginBtn.Enabled)
+                    {
+                        login();
+                    }
                 }
                 else
                 {
@@ -294,7 +297,8 @@ namespace Szamlazo
         {
             if (e.KeyChar == (char)13)
             {
-                login();
+                if (loginBtn.Enabled)
+                    login();
                 e.Handled = true;
             }
         }
