@@ -407,8 +407,8 @@ namespace Szamlazo
 			this.endDatePicker.MinDate = Convert.ToDateTime("2016-01-01 00:00:00");
 
 			// Pickers allow dates up to the end of the current year.
-			this.startDatePicker.MaxDate = Convert.ToDateTime(DateTime.Now.Year.ToString() + ".12.31");
-			this.endDatePicker.MaxDate = Convert.ToDateTime(DateTime.Now.Year.ToString() + ".12.31");
+			this.startDatePicker.MaxDate = new DateTime(DateTime.Now.Year, 12, 31).AddDays(1).AddTicks(-1);
+			this.endDatePicker.MaxDate = new DateTime(DateTime.Now.Year, 12, 31).AddDays(1).AddTicks(-1);
 
 			this.startDatePicker.Value = Convert.ToDateTime(DateTime.Now.Year.ToString() + ".01.01");
 			this.endDatePicker.Value = DateTime.Now;
