@@ -407,7 +407,7 @@ namespace Szamlazo
 
             try
             {
-                using (BinaryReader reader = new BinaryReader(File.Open(startupPath + "\\config.dat", FileMode.Open)))
+                using (BinaryReader reader = new BinaryReader(File.Open(startupPath + "\\config.dat", FileMode.Open, FileAccess.Read)))
                 {
                     // A leading -1 marks the tagged format written by saveLocalSettings. Any other
                     // value is the legacy fixed layout, where this first integer is the database
