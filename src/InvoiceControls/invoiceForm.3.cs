@@ -239,8 +239,6 @@ namespace Szamlazo.InvoiceControls
                 newRow["producttaxvatratetype"] = copiedRow["producttaxvatratetype"];
                 newRow["linenumber"] = 0;
                 itemsDataSet.Tables["items"].Rows.Add(newRow);
-                // The new grid row is expected to be appended last, because the rollback below
-                // removes the last grid row.
                 var newDataGridViewRow = addNewItem(newRow);
 
                 // If the copy pushes the total past the maximum, the copy is taken out of both the
@@ -249,7 +247,7 @@ namespace Szamlazo.InvoiceControls
                 {
                     MessageBox.Show("A legutóbb hozzáadott termékkel a számla végösszege magasabb, mint a program által megengedett maximum, ezért az a termék törlésre került.", "Hiba", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     itemsDataSet.Tables["items"].Rows.Remove(newRow);
-                    itemsView.Rows.RemoveAt(itemsView.Rows.Count - 1);
+                    itemsView.Rows.Remove(newDataGridViewRow);
                     return;
                 }
 
