@@ -460,7 +460,19 @@ namespace Szamlazo.PriceOfferControls
                 // For foreign offers, the tax cell holds only the export option, so it is left as
                 // is.
                 if (!isForeign)
-                    ((DataGridViewComboBoxCell)itemsView.SelectedRows[0].Cells["taxpercentage"]).Value = oldItemRow["producttaxname"];
+                {
+                    DataGridViewComboBoxCell taxCell = (DataGridViewComboBoxCell)itemsView.SelectedRows[0].Cells["taxpercentage"];
+                    // A tax name missing from the shared list is added to it, as for a new line.
+                    if (!taxes.Exists(x => x.Name == oldItemRow["producttaxname"].ToString()))
+                    {
+                        taxes.Add(new Tax(oldItemRow["producttaxname"].ToString(), Convert.ToDouble(oldItemRow["producttax"]), ""));
+                        taxCell.DataSource = null;
+                        taxCell.DataSource = taxes;
+                        taxCell.DisplayMember = "Name";
+                        taxCell.ValueMember = "Name";
+                    }
+                    taxCell.Value = oldItemRow["producttaxname"];
+                }
                 itemsView.SelectedRows[0].Cells["taxvalue"].Value = Convert.ToDouble(oldItemRow["producttaxvalue"]);
                 itemsView.SelectedRows[0].Cells["subtotal"].Value = Convert.ToDouble(oldItemRow["productsubtotal"]);
                 itemsView.SelectedRows[0].Cells["quantity"].ReadOnly = oldItemRow["productunit"].ToString() == "-";

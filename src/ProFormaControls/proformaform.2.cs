@@ -471,7 +471,19 @@ namespace Szamlazo.ProFormaControls
                 // Foreign rows keep their fixed export tax option, so the tax cell is not
                 // overwritten with the product's tax name.
                 if (!this.isForeign)
-                    ((DataGridViewComboBoxCell)this.itemsView.SelectedRows[0].Cells["taxpercentage"]).Value = itemRow["producttaxname"];
+                {
+                    DataGridViewComboBoxCell taxCell = (DataGridViewComboBoxCell)this.itemsView.SelectedRows[0].Cells["taxpercentage"];
+                    // A tax name missing from the shared list is added to it, as for a new line.
+                    if (!this.taxes.Exists(x => x.Name == itemRow["producttaxname"].ToString()))
+                    {
+                        this.taxes.Add(new Tax(itemRow["producttaxname"].ToString(), Convert.ToDouble(itemRow["producttax"]), ""));
+                        taxCell.DataSource = null;
+                        taxCell.DataSource = this.taxes;
+                        taxCell.DisplayMember = "Name";
+                        taxCell.ValueMember = "Name";
+                    }
+                    taxCell.Value = itemRow["producttaxname"];
+                }
                 this.itemsView.SelectedRows[0].Cells["taxvalue"].Value = Convert.ToDouble(itemRow["producttaxvalue"]);
                 this.itemsView.SelectedRows[0].Cells["subtotal"].Value = Convert.ToDouble(itemRow["productsubtotal"]);
 
