@@ -378,9 +378,11 @@ namespace Szamlazo.DeliveryNoteControls
             writeInvoiceToDataSet();
             if (locked && deliveryDataSet.Tables["deliverynotes"].Rows[0]["deliverynum"] == DBNull.Value)
                 return false;
-            // TrimStart with a character array strips any leading characters found in the prefix
-            // or "/", not the prefix as one string.
-            int id = DB.Interface.writeDeliveryNote(deliveryDataSet, deliveryDataSet.Tables["deliverynotes"].Rows[0]["deliverynum"].ToString().TrimStart((Settings.DeliveryNote.Prefix + "/").ToCharArray()), locked);
+            // The configured prefix and its slash are stripped from the start of the number before
+            // it is passed to writeDeliveryNote.
+            string deliveryNum = deliveryDataSet.Tables["deliverynotes"].Rows[0]["deliverynum"].ToString();
+            string numPrefix = Settings.DeliveryNote.Prefix + "/";
+            int id = DB.Interface.writeDeliveryNote(deliveryDataSet, deliveryNum.StartsWith(numPrefix) ? deliveryNum.Substring(numPrefix.Length) : deliveryNum, locked);
 
             //ha a számlát nem sikerült elmenteni akkor visszatérünk hibával
             if (id < -2)

@@ -159,10 +159,11 @@ namespace Szamlazo.InvoiceControls
             if (forceclose)
                 return false;
 
-            // TrimStart with a character array strips any leading characters found in the prefix
-            // plus "/", not the prefix as a whole string. Example: prefix "SZ" and number
-            // "SZ/2024/15" give "2024/15".
-            int result = DB.Interface.writeInvoice(invoiceDataSet, invoiceDataSet.Tables["invoices"].Rows[0]["invoicenum"].ToString().TrimStart((Settings.Invoice.Prefix + "/").ToCharArray()), locked);
+            // The configured prefix and its slash are stripped from the start of the number before
+            // it is passed to writeInvoice.
+            string invoiceNum = invoiceDataSet.Tables["invoices"].Rows[0]["invoicenum"].ToString();
+            string numPrefix = Settings.Invoice.Prefix + "/";
+            int result = DB.Interface.writeInvoice(invoiceDataSet, invoiceNum.StartsWith(numPrefix) ? invoiceNum.Substring(numPrefix.Length) : invoiceNum, locked);
             if (result < -2)
             {
                 forceclose = true;

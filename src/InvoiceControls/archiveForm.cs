@@ -390,7 +390,8 @@ namespace Szamlazo.InvoiceControls
             storno["nosza_nav_reply"] = "";
             stornoDataSet.Tables["invoices"].Rows.Add(storno);
 
-            int newid = DB.Interface.writeInvoice(stornoDataSet, invoicenum.TrimStart((Settings.Invoice.Prefix + "/").ToCharArray()), true);
+            string numPrefix = Settings.Invoice.Prefix + "/";
+            int newid = DB.Interface.writeInvoice(stornoDataSet, invoicenum.StartsWith(numPrefix) ? invoicenum.Substring(numPrefix.Length) : invoicenum, true);
             if (newid < 1)
                 return null;
 

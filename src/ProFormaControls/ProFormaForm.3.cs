@@ -333,9 +333,11 @@ namespace Szamlazo.ProFormaControls
             {
                 return false;
             }
-            // TrimStart removes any leading characters that appear in the prefix plus "/", not the
-            // prefix as one string. With prefix "DB", "DB/15" becomes "15".
-            int result = DB.Interface.writeProForma(this.proformaDataSet, this.proformaDataSet.Tables["proformas"].Rows[0]["proformanum"].ToString().TrimStart((Settings.Proforma.Prefix + "/").ToCharArray()), this.locked);
+            // The configured prefix and its slash are stripped from the start of the number before
+            // it is passed to writeProForma.
+            string proformaNum = this.proformaDataSet.Tables["proformas"].Rows[0]["proformanum"].ToString();
+            string numPrefix = Settings.Proforma.Prefix + "/";
+            int result = DB.Interface.writeProForma(this.proformaDataSet, proformaNum.StartsWith(numPrefix) ? proformaNum.Substring(numPrefix.Length) : proformaNum, this.locked);
             // Any result below -2 closes the form with forceclose set, so the close is not stopped
             // by unsaved-change handling.
             if (result < -2)

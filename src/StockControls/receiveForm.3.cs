@@ -256,10 +256,11 @@ namespace Szamlazo.StockControls
             {
                 return false;
             }
-            // The document number is passed with leading characters removed. TrimStart drops any
-            // leading characters that appear in the prefix or the slash, which is different from
-            // removing the exact prefix string.
-            int receivedocId = Interface.writeReceiveDoc(receivedocDataSet, receivedocDataSet.Tables["receivedocs"].Rows[0]["receivedocnum"].ToString().TrimStart((Settings.ReceiveDoc.Prefix + "/").ToCharArray()), locked);
+            // The configured prefix and its slash are stripped from the start of the number before
+            // it is passed to writeReceiveDoc.
+            string receivedocNum = receivedocDataSet.Tables["receivedocs"].Rows[0]["receivedocnum"].ToString();
+            string numPrefix = Settings.ReceiveDoc.Prefix + "/";
+            int receivedocId = Interface.writeReceiveDoc(receivedocDataSet, receivedocNum.StartsWith(numPrefix) ? receivedocNum.Substring(numPrefix.Length) : receivedocNum, locked);
             if (receivedocId < 0)
             {
                 forceclose = true;
