@@ -272,6 +272,8 @@ namespace Szamlazo.InvoiceControls
         public invoiceForm(BasicDocument invoice, Partner partner, Product[] products, bool stockTransfer, string deliverynum = "")
             : this()
         {
+            if (this.forceclose)
+                return;
             payMethodBox.SelectedIndex = (int)invoice.paymethod;
             currencyBox.SelectedValue = invoice.currencyISO;
             oldSelectedCurrency = invoice.currencyISO;

@@ -245,6 +245,8 @@ namespace Szamlazo.PriceOfferControls
 
         public PriceOfferForm(BasicDocument priceOffer, Partner partner, Product[] products) : this()
         {
+            if (this.forceclose)
+                return;
             payMethodBox.SelectedIndex = (int)priceOffer.paymethod;
 
             currencyBox.SelectedValue = priceOffer.currencyISO;

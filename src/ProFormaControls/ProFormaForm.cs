@@ -249,6 +249,8 @@ namespace Szamlazo.ProFormaControls
 
         public ProFormaForm(BasicDocument doc, Partner partner, Product[] products): this()
         {
+            if (this.forceclose)
+                return;
             // Currency and rate state are set before loadPartner and addItem, so the added items
             // are handled in the chosen currency.
             payMethodBox.SelectedIndex = (int)doc.paymethod;
