@@ -447,7 +447,7 @@ namespace Szamlazo.ProFormaControls
                 if (proformaDataSet.Tables["proformas"].Rows[0]["currency"].ToString() == "HUF")
                     exchangeRateBtn.Text = "";
                 else
-                    exchangeRateBtn.Text = "1 HUF = " + proformaDataSet.Tables["proformas"].Rows[0]["currencyValue"].ToString() + " " + proformaDataSet.Tables["proformas"].Rows[0]["currency"].ToString();
+                    exchangeRateBtn.Text = "1 " + proformaDataSet.Tables["proformas"].Rows[0]["currency"].ToString() + " = " + proformaDataSet.Tables["proformas"].Rows[0]["currencyValue"].ToString() + " HUF";
 
                 Document.calculatePrices(itemsDataSet.Tables["proformaitems"], (currencyBox.SelectedValue.ToString() == "HUF"), payMethodBox.SelectedIndex != 0,
                     ref priceBox, ref taxBox, ref totalPriceBox);
