@@ -459,6 +459,11 @@ namespace Szamlazo.DeliveryNoteControls
             // This is set in code, which does not raise SelectionChangeCommitted, so no price
             // conversion runs.
             currencyBox.SelectedValue = "HUF";
+            oldSelectedCurrency = "HUF";
+            errorToolTip.SetToolTip(exchangeRateBtn, "");
+            exchangeRateBtn.Image = null;
+            exchangeRateBtn.Text = "";
+            exchangeRateBtn.Enabled = false;
             foreignBox.Checked = false;
             isForeign = false;
             printCountLbl.Text = "Nyomtatva: nem";
