@@ -307,6 +307,8 @@ namespace Szamlazo.DeliveryNoteControls
             {
                 for (int x = 0; x < itemsDataSet.Tables["deliveryitems"].Rows.Count; x++)
                 {
+                    if (itemsDataSet.Tables["deliveryitems"].Rows[x].RowState == DataRowState.Deleted)
+                        continue;
                     if (Convert.ToInt32(itemsDataSet.Tables["deliveryitems"].Rows[x]["productstocktype"]) > 0)
                     {
                         if (productQuantities.ContainsKey(Convert.ToInt32(itemsDataSet.Tables["deliveryitems"].Rows[x]["productid"])))
@@ -327,6 +329,8 @@ namespace Szamlazo.DeliveryNoteControls
                     }
                     for (int x = 0; x < itemsDataSet.Tables["deliveryitems"].Rows.Count; x++)
                     {
+                        if (itemsDataSet.Tables["deliveryitems"].Rows[x].RowState == DataRowState.Deleted)
+                            continue;
                         // A nonzero "productfactorynums" marks a row whose factory numbers are
                         // stored as a JSON string array in "productfactorynum".
                         if (Convert.ToInt32(itemsDataSet.Tables["deliveryitems"].Rows[x]["productfactorynums"]) != 0)
@@ -359,6 +363,8 @@ namespace Szamlazo.DeliveryNoteControls
                     }
                     for (int x = 0; x < itemsDataSet.Tables["deliveryitems"].Rows.Count; x++)
                     {
+                        if (itemsDataSet.Tables["deliveryitems"].Rows[x].RowState == DataRowState.Deleted)
+                            continue;
                         // Only stock type 2 blocks finalising when stock is short. Other positive
                         // types are still included in the later stock decrease.
                         if (Convert.ToInt32(itemsDataSet.Tables["deliveryitems"].Rows[x]["productstocktype"]) == 2)
@@ -713,7 +719,7 @@ namespace Szamlazo.DeliveryNoteControls
                 return;
             }
             // An empty note cannot be finalised.
-            if (itemsDataSet.Tables["deliveryitems"].Rows.Count < 1)
+            if (itemsDataSet.Tables["deliveryitems"].Select().Length < 1)
             {
                 MessageBox.Show("A szállítólevelen nem szerepelnek tételek.", "Hiba", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;

@@ -178,6 +178,8 @@ namespace Szamlazo.StockControls
             {
                 for (int i = 0; i < itemsDataSet.Tables["receiveitems"].Rows.Count; i++)
                 {
+                    if (itemsDataSet.Tables["receiveitems"].Rows[i].RowState == DataRowState.Deleted)
+                        continue;
                     // If a product appears on several lines, the purchase price of its first line
                     // is the one kept.
                     if(!newPurchasePrices.ContainsKey(Convert.ToInt32(itemsDataSet.Tables["receiveitems"].Rows[i]["productid"])))
@@ -205,6 +207,8 @@ namespace Szamlazo.StockControls
                     }
                     for(int i=0; i < itemsDataSet.Tables["receiveitems"].Rows.Count;i++)
                     {
+                        if (itemsDataSet.Tables["receiveitems"].Rows[i].RowState == DataRowState.Deleted)
+                            continue;
                         if(Convert.ToInt32(itemsDataSet.Tables["receiveitems"].Rows[i]["productfactorynums"])!=0)
                         {
 
@@ -401,7 +405,7 @@ namespace Szamlazo.StockControls
                 return;
             }
 
-            if (itemsDataSet.Tables["receiveitems"].Rows.Count == 0)
+            if (itemsDataSet.Tables["receiveitems"].Select().Length == 0)
             {
                 MessageBox.Show("Nincsenek tételek megadva.", "Hiányzó adat", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
