@@ -1,7 +1,9 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Windows.Forms;
 using Szamlazo;
+using Szamlazo.DBEngine;
 using Xunit;
 
 namespace Szamlazo.Tests
@@ -11,7 +13,19 @@ namespace Szamlazo.Tests
         [Fact]
         public void FreshDatabaseUpgradesToCurrentVersionAndLoads()
         {
-            var engine = TestDb.Fresh();
+            TestDb.LoadSchema();
+            var engine = new MySQLEngine(TestDb.Host, TestDb.Port, TestDb.User, TestDb.Password, TestDb.Name);
+            DB.Interface = engine;
+            // Item lines from before 1.16, one without serial numbers: 1.16 turns the lists into JSON.
+            Assert.Empty(TestDb.Answering(DialogResult.OK, () =>
+            {
+                for (int i = 1; i <= 23; i++)
+                {
+                    if (i == 16) TestDb.Sql("INSERT INTO items (productfactorynum, productquantity) VALUES (NULL, 1), ('A1, B2', 2)");
+                    Assert.True(engine.upgradeDB(i), "upgradeDB(" + i + ")");
+                }
+            }));
+            Assert.Equal("[\"A1\",\"B2\"]", TestDb.Sql("SELECT productfactorynum FROM items WHERE productquantity = 2"));
             Assert.Equal("1.23", engine.getDBVersion());
             Assert.True(engine.loadGlobalSettings());
             Assert.True(engine.loadLicenses());

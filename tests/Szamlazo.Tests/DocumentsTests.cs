@@ -103,9 +103,9 @@ namespace Szamlazo.Tests
         public void DeliveryNoteSavedReadBackAndFinalisedBehindTheLicenceCheck()
         {
             Prepare();
-            int pid = AddProduct("Csavar", 10);
+            int pid = AddProduct("Csavar", 10), other = AddProduct("Alma", 10);
             int id;
-            using (var form = new DeliveryNoteForm(Doc, Buyer("Vevő Bt."), new[] { Item(pid, "Csavar", 3) }))
+            using (var form = new DeliveryNoteForm(Doc, Buyer("Vevő Bt."), new[] { Item(pid, "Csavar", 3), Item(other, "Alma", 2) }))
             {
                 id = SaveDraft(form, "deliveryDataSet", "deliverynotes");
                 DataRow draft = ReadOne(DB.Interface.readDeliveryNote, id, "deliverynotes");
@@ -113,15 +113,21 @@ namespace Szamlazo.Tests
                 Assert.Equal(0, Convert.ToInt32(draft["locked"]));
                 var items = new DataSet();
                 Assert.True(DB.Interface.readDeliveryItems(items, id));
-                Assert.Equal(3.0, Convert.ToDouble(items.Tables["deliveryitems"].Rows.Cast<DataRow>().Single()["productquantity"]));
+                Assert.Equal(3.0, Convert.ToDouble(items.Tables["deliveryitems"].Select("productid = " + pid).Single()["productquantity"]));
                 Assert.Equal(10.0, Stock(pid));
 
+                // A line deleted from the saved draft is left out when the draft is finalised.
+                var view = TestDb.Field<DataGridView>(form, "itemsView");
+                view.ClearSelection();
+                view.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["name"].Value.ToString() == "Alma").Selected = true;
+                TestDb.Call(form, "deleteItem");
                 Finalise(form, "lockDeliveryNote", "saveDeliveryNote");
             }
             DataRow note = ReadOne(DB.Interface.readDeliveryNote, id, "deliverynotes");
             Assert.Equal(1, Convert.ToInt32(note["locked"]));
             Assert.NotEqual("", note["deliverynum"].ToString());
             Assert.Equal(7.0, Stock(pid));
+            Assert.Equal(10.0, Stock(other));
         }
 
         [Fact]

@@ -69,12 +69,19 @@ namespace Szamlazo.Tests
         [Fact]
         public void FinalisingBehindTheLicenceCheckNumbersAndTakesStock()
         {
-            var form = NewInvoice();
+            var form = NewInvoice(Item(0, "Anyag", 500, 1));
             TestDb.Sql("INSERT INTO products (id, name, code, unit, price, tax, stockType, stockSize) VALUES (7, 'Csavar', 'CS1', 1, 100, 1, 2, 10)");
             Settings.Module.StockControl = true;
             try
             {
                 TestDb.Call(form, "addItem", Item(7, "Csavar", 100, 4, 2));
+                // A line deleted from the saved draft is left out when the draft is finalised.
+                Assert.True((bool)TestDb.Call(form, "saveInvoice"));
+                var view = TestDb.Field<DataGridView>(form, "itemsView");
+                view.EndEdit();
+                view.ClearSelection();
+                view.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["name"].Value.ToString() == "Anyag").Selected = true;
+                TestDb.Call(form, "deleteItem");
                 // lockInvoice's checks (licence among them) stand before this: the test starts
                 // at the save path they guard, with the flag lockInvoice sets.
                 form.GetType().GetField("locked", Any).SetValue(form, true);
@@ -82,11 +89,29 @@ namespace Szamlazo.Tests
                 DataRow row = ReadInvoice(SavedId(form));
                 Assert.Equal("1", row["locked"].ToString());
                 Assert.Equal(DateTime.Now.Year + "/000001", row["invoicenum"].ToString());
+                Assert.Equal(400.0, Convert.ToDouble(row["price"]), 2);
                 var stock = new Dictionary<int, double>();
                 Assert.True(DB.Interface.readProductStockSize(stock, new[] { 7 }));
                 Assert.Equal(6.0, stock[7]);
             }
             finally { Settings.Module.StockControl = false; TestDb.Close(form); }
+        }
+
+        [Fact]
+        public void PrefixWithDigitsKeepsTheNumberingGoing()
+        {
+            var form = NewInvoice(Item(0, "Munkadíj", 1000, 1));
+            Settings.Invoice.Prefix = "A2";
+            string year = DateTime.Now.Year.ToString();
+            try
+            {
+                form.GetType().GetField("locked", Any).SetValue(form, true);
+                Assert.True((bool)TestDb.Call(form, "saveInvoice"));
+                Assert.Equal("A2/" + year + "/000001", ReadInvoice(SavedId(form))["invoicenum"].ToString());
+                // The next number is counted on from the stored last one.
+                Assert.Equal("A2/" + year + "/000002", Document.getNextInvoiceNum(year));
+            }
+            finally { Settings.Invoice.Prefix = ""; TestDb.Close(form); }
         }
 
         [Fact]

@@ -111,6 +111,12 @@ namespace Szamlazo.Tests
         }
 
         [Fact]
+        public void AmountInWordsLeavesOutAnEmptyGroup()
+        {
+            Assert.Equal("Hárommillió-egy", Util.WrittenForm(3000001));
+        }
+
+        [Fact]
         public void CellHeightIsItsSpacesAndChildren()
         {
             var cell = new pCell(1);

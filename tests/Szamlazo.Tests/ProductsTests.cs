@@ -194,7 +194,7 @@ namespace Szamlazo.Tests
             new object[] { "Alma", "db", 635d, 27d },
         };
 
-        static void AssertImported(string log)
+        static void AssertImported(string log, int products = 2)
         {
             Assert.Contains("3. sor: A sor nem tartalmaz termék megnevezést vagy árat", log);
             DataRow csavar = Products("name = 'Csavar'").Single(), alma = Products("name = 'Alma'").Single();
@@ -203,7 +203,7 @@ namespace Szamlazo.Tests
             Assert.Equal(Unit("kilogramm", "kg"), Convert.ToInt32(csavar["unit"]));
             Assert.Equal(Unit("darab", "db"), Convert.ToInt32(alma["unit"]));
             Assert.Equal(Tax(27), Convert.ToInt32(alma["tax"]));
-            Assert.Equal(2, Products("").Length);
+            Assert.Equal(products, Products("").Length);
         }
 
         static void Seed() { TestDb.Fresh(); Unit("kilogramm", "kg"); Unit("darab", "db"); Tax(27); }
@@ -255,8 +255,12 @@ namespace Szamlazo.Tests
                 new[] { "Csavar", "kg", "1000 Ft", "27" },
                 new[] { null, "db", "5 Ft", "27" },
                 new[] { "Alma", "db", "500 Ft", "27 %" },
+                new[] { "Szög", "db", "27", "27" },
             };
-            string rows = string.Concat(cells.Select(r => "<table:table-row>" + string.Concat(r.Select(c => c == null ? "<table:table-cell/>" : "<table:table-cell office:value-type=\"string\"><text:p>" + c + "</text:p></table:table-cell>")) + "</table:table-row>"));
+            // As a spreadsheet saves them, equal neighbouring cells are written once with their count.
+            string rows = string.Concat(cells.Select(r => "<table:table-row>" + string.Concat(r.Select((c, i) => i > 0 && c != null && c == r[i - 1] ? ""
+                : c == null ? "<table:table-cell/>" : "<table:table-cell" + (r.Skip(i).TakeWhile(x => x == c).Count() is int n && n > 1 ? " table:number-columns-repeated=\"" + n + "\"" : "")
+                + " office:value-type=\"string\"><text:p>" + c + "</text:p></table:table-cell>")) + "</table:table-row>"));
             string content = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><office:document-content xmlns:office=\"urn:oasis:names:tc:opendocument:xmlns:office:1.0\" xmlns:table=\"urn:oasis:names:tc:opendocument:xmlns:table:1.0\" xmlns:text=\"urn:oasis:names:tc:opendocument:xmlns:text:1.0\" office:version=\"1.2\"><office:body><office:spreadsheet><table:table table:name=\"Termékek\">" + rows + "</table:table></office:spreadsheet></office:body></office:document-content>";
             using (var zip = new Ionic.Zip.ZipFile())
             {
@@ -264,7 +268,8 @@ namespace Szamlazo.Tests
                 zip.AddEntry("content.xml", content, System.Text.Encoding.UTF8);
                 zip.Save(path);
             }
-            AssertImported(Import("OdsImporter", path, false));
+            AssertImported(Import("OdsImporter", path, false), 3);
+            Assert.Equal(27d, Convert.ToDouble(Products("name = 'Szög'").Single()["price"]), 6);
         }
 
         /// <summary>The ids a document list shows: the list is the dialog that the click opens.</summary>
