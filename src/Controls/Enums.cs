@@ -21,7 +21,7 @@ namespace Szamlazo
     {
         /// <summary>
         /// Values of productstocktype: NONE keeps no stock, LEAVING takes the item out of stock
-        /// (the sample documents of optionsForm.5.cs write 0 and 2).
+        /// (the sample documents of optionsForm.SampleDocuments.cs write 0 and 2).
         /// </summary>
         public enum StockMode
         {

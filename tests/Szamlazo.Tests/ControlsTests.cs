@@ -31,8 +31,9 @@ namespace Szamlazo.Tests
         }
 
         /// <summary>
-        /// The grid code sets a quantity cell's bounds and its unit's formatter (invoiceForm.2.cs
-        /// addNewItem); an edited value is read through the formatter and kept within the bounds.
+        /// The grid code sets a quantity cell's bounds and its unit's formatter
+        /// (invoiceForm.PartnerAndItems.cs addNewItem); an edited value is read through the
+        /// formatter and kept within the bounds.
         /// </summary>
         [Fact]
         public void NumericCellReadsEditsThroughItsFormatterWithinItsBounds()
