@@ -381,7 +381,7 @@ namespace Szamlazo.DeliveryNoteControls
                     }
                 }
             }
-            writeInvoiceToDataSet();
+            writeDeliveryNoteToDataSet();
             if (locked && deliveryDataSet.Tables["deliverynotes"].Rows[0]["deliverynum"] == DBNull.Value)
                 return false;
             // The configured prefix and its slash are stripped from the start of the number before
@@ -478,7 +478,7 @@ namespace Szamlazo.DeliveryNoteControls
             return false;
         }
 
-        private void writeInvoiceToDataSet()
+        private void writeDeliveryNoteToDataSet()
         {
             // The table layout is created on the first save of a new note.
             if (deliveryDataSet.Tables.Count == 0)

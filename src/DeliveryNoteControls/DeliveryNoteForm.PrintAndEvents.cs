@@ -122,7 +122,7 @@ namespace Szamlazo.DeliveryNoteControls
             // preview shows the current input.
             if (!editMode)
             {
-                writeInvoiceToDataSet();
+                writeDeliveryNoteToDataSet();
             }
             deliveryDataSet.Tables["deliverynotes"].Rows[0]["printcount"] = int.Parse(deliveryDataSet.Tables["deliverynotes"].Rows[0]["printcount"].ToString()) + 1;
             CustomPrintPreview printPreview = new CustomPrintPreview(new oldDeliverynotePrinter(deliveryDataSet, itemsDataSet, Settings.Business, Settings.Printer, Settings.DeliveryNote), false);

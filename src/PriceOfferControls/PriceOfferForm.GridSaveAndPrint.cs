@@ -308,7 +308,7 @@ namespace Szamlazo.PriceOfferControls {
         /// </summary>
         private bool saveOffer()
         {
-            writeInvoiceToDataSet();
+            writeOfferToDataSet();
             if (locked && offerDataSet.Tables["priceoffers"].Rows[0]["offernum"] == DBNull.Value)
             {
                 return false;
@@ -454,7 +454,7 @@ namespace Szamlazo.PriceOfferControls {
                     }
                     else
                     {
-                        // locked must be set before saveOffer, because writeInvoiceToDataSet only
+                        // locked must be set before saveOffer, because writeOfferToDataSet only
                         // assigns an offer number when the offer is locked. It is reset if the
                         // save fails, so the form stays editable.
                         locked = true;
@@ -471,7 +471,7 @@ namespace Szamlazo.PriceOfferControls {
         /// Copies the form fields, the current settings and the company data into the single
         /// priceoffers row. The table and row are created on first use.
         /// </summary>
-        private void writeInvoiceToDataSet()
+        private void writeOfferToDataSet()
         {
             if (offerDataSet.Tables.Count == 0)
             {
@@ -853,7 +853,7 @@ namespace Szamlazo.PriceOfferControls {
             // current form content.
             if (!locked)
             {
-                writeInvoiceToDataSet();
+                writeOfferToDataSet();
             }
             // The count is raised only for the preview so the page looks like the next printed
             // copy, and is lowered again after the dialog closes. It is never saved.

@@ -295,7 +295,7 @@ namespace Szamlazo.ProFormaControls
         }
         private void lockBtn_Click(object sender, EventArgs e)
         {
-            lockOffer();
+            lockProForma();
         }
         #endregion
 
@@ -318,17 +318,17 @@ namespace Szamlazo.ProFormaControls
                 return false;
             }
 
-            return this.saveOffer();
+            return this.saveProForma();
         }
         /// <summary>
         /// Díjbekérő menté adatbázisba és lezárja ha ez van megadva.
         /// </summary>
         /// <returns>Sikeres volt-e a mentés</returns>
-        private bool saveOffer()
+        private bool saveProForma()
         {
             // The form is copied into the data set first, because the writer reads the header row
             // from it.
-            this.writeInvoiceToDataSet();
+            this.writeProFormaToDataSet();
             if (this.locked && this.proformaDataSet.Tables["proformas"].Rows[0]["proformanum"] == DBNull.Value)
             {
                 return false;
@@ -416,7 +416,7 @@ namespace Szamlazo.ProFormaControls
         /// <summary>
         /// A dokumentum lezárása és mentése
         /// </summary>
-        private void lockOffer()
+        private void lockProForma()
         {
             // Another user may have locked the document since it was opened. In that case the form
             // closes instead of writing over it.
@@ -482,10 +482,10 @@ namespace Szamlazo.ProFormaControls
                 MessageBox.Show("A díjbekérőn nem szerepelnek tételek.", "Hiba", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            // locked must be true before saving, because writeInvoiceToDataSet assigns the
+            // locked must be true before saving, because writeProFormaToDataSet assigns the
             // sequence number only for locked documents. It is reset if saving fails.
             this.locked = true;
-            if (!this.saveOffer())
+            if (!this.saveProForma())
             {
                 this.locked = false;
             }
@@ -493,7 +493,7 @@ namespace Szamlazo.ProFormaControls
         /// <summary>
         /// Beleteszi a formon lévő adatokat a házi adatkészletbe.
         /// </summary>
-        private void writeInvoiceToDataSet()
+        private void writeProFormaToDataSet()
         {
             // On first use the data set gets its table and columns before the header row is
             // filled.
@@ -902,7 +902,7 @@ namespace Szamlazo.ProFormaControls
             // edits.
             if (!locked)
             {
-                this.writeInvoiceToDataSet();
+                this.writeProFormaToDataSet();
             }
 
             // The print count is raised only for the preview and lowered again after the dialog

@@ -479,14 +479,14 @@ namespace Szamlazo.StockControls
             // the form is force-closed.
             if (locked && row["receivedocnum"] == System.DBNull.Value)
             {
-                string invoicenum = Document.getNextReceiveDocNum(receiveDatePicker.Value.Year.ToString());
-                if (invoicenum == "")
+                string receivedocnum = Document.getNextReceiveDocNum(receiveDatePicker.Value.Year.ToString());
+                if (receivedocnum == "")
                 {
                     forceclose = true;
                     Close();
                     return;
                 }
-                row["receivedocnum"] = invoicenum;
+                row["receivedocnum"] = receivedocnum;
             }
 
             //Szállító adatai

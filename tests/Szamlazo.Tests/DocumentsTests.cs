@@ -217,7 +217,7 @@ namespace Szamlazo.Tests
         /// A shown offer or pro forma takes typed quantities in its two lines, is saved and finalised;
         /// a status chosen in its status box stays stored after printing, and its list names it.
         /// </summary>
-        static void TypedQuantitiesStatusAndPrint(Form form, string dataSet, string table, Func<DataSet, int, bool> read, Func<Form> list)
+        static void TypedQuantitiesStatusAndPrint(Form form, string kind, string dataSet, string table, Func<DataSet, int, bool> read, Func<Form> list)
         {
             int id;
             using (form)
@@ -229,7 +229,7 @@ namespace Szamlazo.Tests
                 var items = (TestDb.Field<DataSet>(form, "itemsDataSet")).Tables[0].Rows.Cast<DataRow>();
                 Assert.Equal(new[] { 3.0, 4.0 }, items.Select(r => Convert.ToDouble(r["productquantity"])).ToArray());
                 id = SaveDraft(form, dataSet, table);
-                Finalise(form, "lockOffer", "saveOffer");
+                Finalise(form, "lock" + kind, "save" + kind);
 
                 var status = TestDb.Field<ComboBox>(form, "statusBox");
                 status.SelectedIndex = 1;
@@ -259,7 +259,7 @@ namespace Szamlazo.Tests
         public void OfferTakesTypedQuantitiesAndKeepsItsStatusWhenPrinted()
         {
             Prepare();
-            TypedQuantitiesStatusAndPrint(new PriceOfferForm(Doc, Buyer("Ajánlat Kft."), new[] { Item(0, "Munkadíj", 2), Item(0, "Anyag", 1) }),
+            TypedQuantitiesStatusAndPrint(new PriceOfferForm(Doc, Buyer("Ajánlat Kft."), new[] { Item(0, "Munkadíj", 2), Item(0, "Anyag", 1) }), "Offer",
                 "offerDataSet", "priceoffers", DB.Interface.readOffer, () => new PriceOfferCollectionForm());
         }
 
@@ -267,7 +267,7 @@ namespace Szamlazo.Tests
         public void ProFormaTakesTypedQuantitiesAndKeepsItsStatusWhenPrinted()
         {
             Prepare();
-            TypedQuantitiesStatusAndPrint(new ProFormaForm(Doc, Buyer("Díjbekérő Kft."), new[] { Item(0, "Munkadíj", 2), Item(0, "Anyag", 1) }),
+            TypedQuantitiesStatusAndPrint(new ProFormaForm(Doc, Buyer("Díjbekérő Kft."), new[] { Item(0, "Munkadíj", 2), Item(0, "Anyag", 1) }), "ProForma",
                 "proformaDataSet", "proformas", DB.Interface.readProForma, () => new ProFormaCollectionForm());
         }
 
