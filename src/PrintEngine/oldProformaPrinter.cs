@@ -142,9 +142,9 @@ namespace Szamlazo.PrintEngine
             this.DefaultPageSettings.PrinterSettings.PrinterName = printer.Name;
             this.DefaultPageSettings.Landscape = false;
             this.DefaultPageSettings.PaperSize = new PaperSize("A4", 827, 1169);
-            // Margins are set in millimetres and converted to hundredths of an inch (1 mm ≈ 3.94).
-            // For example 10 mm gives 394, and Ceiling rounds 12.5 mm (492.5) up to 493. The paper
-            // size 827 × 1169 hundredths is A4, 210 × 297 mm.
+            // Margins are set in centimetres and converted to hundredths of an inch (1 cm ≈ 39.4).
+            // For example 1 cm gives 40, since Ceiling rounds 39.4 up. The paper size 827 × 1169
+            // hundredths is A4, 210 × 297 mm.
             this.DefaultPageSettings.Margins.Top = (int)Math.Ceiling(proforma.MarginTop * 39.4);
             this.DefaultPageSettings.Margins.Right = (int)Math.Ceiling(proforma.MarginRight * 39.4);
             this.DefaultPageSettings.Margins.Bottom = (int)Math.Ceiling(proforma.MarginBottom * 39.4);
