@@ -91,7 +91,8 @@ namespace Szamlazo.InvoiceControls
                 modifiedRow["product_nav_json"] = addForm.SelectedProduct.nav_json;
                 modifiedRow["nav_print"] = SharedControls.NavPrintFormater.Process(addForm.SelectedProduct.nav_json);
 
-                // Find returns null when no tax has this name, and the next line would then throw.
+                // Tax is a struct: with no tax of this name, Find returns an empty one, whose null
+                // Type is stored as DBNull.
                 // The names in taxes must match what the dialog gives as taxname.
                 Tax tmp = taxes.Find(x => x.Name == modifiedRow["producttaxname"].ToString());
                 modifiedRow["producttaxvatratetype"] = tmp.Type;

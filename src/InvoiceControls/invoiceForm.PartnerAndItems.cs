@@ -585,8 +585,8 @@ namespace Szamlazo.InvoiceControls
             newRow["productprice"] = product.price;
             newRow["producttax"] = product.tax;
             newRow["producttaxname"] = product.taxname;
-            // Find returns null when no tax has this name, and reading Type on the next line then
-            // throws.
+            // Tax is a struct: with no tax of this name, Find returns an empty one, whose null Type
+            // is stored as DBNull.
             Tax itemTax = taxes.Find(delegate(Tax x)
             {
                 return x.Name == product.taxname;

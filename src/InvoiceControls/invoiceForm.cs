@@ -497,8 +497,8 @@ namespace Szamlazo.InvoiceControls
                                     itemsDataSet.Tables["items"].Rows[i]["productprice"] = currentvalue / currentcurrencyvalue;
                             }
                         }
-                        // Find returns null when the saved tax name has no match, and reading
-                        // tax.Type then throws.
+                        // Tax is a struct: when the saved tax name has no match, Find returns an
+                        // empty one, whose null Type is stored as DBNull.
                         Tax tax = taxes.Find(x => x.Name == itemsDataSet.Tables["items"].Rows[i]["producttaxname"].ToString());
                         itemsDataSet.Tables["items"].Rows[i]["producttaxvatratetype"] = tax.Type;
                         addNewItem(itemsDataSet.Tables["items"].Rows[i]);
