@@ -950,6 +950,15 @@ namespace Szamlazo
         }
 
         /// <summary>
+        /// A document number without its configured prefix and slash, as its last number is stored:
+        /// "A2/2026/000001" with prefix "A2" gives "2026/000001".
+        /// </summary>
+        public static string numWithoutPrefix(string num, string prefix)
+        {
+            return num.StartsWith(prefix + "/") ? num.Substring(prefix.Length + 1) : num;
+        }
+
+        /// <summary>
         /// Returns the next invoice number in the form [prefix/]year/NNNNNN, or "" on any failure.
         /// If the number already exists, it also returns "". Callers must treat "" as "no number".
         /// </summary>

@@ -384,19 +384,7 @@ namespace Szamlazo.DeliveryNoteControls
             writeDeliveryNoteToDataSet();
             if (locked && deliveryDataSet.Tables["deliverynotes"].Rows[0]["deliverynum"] == DBNull.Value)
                 return false;
-            // The configured prefix and its slash are stripped from the start of the number before
-            // it is passed to writeDeliveryNote.
-            string deliveryNum = deliveryDataSet.Tables["deliverynotes"].Rows[0]["deliverynum"].ToString();
-            string numPrefix = Settings.DeliveryNote.Prefix + "/";
-            int id = DB.Interface.writeDeliveryNote(deliveryDataSet, deliveryNum.StartsWith(numPrefix) ? deliveryNum.Substring(numPrefix.Length) : deliveryNum, locked);
-
-            //ha a számlát nem sikerült elmenteni akkor visszatérünk hibával
-            if (id < -2)
-            {
-                forceclose = true;
-                Close();
-                return false;
-            }
+            int id = DB.Interface.writeDeliveryNote(deliveryDataSet, Document.numWithoutPrefix(deliveryDataSet.Tables["deliverynotes"].Rows[0]["deliverynum"].ToString(), Settings.DeliveryNote.Prefix), locked);
 
             if (id > -1)
             {

@@ -390,8 +390,7 @@ namespace Szamlazo.InvoiceControls
             storno["nosza_nav_reply"] = "";
             stornoDataSet.Tables["invoices"].Rows.Add(storno);
 
-            string numPrefix = Settings.Invoice.Prefix + "/";
-            int newid = DB.Interface.writeInvoice(stornoDataSet, invoicenum.StartsWith(numPrefix) ? invoicenum.Substring(numPrefix.Length) : invoicenum, true);
+            int newid = DB.Interface.writeInvoice(stornoDataSet, Document.numWithoutPrefix(invoicenum, Settings.Invoice.Prefix), true);
             if (newid < 1)
                 return null;
 

@@ -159,17 +159,7 @@ namespace Szamlazo.InvoiceControls
             if (forceclose)
                 return false;
 
-            // The configured prefix and its slash are stripped from the start of the number before
-            // it is passed to writeInvoice.
-            string invoiceNum = invoiceDataSet.Tables["invoices"].Rows[0]["invoicenum"].ToString();
-            string numPrefix = Settings.Invoice.Prefix + "/";
-            int result = DB.Interface.writeInvoice(invoiceDataSet, invoiceNum.StartsWith(numPrefix) ? invoiceNum.Substring(numPrefix.Length) : invoiceNum, locked);
-            if (result < -2)
-            {
-                forceclose = true;
-                Close();
-                return false;
-            }
+            int result = DB.Interface.writeInvoice(invoiceDataSet, Document.numWithoutPrefix(invoiceDataSet.Tables["invoices"].Rows[0]["invoicenum"].ToString(), Settings.Invoice.Prefix), locked);
             if (result > -1)
             {
                 // A new invoice takes the id returned by writeInvoice. In edit mode the existing

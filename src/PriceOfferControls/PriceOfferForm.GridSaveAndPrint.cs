@@ -315,18 +315,8 @@ namespace Szamlazo.PriceOfferControls {
             }
             // The configured prefix and its slash are stripped from the start of the offer number
             // before it is passed to writeOffer.
-            string offerNum = offerDataSet.Tables["priceoffers"].Rows[0]["offernum"].ToString();
-            string numPrefix = Settings.PriceOffer.Prefix + "/";
-            int id = DB.Interface.writeOffer(offerDataSet, offerNum.StartsWith(numPrefix) ? offerNum.Substring(numPrefix.Length) : offerNum, locked);
-            // An id below -2 means the header write failed. The form is force-closed so it skips
-            // the unsaved-changes handling on close.
-            if (id < -2)
-            {
-                forceclose = true;
-                this.Close();
-                return false;
-            }
-            else if (id > -1)
+            int id = DB.Interface.writeOffer(offerDataSet, Document.numWithoutPrefix(offerDataSet.Tables["priceoffers"].Rows[0]["offernum"].ToString(), Settings.PriceOffer.Prefix), locked);
+            if (id > -1)
             {
                 // A new offer takes the id returned by the database. An offer that is already
                 // saved keeps the id it has.

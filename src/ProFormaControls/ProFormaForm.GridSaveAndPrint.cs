@@ -333,20 +333,8 @@ namespace Szamlazo.ProFormaControls
             {
                 return false;
             }
-            // The configured prefix and its slash are stripped from the start of the number before
-            // it is passed to writeProForma.
-            string proformaNum = this.proformaDataSet.Tables["proformas"].Rows[0]["proformanum"].ToString();
-            string numPrefix = Settings.Proforma.Prefix + "/";
-            int result = DB.Interface.writeProForma(this.proformaDataSet, proformaNum.StartsWith(numPrefix) ? proformaNum.Substring(numPrefix.Length) : proformaNum, this.locked);
-            // Any result below -2 closes the form with forceclose set, so the close is not stopped
-            // by unsaved-change handling.
-            if (result < -2)
-            {
-                this.forceclose = true;
-                this.Close();
-                return false;
-            }
-            else if (result > -1)
+            int result = DB.Interface.writeProForma(this.proformaDataSet, Document.numWithoutPrefix(this.proformaDataSet.Tables["proformas"].Rows[0]["proformanum"].ToString(), Settings.Proforma.Prefix), this.locked);
+            if (result > -1)
             {
                 if (!editMode)
                 {

@@ -260,11 +260,7 @@ namespace Szamlazo.StockControls
             {
                 return false;
             }
-            // The configured prefix and its slash are stripped from the start of the number before
-            // it is passed to writeReceiveDoc.
-            string receivedocNum = receivedocDataSet.Tables["receivedocs"].Rows[0]["receivedocnum"].ToString();
-            string numPrefix = Settings.ReceiveDoc.Prefix + "/";
-            int receivedocId = Interface.writeReceiveDoc(receivedocDataSet, receivedocNum.StartsWith(numPrefix) ? receivedocNum.Substring(numPrefix.Length) : receivedocNum, locked);
+            int receivedocId = Interface.writeReceiveDoc(receivedocDataSet, Document.numWithoutPrefix(receivedocDataSet.Tables["receivedocs"].Rows[0]["receivedocnum"].ToString(), Settings.ReceiveDoc.Prefix), locked);
             if (receivedocId < 0)
             {
                 forceclose = true;
