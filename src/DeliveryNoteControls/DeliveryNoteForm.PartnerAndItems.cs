@@ -537,26 +537,17 @@ namespace Szamlazo.DeliveryNoteControls
                 // On a foreign note the tax cell keeps its single export entry.
                 if (!isForeign)
                 {
-                    string modTaxName = itemToModify["producttaxname"].ToString();
-                    bool modTaxInBox = false;
-                    foreach (Tax tax in this.taxes)
+                    DataGridViewComboBoxCell taxCell = (DataGridViewComboBoxCell)this.itemsView.SelectedRows[0].Cells["taxpercentage"];
+                    // A tax name missing from the shared list is added to it, as for a new line.
+                    if (!locked && !taxes.Exists(x => x.Name == itemToModify["producttaxname"].ToString()))
                     {
-                        if (tax.Name == modTaxName)
-                        {
-                            modTaxInBox = true;
-                            break;
-                        }
+                        taxes.Add(new Tax(itemToModify["producttaxname"].ToString(), Convert.ToDouble(itemToModify["producttax"]), ""));
+                        taxCell.DataSource = null;
+                        taxCell.DataSource = taxes;
+                        taxCell.DisplayMember = "Name";
+                        taxCell.ValueMember = "Name";
                     }
-                    if (!locked && !modTaxInBox)
-                    {
-                        taxes.Add(new Tax(modTaxName, Convert.ToDouble(itemToModify["producttax"]), ""));
-                        DataGridViewComboBoxCell modTaxCell = (DataGridViewComboBoxCell)this.itemsView.SelectedRows[0].Cells["taxpercentage"];
-                        modTaxCell.DataSource = null;
-                        modTaxCell.DataSource = taxes;
-                        modTaxCell.DisplayMember = "Name";
-                        modTaxCell.ValueMember = "Name";
-                    }
-                    ((DataGridViewComboBoxCell)this.itemsView.SelectedRows[0].Cells["taxpercentage"]).Value = itemToModify["producttaxname"];
+                    taxCell.Value = itemToModify["producttaxname"];
                 }
                 itemsView.SelectedRows[0].Cells["taxvalue"].Value = Convert.ToDouble(itemToModify["producttaxvalue"]);
                 itemsView.SelectedRows[0].Cells["subtotal"].Value = Convert.ToDouble(itemToModify["productsubtotal"]);
