@@ -370,14 +370,14 @@ namespace Szamlazo.DBEngine
         /// <param name="phoneNumber">A modositando telefon szam.</param>
         public int updatePhone(PhoneNumber phoneNumber)
         {
-            // Returns 0 on success, -2 if the new number is found in any row, or -1 on error.
-            // Saving a record with its number unchanged matches its own row and also returns -2.
+            // Returns 0 on success, -2 if the new number is found in another row, or -1 on error.
             try
             {
                 // Ellenorizuk hogy letezik-e mar a telefonszam
                 this.connection.Open();
-                MySqlCommand comPhoneM = new MySqlCommand("SELECT 1 FROM phones WHERE phonenumber = @phonenumber", this.connection);
+                MySqlCommand comPhoneM = new MySqlCommand("SELECT 1 FROM phones WHERE phonenumber = @phonenumber AND id <> @id", this.connection);
                 comPhoneM.Parameters.AddWithValue("@phonenumber", phoneNumber.phoneNumber);
+                comPhoneM.Parameters.AddWithValue("@id", phoneNumber.id);
                 // Ha igen akkor hibakoddal zarunk
                 if (Convert.ToInt32(comPhoneM.ExecuteScalar()) == 1)
                 {

@@ -123,6 +123,12 @@ namespace Szamlazo.Tests
             var phones = new Dictionary<int, PhoneNumber>();
             Assert.True(DB.Interface.readPhonesByPartner(phones, partner));
 
+            // Saved with its number unchanged, the number is no duplicate of its own row.
+            var same = new phoneEditForm(partner, phones[id]);
+            same.Show();
+            Assert.Empty(TestDb.Answering(DialogResult.OK, () => TestDb.Call(same, "saveBtn_ButtonClick", same, EventArgs.Empty)));
+            Assert.Equal(DialogResult.OK, same.DialogResult);
+
             var form = new phoneEditForm(partner, phones[id]);
             form.Show();
             var box = TestDb.Field<TextBox>(form, "phoneNumberBox");
